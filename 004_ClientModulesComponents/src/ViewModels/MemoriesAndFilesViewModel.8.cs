@@ -1,0 +1,9 @@
+using Client.Common.ViewModel;
+using Prism.Interactivity.InteractionRequest;
+
+namespace Client.Modules.Components.ViewModels
+{
+    public partial class MemoriesAndFilesViewModel : ViewModelBase, IInteractionRequestAware
+    {
+    }
+}
