@@ -1,3 +1,4 @@
+using Client.Base.ModelBase;
 using Prism.Mvvm;
 using System;
 using System.Threading;

@@ -1,0 +1,37 @@
+/*
+ * File and folder helpers of the program's base library.
+ */
+using System;
+using System.IO;
+using System.Threading.Tasks;
+
+namespace Lib.Base
+{
+    public static class FileHelper
+    {
+        /// <summary>
+        /// Deletes the folder (with its content when recursive) on a worker thread and reports each
+        /// step to log. With throwOnError false a failure is only reported.
+        /// </summary>
+        public static Task DeleteDirectoryAsync(string path, bool recursive, Action<string, Exception> log, bool throwOnError)
+        {
+            return Task.Run(() =>
+            {
+                try
+                {
+                    if (Directory.Exists(path))
+                    {
+                        Directory.Delete(path, recursive);
+                        log?.Invoke("DeleteDirectory -> " + path, null);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    log?.Invoke("DeleteDirectory failed -> " + path, ex);
+                    if (throwOnError)
+                        throw;
+                }
+            });
+        }
+    }
+}
