@@ -1,37 +1,56 @@
 using Client.Base.ILang;
-using Client.Basic;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows;
+using System.Xml.Linq;
 
-public class LangUnit2 : DependencyObject, ILangUnit
+public partial class LangUnit2 : DependencyObject, ILangUnit
 {
-    public string StringView_TextTranslateDemoTextCN { get; set; }
-
-    public string StringView_TextTranslateDemoTextEN { get; set; }
-
-    public string StringView_TextTranslateDemoTextKR { get; set; }
-
-    public string StringView_TextTranslateDemoTextTH { get; set; }
-
     public string UILangApplicationPath
     {
         get
         {
-            return "Client.Controls;component/Language/";
+            return "Client.Wpf.Shell;component/Language/";
         }
         set
         {
 
         }
     }
-    public void ReplaceCustom(string currentStr, string customStr)
+    public string ReplaceCustom(string currentStr, string customStr)
     {
-        currentStr.Replace(ReplaceStrs.First(), customStr).Replace(ReplaceStrs.Skip(1).First(), customStr).Replace(ReplaceStrs.Last(), customStr);
+        return currentStr.Replace(ReplaceStrs.First(), customStr).Replace(ReplaceStrs.Skip(1).First(), customStr).Replace(ReplaceStrs.Last(), customStr);
     }
 
     private Uri _Source;
+    /// <summary>
+    /// The language file, e.g. /Client.Wpf.Shell;component/Language/en-US.xaml: setting it loads the
+    /// file (an embedded resource named by the path after ";component/") and sets each text it holds.
+    /// </summary>
+    public Uri Source
+    {
+        get { return _Source; }
+        set
+        {
+            string path = value.OriginalString;
+            string name = path.Substring(path.IndexOf(";component/", StringComparison.OrdinalIgnoreCase) + ";component/".Length);
+            XNamespace x = "http://schemas.microsoft.com/winfx/2006/xaml";
+            using (Stream stream = typeof(LangUnit2).Assembly.GetManifestResourceStream(name))
+            {
+                if (stream == null)
+                    throw new IOException("Cannot locate resource '" + name + "'.");
+                foreach (XElement text in XDocument.Load(stream).Root.Elements())
+                {
+                    DependencyProperty property = GetDependencyProperty((string)text.Attribute(x + "Key"));
+                    if (property != null)
+                        SetValue(property, text.Value);
+                }
+            }
+            _Source = value;
+        }
+    }
     public List<string> ReplaceStrs = new List<string> { "TELBEZO", "云译通", "아크츠" };
     public LangUnit2()
     {

@@ -814,13 +814,13 @@ namespace Client.Wpf.Shell
             {
                 if (!string.IsNullOrEmpty(StaticService.CacheService.Current.CustomNameShort))
                 {
-                    Controls.Base.LangHelper.Language.ReplaceCustom(message, StaticService.CacheService.Current.CustomNameShort);
+                    message = Controls.Base.LangHelper.Language.ReplaceCustom(message, StaticService.CacheService.Current.CustomNameShort);
                 }
                 if (StaticService.CacheService.Current.IsOffVersion)
                 {
                     if (StaticService.CacheService.Current.OffType == StaticService.OffType.A)
                     {
-                        Controls.Base.LangHelper.Language.ReplaceCustom(message, "AIMT");
+                        message = Controls.Base.LangHelper.Language.ReplaceCustom(message, "AIMT");
                     }
                 }
             }

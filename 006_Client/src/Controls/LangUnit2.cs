@@ -1,7 +1,5 @@
 using System.Windows;
 
-namespace Client.Controls
-{
 
     public partial class LangUnit2 : DependencyObject, Client.Base.ILang.ILangUnit
     {
@@ -1040,4 +1038,3 @@ namespace Client.Controls
 
 
     }
-}

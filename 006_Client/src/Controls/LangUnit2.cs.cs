@@ -1,5 +1,3 @@
-namespace Client.Controls
-{
     using Client.Base.ILang;
     using System.Windows;
 
@@ -869,4 +867,3 @@ namespace Client.Controls
             set { SetValue(StringLabel_AllLanguageProperty, value); }
         }
     }
-}

@@ -1,7 +1,6 @@
 using System.Windows;
+using Client.Base.ILang;
 
-namespace Client.Base.ILang
-{
     /// <summary>
     /// 语言资源
     /// </summary>
@@ -2087,4 +2086,3 @@ namespace Client.Base.ILang
             }
         }
     }
-}

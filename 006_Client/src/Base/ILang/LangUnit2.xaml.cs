@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
-namespace Client.Base.ILang
-{
+using Client.Base.ILang;
     public partial class LangUnit2 : DependencyObject, ILangUnit
     {
         #region intellect Dependency Property
@@ -2084,4 +2083,3 @@ namespace Client.Base.ILang
         #endregion
     }
 
-}

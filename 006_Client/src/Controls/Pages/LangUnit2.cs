@@ -10,8 +10,6 @@
 using Client.Base.ILang;
 using System.Windows;
 
-namespace Client.Controls.Pages
-{
     public partial class LangUnit2 : DependencyObject, ILangUnit
     {
         /// <summary>
@@ -1004,4 +1002,3 @@ namespace Client.Controls.Pages
             set { SetValue(StringLabel_LoginProperty, value); }
         }
     }
-}

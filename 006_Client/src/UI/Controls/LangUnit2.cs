@@ -6,8 +6,6 @@ using System.Xaml;
 
 using Client.Base.ILang;
 
-namespace Client.UI.Controls
-{
     public partial class LangUnit2 : DependencyObject, Client.Base.ILang.ILangUnit
 	{
         public string StringView_ConverterDescriptionPdfCryptoView
@@ -603,4 +601,3 @@ namespace Client.UI.Controls
         }
         public bool IsZero { get; set; }
 	}
-}

@@ -10,8 +10,6 @@
 using System.Windows;
 using Client.Base.ILang;
 
-namespace Client.Controls.Client.Lang
-{
     public partial class LangUnit2 : DependencyObject, ILangUnit
     {
         #region CommonDependencyProperies
@@ -1054,4 +1052,3 @@ namespace Client.Controls.Client.Lang
 
         #endregion
     }
-}
