@@ -1,0 +1,28 @@
+namespace Client.Service.StaticService
+{
+    /// <summary>The offline edition the program runs as; no value when it is online.</summary>
+    public enum OffType
+    {
+        A,
+        Normal,
+        Client,
+        Official,
+        Officical = Official,
+        WithoutLogin,
+        Unlimited,
+        Personal,
+        WH,
+        HD = WH,
+        Financial = WH,
+        MIClassified,
+        MC_OnPrimise,
+        IntelligentTranslate,
+        LSPdf,
+        PowerDependency,
+        QT,
+        Self,
+        ShiftPath,
+        WelsaRaLight,
+        WordTranslate,
+    }
+}
