@@ -22,6 +22,17 @@ namespace Client.Base.LanguageManager
         /// </summary>
         Idea,
 
-        SG
+        SG,
+
+        /// <summary>
+        /// 基于TELBEZO
+        /// </summary>
+        BasedTelbezo,
+
+        Wh,
+
+        Client,
+
+        PhoneClient
     }
 }
