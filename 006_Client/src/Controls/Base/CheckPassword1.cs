@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Text.RegularExpressions;
-using LangHelper;
+using static Client.Controls.Base.LangHelper;
 using Client.Controls;
 
 namespace Client.Controls.Base

@@ -1,5 +1,4 @@
 using System;
-using Client.Common.Helper;
 using System.Reflection;
 using System.Reactive.Linq;
 

@@ -102,6 +102,11 @@ namespace Client.Controls.Base
                     OkContent = LangHelper.Language.StringMsg_Ensure;
                     CancelContent = LangHelper.Language.StringMsg_Cancel;
                 }
+                else if (ConfirmType == ConfirmType.Lock)
+                {
+                    OkContent = LangHelper.Language.StringMenu_Logout;
+                    CancelContent = LangHelper.Language.StringMenu_Exit;
+                }
                 var datacontext = new MessageViewModel
                 {
                     Title = LangHelper.Language.StringMsg_Tip,

@@ -6,7 +6,7 @@
  * ColorChangedCommand property is also offered for binding.
  */
 using Client.Controls.ColorPicker;
-using Client.Controls.Themes.TimeSpanManager;
+using static Client.Controls.Themes.TimeSpanManager;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -5,10 +5,7 @@
  * FinishInteraction runs from the window's Closed event, so it fires however the window is closed.
  * The hyperlink opens a fixed download page with the system's default handler.
  */
-using Client.Controls.Themes.Resources;
-using Client.Controls.Themes.StaticResoures;
 using Client.Controls.ViewModel;
-using Client.Model;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -7,12 +7,12 @@
  * true, or runs a storyboard. Both paths raise the bubbling Expanded or Collapsed event once the
  * new state is in place.
  */
-using Client.Controls.Themes.TimeSpanManager;
+using static Client.Controls.Themes.TimeSpanManager;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using static Client.Service.StaticService;
+using Client.Service.StaticService;
 
 namespace Client.Controls.Controls
 {

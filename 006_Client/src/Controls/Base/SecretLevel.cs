@@ -1,0 +1,16 @@
+namespace Client.Controls.Base
+{
+    /// <summary>The secret level of a document, from the lowest.</summary>
+    public enum SecretLevel
+    {
+        None = 0,
+        NULL = None,
+        TopPublic,
+        Internal,
+        Secret,
+        MoreSecret,
+        TopSecret,
+        L0,
+        k,
+    }
+}
