@@ -3,6 +3,7 @@
  * holds, the loaded/unloaded hooks its view calls, the close flag that dialogs follow, and the
  * state of the file being translated.
  */
+using Client.Common.Extessions;
 using Client.EntityModels.Enums;
 using Lib.Log;
 using Prism.Events;
@@ -108,6 +109,16 @@ namespace Client.Common.ViewModel
         {
             get { return _TranslatedFile; }
             set { SetProperty(ref _TranslatedFile, value); }
+        }
+
+        public bool TrueAction(bool value, Action action)
+        {
+            return value.TrueAction(action);
+        }
+
+        public bool FalseAction(bool value, Action action)
+        {
+            return value.FalseAction(action);
         }
 
         public void LogRequest(string name, string args = null)

@@ -17,7 +17,7 @@ namespace Client.Controls.Behaviors
 
             ResourceDictionary RD = new ResourceDictionary
             {
-                Source = new Uri("pack://application:,,,/Client.Controls; component/Themes/Theme.Style.xaml",
+                Source = new Uri("pack://application:,,,/Client.Wpf.Shell;component/006_Client/src/Controls/Themes/Theme.Style.xaml",
                     UriKind.RelativeOrAbsolute)
             };
 
