@@ -1,0 +1,9 @@
+using System;
+
+namespace Core.Model
+{
+    /// <summary>The server's fault: the session is unknown to the server.</summary>
+    public class SessionDoNotExistException : Exception
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Client.Basic
+{
+    /// <summary>The region an edition is made for.</summary>
+    public enum CountryRegion
+    {
+        China,
+        Foreign,
+    }
+}
