@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace Core.ClientService.Client
 {
-    public static class ClientManager
+    public static partial class ClientManager
     {
         static readonly TimeSpan PingTimeout = TimeSpan.FromSeconds(3);
         static readonly TimeSpan WatchInterval = TimeSpan.FromSeconds(10);

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace Core.ClientService.Client
 {
-    public class ClientProxy
+    public partial class ClientProxy
     {
         /// <summary>The tree of subject domains.</summary>
         public Task<List<Domain>> GetDomainsAsync()
