@@ -102,7 +102,7 @@ namespace Update.Entry
             Paras = UpdateEntryParas;
 
             string UpdateName = UpdateEntryParas.UpdateName;
-            var resourceDictionaryToMerged = System.Windows.Application.LoadComponent(new Uri("Update.Entry;component/Colors/Colors.xaml", UriKind.RelativeOrAbsolute)) as System.Windows.ResourceDictionary;
+            var resourceDictionaryToMerged = System.Windows.Application.LoadComponent(new Uri("/Client.Wpf.Shell;component/Colors/Colors.xaml", UriKind.RelativeOrAbsolute)) as System.Windows.ResourceDictionary;
 
             //默认色
             MainColor = (resourceDictionaryToMerged["ESMainColor_Normal"] as System.Windows.Media.SolidColorBrush).Color.ToString();

@@ -7,6 +7,7 @@
  * there and never reach the caller.
  */
 using Client.Service.StaticService;
+using StaticService = Client.Service.StaticService;
 using Lib.Log;
 using System;
 using System.Configuration;

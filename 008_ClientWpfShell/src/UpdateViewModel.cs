@@ -60,7 +60,7 @@ namespace Client.Wpf.Shell
                     return (false, true);
 
                 }
-                MessageBase.Notify("UpdateServerFinished", "");
+                MessageBase.NotifyObject("UpdateServerFinished", true);
 
                 return (NeedUpdate, false);
             });

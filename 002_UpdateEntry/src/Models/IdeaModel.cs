@@ -1,0 +1,9 @@
+/*
+ * The download window's content for Idea.
+ */
+namespace Update.Entry.Models
+{
+    public class IdeaModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+/*
+ * The download window's content for SandGlass.
+ */
+namespace Update.Entry.Models
+{
+    public class SandGlassModel
+    {
+    }
+}

@@ -1,0 +1,9 @@
+/*
+ * The download window's content for TELBEZO.
+ */
+namespace Update.Entry.Models
+{
+    public class TELBEZOModel
+    {
+    }
+}
