@@ -50,9 +50,10 @@ namespace Client.Wpf.Shell
 
         async Task CheckUpdateInClass()
         {
-            // Default tag; a custom edition replaces it with its short name, so a CustomNameShort
-            // of X gives the folder XUpgrade and the updater file Update For X.exe.
-            string updateTag = "TELBEZO";
+            // The program's name, which UpdateEntry.Update also looks for; a custom edition uses its
+            // short name, so a CustomNameShort of X gives the folder XUpgrade and the updater file
+            // Update For X.exe.
+            string updateTag = StaticService.CacheService.Current.ProjectName;
             if (StaticService.CacheService.Current.IsCustom)
             {
                 updateTag = StaticService.CacheService.Current.CustomNameShort;
