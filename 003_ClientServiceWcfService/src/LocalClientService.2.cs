@@ -123,9 +123,7 @@ namespace Client.Service.WcfService
             // and Value "#FF336699". A line without a comma throws IndexOutOfRangeException, which
             // the catch turns into false.
             var brushes = File.ReadLines(fileName).ToList().Select(T=> { BrushModel BrushModel = new BrushModel(); BrushModel.Name = T.Split(',')[0]; BrushModel.Value = T.Split(',')[1]; return BrushModel; }).ToList();
-                // The returned Task is not awaited. This method returns true before the store
-                // write finishes, and errors raised inside that task do not reach this catch.
-                SetCustomColors(CacheService.Current.User.UserName.ToLower(), CacheService.Current.ThemeName, colorName, brushes);
+                SetCustomColors(CacheService.Current.User.UserName.ToLower(), CacheService.Current.ThemeName, colorName, brushes).Wait();
                 return true;
             }
             catch (Exception ae)
@@ -138,9 +136,14 @@ namespace Client.Service.WcfService
 
         public void ExportColorFile()
         {
-            // Passing false for append truncates the fixed target file, so it ends up holding a
-            // single line break.
-            using (StreamWriter writer = new StreamWriter("F:\\YK250.telbezo", false))
+            // The user chooses the file; passing false for append truncates it, so it ends up
+            // holding a single line break.
+            SaveFileDialog dlg = new SaveFileDialog { Filter = "(ctc文件) | *.telbezo;" };
+            if (dlg.ShowDialog() != true)
+            {
+                return;
+            }
+            using (StreamWriter writer = new StreamWriter(dlg.FileName, false))
             {
                 writer.Write("" + Environment.NewLine);
 
@@ -284,9 +287,9 @@ namespace Client.Service.WcfService
 
         public List<(string, string)> GetColorBrushes(string themeName, string colorName)
         {
-            // Builds a relative pack-style URI into the Client.Controls assembly, for example
-            // "Client.Controls;component/Themes/PallettedColors/Dark/Blue.xaml".
-            string path = @"Client.Controls;component/Themes/PallettedColors/" + themeName + @"/" + colorName + ".xaml";
+            // Builds a pack-style URI into the program's assembly, for example
+            // "/Client.Wpf.Shell;component/006_Client/src/Controls/Themes/PallettedColors/Normal/Blue.xaml".
+            string path = @"/Client.Wpf.Shell;component/006_Client/src/Controls/Themes/PallettedColors/" + themeName + @"/" + colorName + ".xaml";
             ResourceDictionary langRd = Application.LoadComponent(new Uri(path, UriKind.RelativeOrAbsolute)) as ResourceDictionary;
             // Every key must be a string and every value a SolidColorBrush. Other keys throw
             // InvalidCastException, and other values become null and throw on .Color.

@@ -29,7 +29,7 @@ namespace Client.Service.WcfService
         /// Writes the list under the lowercased current user name and replaces the cached Flags
         /// only when the write reports success, so a failed save leaves the cache untouched.
         /// </summary>
-        public Task<bool> SaveUserLanguages(List<FlagInfo> flags)
+        public Task<bool> SaveUserFlags(List<FlagInfo> flags)
         {
             return Task.Run<bool>(() =>
             {
@@ -50,7 +50,7 @@ namespace Client.Service.WcfService
                 // selects this user's row.
                 var rets = Common.Base.STSHelper.FindRecord<string, List<FlagInfo>>("FlagInfos",
                     (Y, K) => CacheService.Current.User.UserName.ToLower() == Y);
-                // With no stored row, the cached Flags (via GetDefaultFlags) are saved through
+                // With no stored row, the default flags (via GetDefaultFlags) are saved through
                 // SaveUserFlags and the lookup is repeated; if that save reports failure, null is
                 // returned.
                 if (rets == null)
@@ -65,7 +65,7 @@ namespace Client.Service.WcfService
         }
 
         /// <summary>
-        /// Unlike SaveUserLanguages, the key is used exactly as passed, so GetUserLanguages finds
+        /// Unlike SaveUserFlags, the key is used exactly as passed, so GetUserLanguages finds
         /// this row only when the caller supplies the lowercased name; the cache is still replaced
         /// on success even if userName is not the logged-in user.
         /// </summary>
@@ -105,9 +105,8 @@ namespace Client.Service.WcfService
         {
             return Task.Run<List<FlagInfo>>(() =>
             {
-                // Despite the name, the result is the current cached Flags mapped back to
-                // entities, not the DefaultFlags row.
-                var flag = CacheService.Current.Flags.Select(X => FlagInfoMapper.MapVmodelToEntity(X)).ToList();
+                // The DefaultFlags row that SetDefaultFlags wrote.
+                var flag = Common.Base.STSHelper.FindRecord<string, List<FlagInfo>>("FlagInfos", (Y, K) => "DefaultFlags" == Y);
                 return flag;
             });
         }
@@ -159,7 +158,7 @@ namespace Client.Service.WcfService
             return rets;
         }
 
-        public Task<bool> AddFileLibAsync( FileVModel fileLib)
+        public Task<bool> AddFileLibAsync( FileInfoVModel fileLib)
         {
             return Task.Run<bool>(() =>
             {
@@ -175,7 +174,7 @@ namespace Client.Service.WcfService
             {
                 // The key must equal userName exactly, with no lowercasing, and the record must
                 // have IsRememberPw set; the null check below returns the same value either way.
-                var info = Common.Base.Extensions.Clone(Common.Base.STSHelper.FindRecord<string, UserInfo>("UserInfo", (y, k) => y == userName && k.IsRememberPw));
+                var info = Common.Base.CloneExtessions.Clone(Common.Base.STSHelper.FindRecord<string, UserInfo>("UserInfo", (y, k) => y == userName && k.IsRememberPw));
 
                 if (info != null)
                 {
@@ -191,7 +190,7 @@ namespace Client.Service.WcfService
             {
                 // The key is ignored: the first UserConfig with IsRemembered set is returned,
                 // whichever user it belongs to.
-                var info = Common.Base.Extensions.Clone(Common.Base.STSHelper.FindRecord<string, UserConfig>("UserConfigs", (y, k) => k.IsRemembered));
+                var info = Common.Base.CloneExtessions.Clone(Common.Base.STSHelper.FindRecord<string, UserConfig>("UserConfigs", (y, k) => k.IsRemembered));
                 if (info != null)
                 {
                     return info;
@@ -341,11 +340,10 @@ namespace Client.Service.WcfService
                 PaletteModel model = new PaletteModel();
                 model.Name = xamlName;
                 model.CurrentName = currentName;
-                model.Path = "/Client.Controls;component/Themes/PalettedColors/" + xamlName + ".xaml";
-                // Loads each theme dictionary through WPF pack-URI resolution and keeps the
-                // ButtonBack entry's text as the palette's core colour; a theme without that key
-                // makes the indexer throw.
-                model.CoreColor = (Application.LoadComponent(new Uri(model.Path, UriKind.RelativeOrAbsolute)) as ResourceDictionary)["ButtonBack"].ToString();
+                model.Path = "/Client.Wpf.Shell;component/006_Client/src/Controls/Themes/PallettedColors/" + currentName + "/" + xamlName + ".xaml";
+                // Loads each palette dictionary through WPF pack-URI resolution and keeps the
+                // ESMainColor entry's text as the palette's core colour.
+                model.CoreColor = (Application.LoadComponent(new Uri(model.Path, UriKind.RelativeOrAbsolute)) as ResourceDictionary)["ESMainColor"].ToString();
                 List.Add(model);
             }
             // Dictionary.Add throws on a duplicate key, so callers invoke this only when the

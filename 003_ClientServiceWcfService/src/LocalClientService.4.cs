@@ -8,7 +8,6 @@ using Client.Common.ViewModel;
 using Core.Model;
 using Core.ClientService.Model;
 using Client.Service.StaticService;
-using Client.EntityModels.TaskLib;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Collections.ObjectModel;
@@ -19,10 +18,7 @@ using System.IO;
 using Client.EntityModels.Login;
 using Client.MapModels;
 using Client.Common;
-using Client.EntityModels.STSModels;
 using Core.ClientService.Client;
-using Client.EntityModels.FileEntity;
-using Client.EntityModels.CoreModels;
 
 namespace Client.Service.WcfService
 {
@@ -397,21 +393,21 @@ namespace Client.Service.WcfService
             var ret = new List<FileTypeVModel>()
             {
                 new FileTypeVModel(){ Name = allDisplayText, IsChecked = true , FileType =null },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/word.png" , Name = "Word", FileType = Core.Model.FileType.Word.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/word.png" , Name = "Word", FileType = Core.Model.FileType.Word.ToString()
               },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/pdf.png" , Name = "Pdf", FileType = Core.Model.FileType.PDF.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/pdf.png" , Name = "Pdf", FileType = Core.Model.FileType.PDF.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/excel.png" , Name = "Excel", FileType = Core.Model.FileType.Excel.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/excel.png" , Name = "Excel", FileType = Core.Model.FileType.Excel.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/ppt.png" , Name = "PPT", FileType = Core.Model.FileType.POWERPOINT.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/ppt.png" , Name = "PPT", FileType = Core.Model.FileType.POWERPOINT.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/txt.png" , Name = "Txt", FileType = Core.Model.FileType.Text.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/txt.png" , Name = "Txt", FileType = Core.Model.FileType.Text.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = $"/Client.Common;component/Images/Common/odt.png" , Name = "ODT", FileType = Core.Model.FileType.ODT.ToString()
+                new FileTypeVModel(){ ImgPath = $"/Client.Wpf.Shell;component/Images/Common/odt.png" , Name = "ODT", FileType = Core.Model.FileType.ODT.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/image.png" , Name = "Image", FileType = Core.Model.FileType.Image.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/image.png" , Name = "Image", FileType = Core.Model.FileType.Image.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/fileC2.png" , Name = "Html", FileType = Core.Model.FileType.Html.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/fileC2.png" , Name = "Html", FileType = Core.Model.FileType.Html.ToString()
                 },
             };
             ret.FirstOrDefault().Tag = "Left";
@@ -422,21 +418,21 @@ namespace Client.Service.WcfService
         {
             var ret = new List<FileTypeVModel>()
             {
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/word.png" , Name = "Word", FileType = Core.Model.FileType.Word.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/word.png" , Name = "Word", FileType = Core.Model.FileType.Word.ToString()
               },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/pdf.png" , Name = "Pdf", FileType = Core.Model.FileType.PDF.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/pdf.png" , Name = "Pdf", FileType = Core.Model.FileType.PDF.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/excel.png" , Name = "Excel", FileType = Core.Model.FileType.Excel.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/excel.png" , Name = "Excel", FileType = Core.Model.FileType.Excel.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/ppt.png" , Name = "PPT", FileType = Core.Model.FileType.POWERPOINT.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/ppt.png" , Name = "PPT", FileType = Core.Model.FileType.POWERPOINT.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/txt.png" , Name = "Txt", FileType = Core.Model.FileType.Text.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/txt.png" , Name = "Txt", FileType = Core.Model.FileType.Text.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = $"/Client.Common;component/Images/Common/odt.png" , Name = "ODT", FileType = Core.Model.FileType.ODT.ToString()
+                new FileTypeVModel(){ ImgPath = $"/Client.Wpf.Shell;component/Images/Common/odt.png" , Name = "ODT", FileType = Core.Model.FileType.ODT.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/image.png" , Name = "Image", FileType = Core.Model.FileType.Image.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/image.png" , Name = "Image", FileType = Core.Model.FileType.Image.ToString()
                 },
-                new FileTypeVModel(){ ImgPath = "/Client.Common;component/Images/Common/fileC2.png" , Name = "Html", FileType = Core.Model.FileType.Html.ToString()
+                new FileTypeVModel(){ ImgPath = "/Client.Wpf.Shell;component/Images/Common/fileC2.png" , Name = "Html", FileType = Core.Model.FileType.Html.ToString()
                 },
             };
             ret.FirstOrDefault().Tag = "Left";

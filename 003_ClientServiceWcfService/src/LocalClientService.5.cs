@@ -24,15 +24,15 @@ namespace Client.Service.WcfService
             /// <summary>
             /// 語言設置
             /// </summary>
-            public MenuInfo langsetting = new MenuInfo { Tag = "langsetting", ImgUrl = "/Client.Common;component/Images/Menu/langsetting.png" };
+            public MenuInfo langsetting = new MenuInfo { Tag = "langsetting", ImgUrl = "/Client.Wpf.Shell;component/Images/Menu/langsetting.png" };
             /// <summary>
             /// 訊翻記憶體
             /// </summary>
-            public MenuInfo mymemory = new MenuInfo { Tag = "mymemory", ImgUrl = "/Client.Common;component/Images/Menu/mymemory.png" };
+            public MenuInfo mymemory = new MenuInfo { Tag = "mymemory", ImgUrl = "/Client.Wpf.Shell;component/Images/Menu/mymemory.png" };
             /// <summary>
             /// 歷史文件
             /// </summary>
-            public MenuInfo historyfile = new MenuInfo { Tag = "historyfile", ImgUrl = "/Client.Common;component/Images/Menu/historyfile.png" };
+            public MenuInfo historyfile = new MenuInfo { Tag = "historyfile", ImgUrl = "/Client.Wpf.Shell;component/Images/Menu/historyfile.png" };
             /// <summary>
             /// 輸出目錄設置
             /// </summary>
@@ -64,7 +64,7 @@ namespace Client.Service.WcfService
             /// <summary>
             /// 双语对照
             /// </summary>
-            public MenuInfo doublelang = new MenuInfo { Tag = "doublelang", ImgUrl = "/Client.Common;component/Images/Menu/doublelang.png" };
+            public MenuInfo doublelang = new MenuInfo { Tag = "doublelang", ImgUrl = "/Client.Wpf.Shell;component/Images/Menu/doublelang.png" };
             /// <summary>
             /// 关闭双语对照
             /// </summary>
@@ -100,23 +100,23 @@ namespace Client.Service.WcfService
             /// <summary>
             /// 系统
             /// </summary>
-            public MenuInfo sys = new MenuInfo { Tag = "sys", ImgUrl = "/Client.Common;component/Images/Menu/icon_sys.png" };
+            public MenuInfo sys = new MenuInfo { Tag = "sys", ImgUrl = "/Client.Wpf.Shell;component/Images/Menu/icon_sys.png" };
             /// <summary>
             /// 设置主页
             /// </summary>
-            public MenuInfo set = new MenuInfo { ImgUrl = "/Client.Common;component/Images/Menu/set.png", Tag = "set" };
+            public MenuInfo set = new MenuInfo { ImgUrl = "/Client.Wpf.Shell;component/Images/Menu/set.png", Tag = "set" };
             /// <summary>
             /// 修改密碼
             /// </summary>
-            public MenuInfo changepw = new MenuInfo { ImgUrl = "/Client.Common;component/Images/Menu/changepw.png", Tag = "changepw" };
+            public MenuInfo changepw = new MenuInfo { ImgUrl = "/Client.Wpf.Shell;component/Images/Menu/changepw.png", Tag = "changepw" };
             /// <summary>
             /// 隱藏
             /// </summary>
-            public MenuInfo hide = new MenuInfo { Tag = "hide", ImgUrl = "/Client.Common;component/Images/Menu/icon_yc.png" };
+            public MenuInfo hide = new MenuInfo { Tag = "hide", ImgUrl = "/Client.Wpf.Shell;component/Images/Menu/icon_yc.png" };
             /// <summary>
             /// 退出
             /// </summary>
-            public MenuInfo exit = new MenuInfo { Tag = "exit", ImgUrl = "/Client.Common;component/Images/Menu/exit.png" };
+            public MenuInfo exit = new MenuInfo { Tag = "exit", ImgUrl = "/Client.Wpf.Shell;component/Images/Menu/exit.png" };
             /// <summary>
             /// 賬號
             /// </summary>

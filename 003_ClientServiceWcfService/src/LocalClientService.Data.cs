@@ -38,7 +38,7 @@ namespace Client.Service.WcfService
 
             FlagInfos.First(t => t.LangCode == UserConfiguration.TargetLangCode).IsTargetLang = true;
 
-            SaveUserFlagsByName(FlagInfos, UserConfiguration.UserName);
+            SaveUserFlagsByName(FlagInfos, UserConfiguration.UserName).Wait();
         }
 
         private void InitDBThemeColors(UserConfiguration UserConfiguration)
@@ -66,7 +66,7 @@ namespace Client.Service.WcfService
                 var colorBrushList = GetCustomBrushesByNewDB(oldDBName, UserConfiguration.UserName, yk.ThemeName, yk.ColorName);
                 if (colorBrushList != null)
                 {
-                    SetCustomColors(UserConfiguration.UserName, yk.ThemeName, yk.ColorName, colorBrushList);
+                    SetCustomColors(UserConfiguration.UserName, yk.ThemeName, yk.ColorName, colorBrushList).Wait();
                 }
             });
         } 
@@ -271,7 +271,7 @@ namespace Client.Service.WcfService
             var OpenEvents = FindDatas<long, LocalEventModel>(Table_OpenTranslatedFiles, (Y, K) => K.Tag == tag && K.UserName.ToLower() == CacheService.Current.User.UserName.ToLower());
             var tObj = OpenEvents.OrderByDescending(T => T.Time).FirstOrDefault(); //上次
             var rowsCount = DataCount<long, LocalEventModel>(Table_OpenTranslatedFiles);
-            var localEvent = tObj ?? RecordLocalEvent(Translate); //不管什么情况都进行记录
+            var localEvent = tObj ?? RecordLocalEvent(filter); //不管什么情况都进行记录
             if (iscancelorfailed == Canceled)
             {
                 localEvent.Tag = Canceled;
@@ -319,7 +319,7 @@ namespace Client.Service.WcfService
         /// <returns></returns>
         public LocalEventModel RecordLocalEvent(string filter, string srcFullPath = null)
         {
-            DeleteTranslatingLocalEvent(Translate); //防止重复进入记录事件
+            DeleteTranslatingLocalEvent(filter); //防止重复进入记录事件
             var oldData = FindDatasDesc<long, LocalEventModel, long>(Table_OpenTranslatedFiles, null, y => y.Index);
             long Index = 1;
             if (oldData != null && oldData.Any())
@@ -373,7 +373,7 @@ namespace Client.Service.WcfService
                 .FirstOrDefault();
             MessageBase.Notify("SetTransStatus", "");
             var rowsCount = DataCount<long, LocalEventModel>(Table_OpenTranslatedFiles);
-            var localEvent = tObj;
+            var localEvent = tObj ?? RecordLocalEvent(filter, srcFullPath);
             if (filter == Translate)
             {
                 localEvent.Info = new { Source = srcFullPath, Target = targetPath }.SerializeObject();

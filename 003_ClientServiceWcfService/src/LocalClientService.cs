@@ -19,33 +19,14 @@ using System.Windows;
 using System.Windows.Threading;
 
 using Client.Common.ViewModel;
-using Client.Common.CommonObject;
-using Client.MapModels.CodeTranslate;
-using Lib.Extention;
 using Client.EntityModels.Login;
-using Client.EntityModels.Errors;
 using Client.Common.Base;
-using Client.Basic.Models.v7;
 using Client.MapModels;
-using Client.VModels;
 using Client.Common;
 using Client.Service.StaticService;
-using Client.Service.WcfService.ModelConvert;
-using WPFLocalizeExtension.Extensions;
-using Almevel.Office.FileReg;
-using Client.Basic.Common;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using HtmlAgilityPack;
-using LS.File.Format;
-using Client.UploadFiles.Models;
-using LS.File.Format.Word.Formats;
-using Client.Pay.Models;
-using Client.Pay.Provider;
 using System.Windows.Controls;
-using System.ServiceModel;
-using System.Web;
-using Client.EntityModels.DictionaryModel;
 using WinForms = System.Windows.Forms;
 using Drawing = System.Drawing;
 using System.Windows.Media.Animation;
@@ -58,30 +39,15 @@ using ListBox = System.Windows.Controls.ListBox;
 using Path = System.IO.Path;
 using TextBox = System.Windows.Controls.TextBox;
 using ToolTip = System.Windows.Controls.ToolTip;
-using Client.Pay.Common;
-using Client.Common.ViewModel.Pay;
-using Client.Service.Common;
 using static Lib.Log.Log;
-using Client.Common.Main;
-using LS.File.Common.Trans;
 using System.Media;
-using Client.EntityModels.Code;
-using Client.Common.Service.CodeTranslate;
 using Lib.Misc;
 using System.Windows.Controls.Primitives;
 using System.Data.SqlTypes;
-using static Dapper.SqlMapper;
-using Core.ClientService.Client.Helper;
-using Core.ClientService.DataContract.Base;
 using Client.Service.WcfService;
-using Client.Service.Common.Base;
-using LS.SubtitleLib.Models;
-using LS.SubtitleLib;
-using LS.File.Common;
 using System.Windows.Media.Effects;
 using System.Windows.Resources;
 using System.Diagnostics.Eventing.Reader;
-using Client.Common.Service;
 using System.Windows.Interop;
 
 namespace Client.Service.WcfService
@@ -117,7 +83,7 @@ namespace Client.Service.WcfService
         public const string Table_UserNameBackImg = "Table_UserNameBackImg";
         public const string UserConfiguration = "UserConfiguration";
 
-        public const string ImageStartString = @"/Client.Common;component/Images/Flags/";
+        public const string ImageStartString = @"/Client.Wpf.Shell;component/Images/Flags/";
 
         /// <summary>
         /// Maps a theme style name to the colour names offered for it; filled once by the
@@ -562,7 +528,7 @@ namespace Client.Service.WcfService
             try
             {
                 Uri uri = null;
-                uri = new Uri($"/Client.Common;component/Files/sound.wav", UriKind.RelativeOrAbsolute);
+                uri = new Uri($"/Client.Wpf.Shell;component/Files/sound.wav", UriKind.RelativeOrAbsolute);
                 StreamResourceInfo resourceinfo = System.Windows.Application.GetResourceStream(uri);
                 var player = new System.Media.SoundPlayer(resourceinfo.Stream);
                 //播放声音
@@ -626,7 +592,7 @@ namespace Client.Service.WcfService
             string currentdbpath = "";
 
 
-            if (DBPathNames.Count() != 0)
+            if (DBPathNames != null && DBPathNames.Count() != 0)
             {
                 DBPathNames.ToList().ForEach(t =>
                 {
@@ -756,7 +722,7 @@ namespace Client.Service.WcfService
         public List<BrushModel> GetCurrentXamlBrushes(string themeName, string colorName)
         {
             var currenColorDict = System.Windows.Application.LoadComponent(
-                new Uri(@"/Client.Controls;component/Themes/PallettedColors/" + themeName + "/" + colorName + ".xaml", UriKind.RelativeOrAbsolute))
+                new Uri(@"/Client.Wpf.Shell;component/006_Client/src/Controls/Themes/PallettedColors/" + themeName + "/" + colorName + ".xaml", UriKind.RelativeOrAbsolute))
                 as ResourceDictionary;
             List<BrushModel> result = currenColorDict.Keys.Cast<string>().Select(T =>
                new BrushModel()

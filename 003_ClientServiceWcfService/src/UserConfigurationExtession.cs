@@ -23,7 +23,7 @@ namespace Client.Service.WcfService
         }
         public static string ToImagePath(this string code, ImagePathType imagePathType)
         {
-            return "/Client.Common;component/Images/Flags/" + code + "_" + imagePathType.ToString().ToLower() + ".png";
+            return "/Client.Wpf.Shell;component/Images/Flags/" + code + "_" + imagePathType.ToString().ToLower() + ".png";
         }
     }
 }

@@ -222,7 +222,7 @@ namespace Client.Base.STSHelper
         /// gives (that path, "abc"). It returns null when the folder is missing and an empty array
         /// when the folder has no such files.
         /// </summary>
-        public static (string, string)[] GetProcessDBNames(string DomainPathUnique)
+        public static (string DBPath, string Name)[] GetProcessDBNames(string DomainPathUnique)
         {
 
             DirectoryInfo dirInfo = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), DomainPathUnique + "\\LocalPinfo"));

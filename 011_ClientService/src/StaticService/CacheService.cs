@@ -14,7 +14,7 @@ namespace Client.Service.StaticService
 {
     public class CacheService : INotifyPropertyChanged
     {
-        public static CacheService Current { get; } = new CacheService();
+        public static CacheService Current { get; set; } = new CacheService();
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -466,6 +466,22 @@ namespace Client.Service.StaticService
         {
             get { return _FileLib; }
             set { _FileLib = value; RaisePropertyChanged(); }
+        }
+
+        private List<Core.ClientService.Model.Domain> _AllDomains;
+        /// <summary>The subject domains, as the server last sent them.</summary>
+        public List<Core.ClientService.Model.Domain> AllDomains
+        {
+            get { return _AllDomains; }
+            set { _AllDomains = value; RaisePropertyChanged(); }
+        }
+
+        private List<BrushModel> _TmpBrushes;
+        /// <summary>The colours of the palette last put in use, to which a reset returns.</summary>
+        public List<BrushModel> TmpBrushes
+        {
+            get { return _TmpBrushes; }
+            set { _TmpBrushes = value; RaisePropertyChanged(); }
         }
 
         private ulong _MemoryLibId;

@@ -28,6 +28,14 @@ namespace Client.Controls.Themes
             set { _ImageOpacity = value; RaisePropertyChanged(); }
         }
 
+        private bool _IsImage;
+        /// <summary>Whether the user's background image shows.</summary>
+        public bool IsImage
+        {
+            get { return _IsImage; }
+            set { _IsImage = value; RaisePropertyChanged(); }
+        }
+
         void RaisePropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
