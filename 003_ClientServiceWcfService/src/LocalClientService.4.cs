@@ -58,7 +58,7 @@ namespace Client.Service.WcfService
         }
         public List<string> DisconnectedMenuTags()
         {
-            return new List<string>() { TrayMenu.exit.ToString(), "opentransPath", "penexportPath", "logout" };
+            return new List<string>() { TrayMenu.exit.ToString(), "opentransPath", "openexportPath", "logout" };
         }
         public List<string> GetNotifyMenuTags()
         {
