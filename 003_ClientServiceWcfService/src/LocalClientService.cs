@@ -304,7 +304,7 @@ namespace Client.Service.WcfService
             // AfterSentence gives "aftersentence". A value outside the seven cases matches no
             // item.
             var selectmode = translatemenuitems.ToList()
-                .FirstOrDefault(T => (DoubleLangEnum)((int)userConfig.DoubleLang) == DoubleLangEnum.CloseDuiLang ?
+                .FirstOrDefault(T => (DoubleLangEnum)((int)userConfig.DoubleLang) == DoubleLangEnum.CloseDoubleLang ?
             (string)T.Tag == "closedl" : userConfig.DoubleLang == DoubleLangEnum.BeforeParagraph ?
                 (string)T.Tag == "beforeparagraph" : userConfig.DoubleLang == DoubleLangEnum.AfterParagraph ?
                 (string)T.Tag == "afterparagraph" : userConfig.DoubleLang == DoubleLangEnum.BeforeSentence ?
@@ -320,10 +320,10 @@ namespace Client.Service.WcfService
                 {
                     // The fallback checks the first item that resolved in list order. That is
                     // "closedl" only when that item exists, but the setting is always reset to
-                    // CloseDuiLang.
+                    // CloseDoubleLang.
                     translatemenuitems.First().IsChecked = true;
-                    userConfig.DoubleLang = DoubleLangEnum.CloseDuiLang;
-                    StaticService.CacheService.Current.DoubleLangEnum = DoubleLangEnum.CloseDuiLang;
+                    userConfig.DoubleLang = DoubleLangEnum.CloseDoubleLang;
+                    StaticService.CacheService.Current.DoubleLangEnum = DoubleLangEnum.CloseDoubleLang;
                     // Updating the config object, the cache and then notifying subscribers keeps
                     // all three in line with the menu state.
                     MessageBase.NotifyObject("UpdateUserConfigrations", userConfig);

@@ -46,7 +46,7 @@ namespace Client.Tests
         {
             var entity = new UserConfiguration { UserName = "u", DoubleLang = DoubleLangEnum.AfterPage, ImageOpacity = 0.5, Flags = new System.Collections.Generic.List<string> { "zh-CN", "en-US" } };
             var vm = entity.MapEntityToVModel();
-            Assert.Equal(DoubleLangEnum.CrossPageAndDestinationFirst, vm.DoubleLang);
+            Assert.Equal(DoubleLangEnum.AfterPage, vm.DoubleLang);
             Assert.Equal(new[] { "zh-CN", "en-US" }, vm.Flags);
             vm.UserName = "v";
             var back = vm.MapVmodelToEntity();

@@ -1,31 +1,30 @@
 namespace Client.Service.StaticService
 {
     /// <summary>
-    /// The user's translate mode. The menus set Default, ExactMode and OCRMode; the translation
-    /// views read the same modes as NormalOnLine/Normal, ExactOnLine/Exact/Delicate and OCR.
+    /// The user's translate mode. The modes the menus and settings offer are Normal, Exact and OCR;
+    /// callers use these names, because the code also reads a mode by its name (ToString). The other
+    /// names are the screen-word modes, the memory export modes, and names that older callers used.
     /// </summary>
     public enum TranslateMode
     {
         Normal = 0,
-        Default = Normal,
-        NormalOnLine = Normal,
+        Exact,
+        OCR,
 
-        Exact = 1,
-        ExactMode = Exact,
-        ExactOnLine = Exact,
-        Delicate = Exact,
+        WebPath,
+        TranslateSelf,
+        HotKey,
 
-        OCR = 2,
-        OCRMode = OCR,
+        仅文本,
+        仅标签,
+        标签和文本,
 
-        Draft = 3,
-
-        WebPath = 4,
-        TranslateSelf = 5,
-        HotKey = 6,
-
-        仅文本 = 7,
-        仅标签 = 8,
-        标签和文本 = 9,
+        Default,
+        ExactMode,
+        OCRMode,
+        NormalOnLine,
+        ExactOnLine,
+        Delicate,
+        Draft,
     }
 }

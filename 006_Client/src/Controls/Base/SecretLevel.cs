@@ -3,14 +3,13 @@ namespace Client.Controls.Base
     /// <summary>The secret level of a document, from the lowest.</summary>
     public enum SecretLevel
     {
-        None = 0,
-        NULL = None,
+        None,
         TopPublic,
         Internal,
         Secret,
         MoreSecret,
         TopSecret,
         L0,
-        k,
+        k非密,
     }
 }
