@@ -7,6 +7,7 @@ using Client.Common.ViewModel;
 using Client.Controls.Base;
 using Client.Service;
 using Client.Service.WcfService;
+using StaticService = Client.Service.StaticService;
 using Core.ClientService.Client;
 using Core.Model;
 using Lib.Log;
@@ -137,6 +138,7 @@ namespace Client.Wpf.Shell
                 await new CheckUpdate2().CheckUpdateAsync(true);
                 Log.Info("**************UpdateAction!");
                 await UpdateAction();
+                MessageBase.NotifyObject("UpdateServerFinished", true);
             }
         }
 
@@ -739,7 +741,7 @@ namespace Client.Wpf.Shell
                 {
                     if (!StaticService.CacheService.Current.IsOffVersion)
                     {
-                        string pingAddress = "114.114.114.114";
+                        string pingAddress = GetConfig<string>("PingAddress");
                         bool state = await Ping(pingAddress);
                         if (state)
                         {
