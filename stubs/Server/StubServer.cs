@@ -12,7 +12,6 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
-using System.Threading.Tasks;
 
 namespace Server
 {
@@ -34,19 +33,16 @@ namespace Server
         public object Detail { get; }
     }
 
-    public partial class StubServer : IDisposable
+    public partial class StubServer : HttpServer
     {
-        readonly HttpListener listener = new HttpListener();
         readonly Dictionary<string, MethodInfo> calls;
         readonly object sync = new object();
 
-        public StubServer(int port, string dataDir)
+        public StubServer(int port, string dataDir) : base(port)
         {
             Port = port;
             DataDir = dataDir;
             Directory.CreateDirectory(dataDir);
-            listener.Prefixes.Add($"http://localhost:{port}/");
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             calls = GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                 .Where(m => m.GetCustomAttribute<CallAttribute>() != null)
                 .ToDictionary(m => m.Name);
@@ -55,53 +51,19 @@ namespace Server
         public int Port { get; }
         public string DataDir { get; }
 
-        public void Start()
-        {
-            listener.Start();
-            Task.Run(Listen);
-        }
-
-        public void Dispose()
-        {
-            if (listener.IsListening)
-                listener.Stop();
-            listener.Close();
-        }
-
-        async Task Listen()
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await listener.GetContextAsync();
-                }
-                catch (Exception) when (!listener.IsListening)
-                {
-                    return;
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                _ = Task.Run(() => Answer(context));
-            }
-        }
-
-        void Answer(HttpListenerContext context)
+        protected override void Answer(HttpListenerContext context)
         {
             var path = context.Request.Url.AbsolutePath.Trim('/');
             try
             {
                 if (path == "ping")
                 {
-                    Reply(context, 200, "pong");
+                    Reply(context.Response, 200, "pong");
                     return;
                 }
                 if (!path.StartsWith("rpc/") || !calls.TryGetValue(path.Substring(4), out var call))
                 {
-                    Reply(context, 404, "unknown: " + path);
+                    Reply(context.Response, 404, "unknown: " + path);
                     return;
                 }
                 string body;
@@ -117,26 +79,16 @@ namespace Server
                 {
                     throw ex.InnerException;
                 }
-                Reply(context, 200, JsonConvert.SerializeObject(new { result }));
+                Reply(context.Response, 200, JsonConvert.SerializeObject(new { result }));
             }
             catch (ServerFault fault)
             {
-                Reply(context, 200, JsonConvert.SerializeObject(new { fault = new { type = fault.Type, message = fault.Message, detail = fault.Detail } }));
+                Reply(context.Response, 200, JsonConvert.SerializeObject(new { fault = new { type = fault.Type, message = fault.Message, detail = fault.Detail } }));
             }
             catch (Exception ex)
             {
-                Reply(context, 200, JsonConvert.SerializeObject(new { fault = new { type = ex.GetType().Name, message = ex.Message } }));
+                Reply(context.Response, 200, JsonConvert.SerializeObject(new { fault = new { type = ex.GetType().Name, message = ex.Message } }));
             }
-        }
-
-        static void Reply(HttpListenerContext context, int status, string text)
-        {
-            var bytes = Encoding.UTF8.GetBytes(text);
-            context.Response.StatusCode = status;
-            context.Response.ContentType = "application/json; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
         }
 
         /// <summary>

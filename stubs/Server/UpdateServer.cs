@@ -9,60 +9,20 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.IO;
 using System.Net;
-using System.Text;
-using System.Threading.Tasks;
 
 namespace Server
 {
-    public class UpdateServer : IDisposable
+    public class UpdateServer : HttpServer
     {
-        readonly HttpListener listener = new HttpListener();
-
-        public UpdateServer(int port, string dataDir)
+        public UpdateServer(int port, string dataDir) : base(port)
         {
             Folder = Path.Combine(dataDir, "Updates");
-            listener.Prefixes.Add($"http://localhost:{port}/");
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
         }
 
         /// <summary>Holds a folder for each tag.</summary>
         public string Folder { get; }
 
-        public void Start()
-        {
-            listener.Start();
-            Task.Run(Listen);
-        }
-
-        public void Dispose()
-        {
-            if (listener.IsListening)
-                listener.Stop();
-            listener.Close();
-        }
-
-        async Task Listen()
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await listener.GetContextAsync();
-                }
-                catch (Exception) when (!listener.IsListening)
-                {
-                    return;
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                _ = Task.Run(() => Answer(context));
-            }
-        }
-
-        void Answer(HttpListenerContext context)
+        protected override void Answer(HttpListenerContext context)
         {
             var response = context.Response;
             try
@@ -78,7 +38,7 @@ namespace Server
                         var package = Path.Combine(folder, "package.zip");
                         if (!File.Exists(package))
                         {
-                            Reply(response, 404, "no package: " + package);
+                            Reply(response, 404, "no package: " + package, "text/plain; charset=utf-8");
                             return;
                         }
                         using (var file = File.OpenRead(package))
@@ -90,13 +50,13 @@ namespace Server
                         response.Close();
                         return;
                     default:
-                        Reply(response, 404, "unknown: " + context.Request.Url.AbsolutePath);
+                        Reply(response, 404, "unknown: " + context.Request.Url.AbsolutePath, "text/plain; charset=utf-8");
                         return;
                 }
             }
             catch (Exception ex)
             {
-                Reply(response, 500, ex.Message);
+                Reply(response, 500, ex.Message, "text/plain; charset=utf-8");
             }
         }
 
@@ -108,16 +68,6 @@ namespace Server
             var stored = JObject.Parse(File.ReadAllText(path));
             var version = new Version((string)stored["Version"]);
             return new { NewVersion = version.ToString(), UpdateType = version > asked ? (string)stored["UpdateType"] ?? "Normal" : "None" };
-        }
-
-        static void Reply(HttpListenerResponse response, int status, string text)
-        {
-            var bytes = Encoding.UTF8.GetBytes(text);
-            response.StatusCode = status;
-            response.ContentType = status == 200 ? "application/json; charset=utf-8" : "text/plain; charset=utf-8";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-            response.Close();
         }
     }
 }
