@@ -1,28 +1,11 @@
-using Client.Common.ViewModel;
 using System;
 using Client.Controls.Base;
-using System.Windows;
-using System.Windows.Input;
 
 namespace Client.Controls.ViewModel
 {
     /// <summary>A message with an OK button and an optional opt-out check box.</summary>
-    public class EnsureViewModel : ViewModelBase
+    public class EnsureViewModel : DialogViewModel
     {
-        private string _Title;
-        public string Title
-        {
-            get { return _Title; }
-            set { SetProperty(ref _Title, value); }
-        }
-
-        private string _Message;
-        public string Message
-        {
-            get { return _Message; }
-            set { SetProperty(ref _Message, value); }
-        }
-
         private MessageType _MessageType;
         public MessageType MessageType
         {
@@ -57,12 +40,5 @@ namespace Client.Controls.ViewModel
             get { return _FinishInteraction; }
             set { SetProperty(ref _FinishInteraction, value); }
         }
-
-        /// <summary>OK: the dialog closes with IsClose set, so its caller takes the OK path.</summary>
-        public ICommand OkCommand => new RelayCommand<Window>(window =>
-        {
-            IsClose = true;
-            window?.Close();
-        });
     }
 }

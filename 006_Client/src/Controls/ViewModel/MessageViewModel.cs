@@ -1,28 +1,11 @@
-using Client.Common.ViewModel;
 using System;
 using Client.Controls.Base;
-using System.Windows;
-using System.Windows.Input;
 
 namespace Client.Controls.ViewModel
 {
     /// <summary>A question with OK and cancel buttons.</summary>
-    public class MessageViewModel : ViewModelBase
+    public class MessageViewModel : DialogViewModel
     {
-        private string _Title;
-        public string Title
-        {
-            get { return _Title; }
-            set { SetProperty(ref _Title, value); }
-        }
-
-        private string _Message;
-        public string Message
-        {
-            get { return _Message; }
-            set { SetProperty(ref _Message, value); }
-        }
-
         private bool _IsCustom;
         public bool IsCustom
         {
@@ -92,12 +75,5 @@ namespace Client.Controls.ViewModel
             get { return _CloseAction; }
             set { SetProperty(ref _CloseAction, value); }
         }
-
-        /// <summary>OK: the dialog closes with IsClose set, so its caller takes the OK path.</summary>
-        public ICommand OkCommand => new RelayCommand<Window>(window =>
-        {
-            IsClose = true;
-            window?.Close();
-        });
     }
 }
