@@ -9,37 +9,18 @@ using Lib.Log;
 using Prism.Events;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq.Expressions;
-using System.Runtime.CompilerServices;
 
 namespace Client.Common.ViewModel
 {
-    public class ViewModelBase : INotifyPropertyChanged
+    public class ViewModelBase : Client.Base.ModelBase.ModelBase
     {
-        public event PropertyChangedEventHandler PropertyChanged;
-
         /// <summary>The subscriptions made for this view model; UnLoadedAction ends them.</summary>
         public List<SubscriptionToken> SubscriptionTokens = new List<SubscriptionToken>();
-
-        public void RaisePropertyChanged([CallerMemberName] string propertyName = null)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-        }
 
         public void RaisePropertyChanged<T>(Expression<Func<T>> property)
         {
             RaisePropertyChanged(((MemberExpression)property.Body).Member.Name);
-        }
-
-        /// <summary>Sets the field and raises PropertyChanged only when the value changes.</summary>
-        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
-        {
-            if (EqualityComparer<T>.Default.Equals(storage, value))
-                return false;
-            storage = value;
-            RaisePropertyChanged(propertyName);
-            return true;
         }
 
         /// <summary>Called by the view when it is loaded.</summary>
