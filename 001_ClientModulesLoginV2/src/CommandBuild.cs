@@ -30,6 +30,7 @@ using Client.Modules.Components.Models;
 using System.Reflection;
 using System.Windows;
 using WinForms = System.Windows.Forms;
+using FileInfo = System.IO.FileInfo;
 using LocalHelper = Client.Modules.Components.LocalHelper.LocalHelper;
 using LocalHelper2 = Client.Modules.LoginV2.Behaviors.LocalHelper;
 

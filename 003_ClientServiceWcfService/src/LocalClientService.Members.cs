@@ -299,22 +299,22 @@ namespace Client.Service.WcfService
         /// <summary>Opens the chat in the browser at the address the server gives; onError runs when it gives none.</summary>
         public Task HandleChatAddress(Action onError)
         {
-            return OpenServerAddress("GetChatAddressAsync", onError);
+            return OpenServerAddress(nameof(ClientProxy.GetChatAddressAsync), ClientManager.Proxy.GetChatAddressAsync, onError);
         }
 
         public Task HandleTermAddress(Action onError)
         {
-            return OpenServerAddress("GetTermAddressAsync", onError);
+            return OpenServerAddress(nameof(ClientProxy.GetTermAddressAsync), ClientManager.Proxy.GetTermAddressAsync, onError);
         }
 
         public Task HandleAlignToolAddress(Action onError)
         {
-            return OpenServerAddress("GetAlignToolAddressAsync", onError);
+            return OpenServerAddress(nameof(ClientProxy.GetAlignToolAddressAsync), ClientManager.Proxy.GetAlignToolAddressAsync, onError);
         }
 
-        private async Task OpenServerAddress(string call, Action onError)
+        private async Task OpenServerAddress(string call, Func<Task<string>> request, Action onError)
         {
-            var address = await this.ExecuteRequestAsync(Task.Run(() => ClientManager.Connection.CallAsync<string>(call)), call);
+            var address = await this.ExecuteRequestAsync(Task.Run(request), call);
             if (string.IsNullOrEmpty(address))
             {
                 onError?.Invoke();

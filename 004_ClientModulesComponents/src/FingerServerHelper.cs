@@ -3,11 +3,11 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 using Core.ClientService.Client;
-using Core.ClientService.Service;
 using System.Data;
 using System.Threading.Tasks;
 using Prism.Events;
-using Client.Common.Events;
+using Client.Modules.Components.LocalHelper;
+using FingerConfig = Client.Modules.Components.ServerUserModel;
 using Log = Lib.Log;
 
 namespace Client.Modules.Components
@@ -248,7 +248,7 @@ namespace Client.Modules.Components
                 }
                 Log.Log.Info("3.2 SetAgentInfoEx End-> OK ->" + liRet);
 
-                Extessions.RunWithUIDispatcher(this, () =>
+                this.RunWithUIDispatcher(() =>
                 {
                     Log.Log.Info("3.3 ShowPopupWindowEx Start ->3.弹出指纹控件 需要主线程弹出：No para");
                     FingerHelper.Figure.ChangeStatus(FingerStatus.ValidateFingerStart);

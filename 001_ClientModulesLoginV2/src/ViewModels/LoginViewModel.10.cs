@@ -10,6 +10,7 @@ using Client.Modules.LoginV2.Behaviors;
 using Client.Service;
 using Client.Service.WcfService;
 using Client.Service.StaticService;
+using StaticService = Client.Service.StaticService;
 using Core.ClientService.Client;
 using Core.ClientService.Model;
 using Core.Model;

@@ -9,7 +9,6 @@ using Client.Service.LocalService;
 using Client.Service.WcfService;
 using Core.ClientService.Client;
 using Core.ClientService.DataContract;
-using Core.ClientService.Helper;
 using Core.Model;
 using System;
 using System.IO;
@@ -25,9 +24,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Media.Animation;
 using Lib.Log;
 using System.Windows.Controls.Primitives;
-using Client.Controls.Win32;
 using System.Windows.Interactivity;
-using Client.Basic.Events;
 using Client.Common;
 
 namespace Client.Modules.LoginV2.ViewModels
@@ -64,7 +61,7 @@ namespace Client.Modules.LoginV2.ViewModels
                     }
                     return;
                 }
-                Cacher.User = Extensions.Clone(UserInfo);
+                Cacher.User = CloneExtessions.Clone(UserInfo);
                 var lang = HandleUILang(user).Split('-').First();
                 var request = new { userName = user.UserName, LoginApp = LoginApp.Client, DomainType = (DomainType?)Cacher.DomainType.ToEnum<DomainType>(), twoLetterISOLanguageName = lang };
                 LogRequest(nameof(ClientManager.LoginByFingerAsync), request.ToString());
@@ -208,7 +205,7 @@ namespace Client.Modules.LoginV2.ViewModels
 
             MessageReceiver.MessageReceive(this, MessageConst.UpdateUserConfigrations, Arg =>
             {
-                UpdateUserCfg(this, Arg);
+                UpdateUserCfg(Arg);
             });
             #endregion
 
@@ -443,8 +440,8 @@ namespace Client.Modules.LoginV2.ViewModels
                  MenuInfoVModel opensc = allmenus.Single(X => X.Tag.ToString() == "opensc");
                  MenuInfoVModel openst = allmenus.Single(X => X.Tag.ToString() == "openst");
 
-                 string open_sc = LocalClientService.GetDicStrsTableData(nameof(LocalClientService.UserConfiguration.UC.EnabledScreenWord));
-                 string open_st = LocalClientService.GetDicStrsTableData(nameof(LocalClientService.UserConfiguration.UC.EnabledDragGetWord));
+                 string open_sc = LocalClientService.GetDicStrsTableData("EnabledScreenWord");
+                 string open_st = LocalClientService.GetDicStrsTableData("EnabledDragGetWord");
 
                  bool screen = bool.Parse(open_sc); bool seltext = bool.Parse(open_st);
 

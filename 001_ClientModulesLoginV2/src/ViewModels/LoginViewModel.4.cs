@@ -2,7 +2,6 @@ using Client.Common.Base;
 using Client.Common.ViewModel;
 using Client.Controls.Themes;
 using Client.EntityModels.Login;
-using Client.Extension.Mapping;
 using Client.MapModels;
 using Client.Service.StaticService;
 using System;

@@ -10,6 +10,7 @@ using Client.Modules.Components;
 using Client.Modules.Components.ViewModels;
 using Client.Modules.Components.LocalHelper;
 using Client.Modules.LoginV2.Behaviors;
+using LocalHelper = Client.Modules.LoginV2.Behaviors.LocalHelper;
 using Client.Service.StaticService;
 using Client.Service.WcfService;
 using Core.ClientService.Client;

@@ -1,5 +1,6 @@
 #region Resource
 
+using FlagType = Client.Common.Base.ImagePathType;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -12,32 +13,20 @@ using System.Windows.Threading;
 using Client.Basic;
 using Client.Common;
 using Client.Common.Base;
-using Client.Common.Helper;
-using Client.Common.HttpClient;
 using Client.Common.Transition;
-using Client.Common.Update;
 using Client.Common.ViewModel;
 using Client.Controls.Base;
-using Client.EntityModels.Basic;
 using Client.EntityModels.Login;
 using Client.MapModels;
 using Client.Modules.Components;
 using Client.Modules.Components.LocalHelper;
 using Client.Service.LocalService;
-using Client.Service.Properties;
 using Client.Service.StaticService;
 using Core.Model;
-using Core.Service.Client;
-using Core.Service.Client.Model;
-using NetRPC;
 using Prism.Interactivity.InteractionRequest;
 using static Client.Base.ModelBase.LockHelper;
-using Client.Common.zhTools;
-using Client.Controls.Win.Config;
 using Client.Modules.LoginV2.Views;
-using Microsoft.Expression.Interactivity.Core;
 using Newtonsoft.Json;
-using NotifyUpdaterXaml;
 using STSdb4.Database;
 using static Client.Common.ViewModel.RelayCommand;
 #endregion

@@ -1,25 +1,14 @@
 using Client.Base.ILang;
 using Client.Base.LanguageManager;
-using Client.Base.LMessageBox;
 using Client.Common.Base;
-using Client.Common.DataContext;
-using Client.Common.View;
-using Client.Common.View.Splash;
 using Client.Common.ViewModel;
 using Client.Controls.Base;
-using Client.Controls.Expression;
-using Client.Controls.FileHandlerDialog;
 using Client.Controls.Themes;
 using Client.EntityModels.Login;
 using Client.MapModels;
-using Client.Modules.SettingModules;
-using Client.Service.DataContract.User;
-using Client.Service.IService;
-using Client.Service.Model.User;
 using Client.Service.StaticService;
 using Client.Service.WcfService;
 using Prism.Interactivity.InteractionRequest;
-using Prism.Regions;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -459,10 +448,10 @@ namespace Client.Modules.LoginV2.ViewModels
 
         public void LoginXAction()
         {
-            RequestViewHelper.Confirm(LangHelper.Language.StringMsg_ExitTELBEZO, delegate
+            RequestViewHelper.Confirm(LangHelper.Language.StringMsg_ExitTELBEZO, () =>
             {
                 MessageBase.Notify("DisposeNotify", "");
-            }, delegate
+            }, () =>
             {
                 return;
             }, ConfirmType.YesNO);

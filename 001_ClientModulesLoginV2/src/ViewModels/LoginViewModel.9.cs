@@ -1,6 +1,5 @@
 using Client.Common;
 using Client.Common.Base;
-using Client.Common.Command;
 using Client.Common.ViewModel;
 using Client.EntityModels.Enums;
 using Client.EntityModels.Login;
@@ -42,7 +41,7 @@ namespace Client.Modules.LoginV2.ViewModels
                 return Y == Service.StaticService.CacheService.Current.User.UserName.ToLower();
             });
 
-            var config = EntityModels.Mapper.UserConfigurationMapper.MapVmodelToEntity(sconfig);
+            var config = UserConfigurationMapper.MapVmodelToEntity(sconfig);
 
 
             var text = LocalClientService.GetDicStrsTableData("IsEnabledTerm");
@@ -140,14 +139,14 @@ namespace Client.Modules.LoginV2.ViewModels
             userconfigs.ForEach(U =>
             {
                 U.RecentLogin = false;
-                LocalClientService.SetUserConfiguration(U.UserName.ToLower(), EntityModels.Mapper.UserConfigurationMapper.MapVmodelToEntity(U));
+                LocalClientService.SetUserConfiguration(U.UserName.ToLower(), UserConfigurationMapper.MapVmodelToEntity(U));
             });
 
             UserConfiguration currentConfig = new UserConfiguration();
             //之前登陆过，更新之前的配置， 设置配置选项信息
             if (userconfigs.Any(user => user.UserName.ToLower() == UserInfo.UserName.ToLower()))
             {
-                currentConfig = EntityModels.Mapper.UserConfigurationMapper.MapVmodelToEntity(userconfigs.First(T => T.UserName.ToLower() == UserInfo.UserName.ToLower()));
+                currentConfig = UserConfigurationMapper.MapVmodelToEntity(userconfigs.First(T => T.UserName.ToLower() == UserInfo.UserName.ToLower()));
                 if (string.IsNullOrEmpty(currentConfig.DesPassword))
                 {
                     await HandleNullConfigraution(currentConfig);
@@ -187,7 +186,7 @@ namespace Client.Modules.LoginV2.ViewModels
                 configs.ForEach(cg =>
                 {
                     cg.RecentLogin = false;
-                    LocalClientService.SetUserConfiguration(cg.UserName.ToLower(), EntityModels.Mapper.UserConfigurationMapper.MapVmodelToEntity(cg));
+                    LocalClientService.SetUserConfiguration(cg.UserName.ToLower(), UserConfigurationMapper.MapVmodelToEntity(cg));
                 });
             }
 
@@ -355,7 +354,7 @@ namespace Client.Modules.LoginV2.ViewModels
             var colors = LocalClientService.GetCurrentThemeColors(CacheService.Current.User.UserName.ToLower(), CacheService.Current.DomainType);
         }
 
-        public async Task InitContextMenu(bool isdiconnected, bool IsUpdateUILang)
+        public async Task InitContextMenu(bool isdiconnected = false, bool IsUpdateUILang = false)
         {
             if (Menus == null)
             {
@@ -433,15 +432,15 @@ namespace Client.Modules.LoginV2.ViewModels
         private async Task InitMenus()
         {
             var menus = await LocalClientService.GetContextMenuItemsLocal();
-            Menus = new ObservableCollection<MenuInfoVModel>(menus.Select(T => EntityModels.Mapper.MenuInfoMapper.MapEntityToVModel(T)));
+            Menus = new ObservableCollection<MenuInfoVModel>(menus.Select(T => MenuInfoMapper.MapEntityToVModel(T)));
         }
 
-        private async Task SetNotifyMenus(bool islogin, bool isdiconnected, bool IsUpdateUILang)
+        private async Task SetNotifyMenus(bool islogin = false, bool isdiconnected = false, bool IsUpdateUILang = false)
         {
             if (NotifyMenus == null || !NotifyMenus.Any())
             {
                 var menus = await LocalClientService.GetNotifyContextMenuItemsLocal();
-                NotifyMenus = new ObservableCollection<MenuInfoVModel>(menus.Select(T => EntityModels.Mapper.MenuInfoMapper.MapEntityToVModel(T)));
+                NotifyMenus = new ObservableCollection<MenuInfoVModel>(menus.Select(T => MenuInfoMapper.MapEntityToVModel(T)));
                 await this.CommandBuild.SetMenuCommand(NotifyMenus);
             }
             else

@@ -1660,25 +1660,25 @@ namespace Client.Modules.LoginV2.Views
             if (ViewModel.IsExpandLeft)
             {
                 CacheService.Current.ExpandLang = true;
-                leftBR.ExpandScaleStoryboard(1).Begin();
+                AnimationHelper.ExpandScaleStoryboard(leftBR, 1).Begin();
                 MessageBase.Notify("MainMenuLangExpand", "");
                 return;
             }
             else
             {
-                leftBR.ExpandScaleStoryboard(0).Begin();
+                AnimationHelper.ExpandScaleStoryboard(leftBR, 0).Begin();
                 MessageBase.Notify("MainMenuLangCollapsed", "");
             }
 
             if (ViewModel.IsExpandRight)
             {
                 CacheService.Current.ExpandLang = true;
-                rightBR.ExpandScaleStoryboard(1).Begin();
+                AnimationHelper.ExpandScaleStoryboard(rightBR, 1).Begin();
                 MessageBase.Notify("MainMenuLangExpand", "");
             }
             else
             {
-                rightBR.ExpandScaleStoryboard(0).Begin();
+                AnimationHelper.ExpandScaleStoryboard(rightBR, 0).Begin();
                 MessageBase.Notify("MainMenuLangCollapsed", "");
             }
         }
@@ -2240,7 +2240,7 @@ namespace Client.Modules.LoginV2.Views
 
         private static void RestShiftSet()
         {
-            CacheService.Current.TranslateSelectFileType = Core.Model.TgtFileTypeForPdfOrImage.TgtFileTypeForPdfOrImage_Word;
+            CacheService.Current.TranslateSelectFileType = Core.Model.TgtFileTypeForPdfOrImage.WORD;
             CacheService.Current.SplitPages = null;
             CacheService.Current.MISecret = null;
         }
@@ -2389,7 +2389,7 @@ namespace Client.Modules.LoginV2.Views
                                                   {
                                                       if (CacheService.Current.OffType == OffType.Unlimited)
                                                       {
-                                                          CacheService.Current.MISecret = r.Tag;
+                                                          CacheService.Current.MISecret = r.Tag?.ToString();
                                                       }
                                                   }
 

@@ -1,10 +1,9 @@
 /*
- * Hosts the password reset window; the constructor only loads its XAML, so all behaviour comes
- * from the markup.
+ * Hosts the password window (change, or reset of an expired password) of a PasswordViewModel;
+ * the code hands the typed passwords to the view model, the markup does the rest.
  */
 using Client.Common;
 using Client.Common.Base;
-using Client.Common.Threads;
 using Client.Service;
 using Client.Service.StaticService;
 using System.Windows;
@@ -21,6 +20,22 @@ namespace Client.Modules.LoginV2.Views
         public ResetPassword()
         {
             InitializeComponent();
+        }
+
+        // A password box can't be bound: what is typed goes to the view model here.
+        private void OldPass_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((ViewModels.PasswordViewModel)DataContext).OldPass = oldPass.Password;
+        }
+
+        private void NewPass_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((ViewModels.PasswordViewModel)DataContext).NewPass = newPass.Password;
+        }
+
+        private void EnsureNewPass_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((ViewModels.PasswordViewModel)DataContext).EnsureNewPass = ensureNewPass.Password;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Data;
 using Client.Common.ViewModel;
+using Client.Common.Base;
 using Client.Modules.Components.ViewModels;
 using Client.Modules.LoginV2.ViewModels;
 using Client.Controls.Base;

@@ -1,4 +1,3 @@
-using Prism.Commands;
 using Prism.Interactivity.InteractionRequest;
 using Prism.Mvvm;
 using System;
@@ -11,6 +10,7 @@ using Client.Controls.Base;
 using Client.Common.ViewModel;
 using Client.Service.WcfService;
 using Client.Common.Extessions;
+using Client.Common.Base;
 
 namespace Client.Modules.Components.ViewModels
 {

@@ -42,6 +42,11 @@ namespace Lib.Log
             logger.Info(ex, message);
         }
 
+        public static void Debug(string message, Exception ex = null)
+        {
+            logger.Debug(ex, message);
+        }
+
         public static void Error(string message, Exception ex = null)
         {
             logger.Error(ex, message);

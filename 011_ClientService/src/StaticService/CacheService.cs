@@ -5,6 +5,7 @@
 using Client.Basic;
 using Client.EntityModels.Login;
 using Client.MapModels;
+using Core.Model;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -264,6 +265,14 @@ namespace Client.Service.StaticService
         {
             get { return _ShiftType; }
             set { _ShiftType = value; RaisePropertyChanged(); }
+        }
+
+        private TgtFileTypeForPdfOrImage _TranslateSelectFileType;
+        /// <summary>What a PDF or image being translated is turned into.</summary>
+        public TgtFileTypeForPdfOrImage TranslateSelectFileType
+        {
+            get { return _TranslateSelectFileType; }
+            set { _TranslateSelectFileType = value; RaisePropertyChanged(); }
         }
 
         private string _MISecret;

@@ -24,5 +24,6 @@ namespace Client.Service.StaticService
         ShiftPath,
         WelsaRaLight,
         WordTranslate,
+        公众版,
     }
 }

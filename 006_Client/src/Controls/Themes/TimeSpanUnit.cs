@@ -19,5 +19,8 @@ namespace Client.Controls.Themes
         public KeyTime KeyTimeD1 { get; }
         public KeyTime KeyTimeD2 { get; }
         public KeyTime KeyTimeD5 { get; }
+
+        /// <summary>The resource dictionary the view names for the key times; the times follow TimeSpanManager.IsZero.</summary>
+        public Uri Source { get; set; }
     }
 }

@@ -1,12 +1,12 @@
 /*
  * Bindable file-type filter entry: its label, picture, checked state and the FileType name it
- * stands for (null for all types). Setters notify through Prism's SetProperty only on change.
+ * stands for (null for all types). Setters notify only on change.
  */
-using Prism.Mvvm;
+using Client.Base.ModelBase;
 
 namespace Client.MapModels
 {
-    public class FileTypeVModel : BindableBase
+    public class FileTypeVModel : ModelBase
     {
         private string _Name;
         public string Name

@@ -1,0 +1,126 @@
+/*
+ * The login view's side of its view model: the popups the view model asks for through its
+ * interaction requests (and RaiseViewBase's), the ends of the start logo's and the form's
+ * transitions (EndCommand, LeftEndCommand, RightEndCommand), the login form's password box and
+ * user name, and the small notification.
+ */
+using Client.Common.Base;
+using Client.Controls.Base;
+using Client.Controls.ViewModel;
+using Client.Modules.LoginV2.ViewModels;
+using Lib.Log;
+using Prism.Interactivity.InteractionRequest;
+using System.Windows;
+using System.Windows.Controls;
+using LocalHelper = Client.Modules.LoginV2.Behaviors.LocalHelper;
+
+namespace Client.Modules.LoginV2.Views
+{
+    public partial class Login
+    {
+        /// <summary>Shows the popups that the view model's requests ask for.</summary>
+        public void JoinPopups(LoginViewModel viewModel)
+        {
+            viewModel.EnsureNotification.Raised += (sender, e) =>
+            {
+                var content = (EnsureViewModel)e.Context.Content;
+                RequestViewHelper.Info(content.Message, content.FinishInteraction, content.FinishInteraction, content.MessageType, content.CheckedAction, content.IsChecked);
+                e.Callback();
+            };
+            viewModel.ConfirmRequest.Raised += (sender, e) =>
+            {
+                var content = (MessageViewModel)e.Context.Content;
+                RequestViewHelper.Confirm(content.Message, () => content.Action?.Invoke(), () => content.FalseAction?.Invoke());
+                e.Callback();
+            };
+            foreach (var request in new[] { viewModel.CallAboutTELBEZORequest, viewModel.CallModifyPasswordRequest, viewModel.CallFirstMemoryRequest,
+                viewModel.CallSettingRequest, viewModel.CallSelectLangRequest, viewModel.CallThemeColorSettingsRequest, viewModel.CallMemoriesAndFilesRequest,
+                viewModel.CallSelectTransTypeRequest, viewModel.CallMemoryFileRequest, viewModel.CallChatAddressPasswordRequest, viewModel.TestRequest, RaiseViewBase.Request })
+            {
+                request.Raised += ShowCallBackView;
+            }
+        }
+
+        /// <summary>The view a request's MessageTag names; the request's callback runs when it closes.</summary>
+        private void ShowCallBackView(object sender, InteractionRequestedEventArgs e)
+        {
+            var notification = (ICallBackNotification)e.Context;
+            switch (notification.MessageTag)
+            {
+                case "About":
+                    LocalHelper.ShowView(ViewType.About, ok => e.Callback(), cancel => e.Callback());
+                    break;
+                case "Password":
+                    LocalHelper.ShowView(ViewType.newpass, ok => { notification.Confirmed = true; e.Callback(); }, cancel => e.Callback());
+                    break;
+                case "FirstMemory":
+                case "AddMemory":
+                    LocalHelper.ShowView(ViewType.FirstStored, ok =>
+                    {
+                        notification.Confirmed = true;
+                        notification.CallBackItem = ((FirstMemoryViewModel)ok).DomainCBModel.ID;
+                        e.Callback();
+                    }, cancel => e.Callback());
+                    break;
+                case "MemoriesAndFiles":
+                case "ShowMemoriesAndFiles":
+                    MessageBase.NotifyObject("ShowMemoriesAndFiles", notification.Para);
+                    break;
+                default:
+                    // the settings, language list and theme colour views come with the settings; the
+                    // choice for a PDF or image with the translation views
+                    Log.Info("ShowCallBackView -> no view yet for " + notification.MessageTag);
+                    break;
+            }
+        }
+
+        /// <summary>The start logo came in: the login form follows (once).</summary>
+        private void innerLogoTP_TransitionEnd(object sender, RoutedEventArgs e)
+        {
+            ((LoginViewModel)DataContext).EndCommand.Execute(null);
+        }
+
+        /// <summary>The form's left came in: its right follows (once).</summary>
+        private void leftTP_TransitionEnd(object sender, RoutedEventArgs e)
+        {
+            ((LoginViewModel)DataContext).LeftEndCommand.Execute(null);
+        }
+
+        /// <summary>The form went after the login: its top and left go too.</summary>
+        private void rightTP_TransitionEnd(object sender, RoutedEventArgs e)
+        {
+            ((LoginViewModel)DataContext).RightEndCommand.Execute(null);
+        }
+
+        // A password box can't be bound: the password typed goes to the user, and a remembered one
+        // is put in the box when the form comes in.
+        private void Password_Loaded(object sender, RoutedEventArgs e)
+        {
+            var box = (PasswordBox)sender;
+            var user = ((LoginViewModel)DataContext).UserInfo;
+            box.Password = user.Password ?? string.Empty;
+            user.PropertyChanged += (s, a) =>
+            {
+                if (a.PropertyName == nameof(user.Password) && box.Password != (user.Password ?? string.Empty))
+                    box.Password = user.Password ?? string.Empty;
+            };
+        }
+
+        private void Password_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((LoginViewModel)DataContext).UserInfo.Password = ((PasswordBox)sender).Password;
+        }
+
+        /// <summary>The user name typed: that user's settings and remembered password come in.</summary>
+        private void UserName_LostFocus(object sender, RoutedEventArgs e)
+        {
+            ((LoginViewModel)DataContext).CheckUserNameCommand.Execute(null);
+        }
+
+        /// <summary>Shows (true) or hides the small notification.</summary>
+        private void HandleShowOrHideSmallNotify(dynamic arg)
+        {
+            smallNotify.Visibility = bool.Parse(arg.ToString()) ? Visibility.Visible : Visibility.Collapsed;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.Controls.Base
+{
+    /// <summary>Nothing shown.</summary>
+    public class UINoneModel : UIModel
+    {
+    }
+}
