@@ -164,15 +164,15 @@ namespace Client.Modules.LoginV2
             });
             exactmodeCommand = new RelayCommand((obj) =>
             {
-                HandleTranslateMode(TranslateMode.ExactMode);
+                HandleTranslateMode(TranslateMode.Exact);
             });
             normalmodeCommand = new RelayCommand((obj) =>
             {
-                HandleTranslateMode(TranslateMode.Default);
+                HandleTranslateMode(TranslateMode.Normal);
             });
             ocrmodeCommand = new RelayCommand((obj) =>
             {
-                HandleTranslateMode(TranslateMode.OCRMode);
+                HandleTranslateMode(TranslateMode.OCR);
             });
 
             aboutCommand = new RelayCommand((obj) =>
@@ -262,42 +262,42 @@ namespace Client.Modules.LoginV2
             });
             closedlCommand = new RelayCommand((obj) =>
             {
-                HandleDoubleLang(DoubleLangEnum.None, "closedl");
+                HandleDoubleLang(DoubleLangEnum.CloseDoubleLang, "closedl");
             });
             beforedlCommand = new RelayCommand((obj) =>
             {
-                HandleDoubleLang(DoubleLangEnum.CrossParagraphAndSourceFirst, "beforedl");
+                HandleDoubleLang(DoubleLangEnum.BeforeParagraph, "beforedl");
             });
             afterdlCommand = new RelayCommand((obj) =>
             {
-                HandleDoubleLang(DoubleLangEnum.CrossParagraphAndDestinationFirst, "afterdl");
+                HandleDoubleLang(DoubleLangEnum.AfterParagraph, "afterdl");
             });
 
             beforesentenceCommand = new RelayCommand((obj) =>
             {
-                HandleDoubleLang(DoubleLangEnum.CrossSentenceAndSourceFirst, "beforesentence");
+                HandleDoubleLang(DoubleLangEnum.BeforeSentence, "beforesentence");
             });
             aftersentenceCommand = new RelayCommand((obj) =>
             {
-                HandleDoubleLang(DoubleLangEnum.CrossSentenceAndDestinationFirst, "aftersentence");
+                HandleDoubleLang(DoubleLangEnum.AfterSentence, "aftersentence");
             });
             beforeparagraphCommand = new RelayCommand((obj) =>
             {
-                HandleDoubleLang(DoubleLangEnum.CrossParagraphAndSourceFirst, "beforeparagraph");
+                HandleDoubleLang(DoubleLangEnum.BeforeParagraph, "beforeparagraph");
             });
             afterparagraphCommand = new RelayCommand((obj) =>
             {
-                HandleDoubleLang(DoubleLangEnum.CrossParagraphAndDestinationFirst, "afterparagraph");
+                HandleDoubleLang(DoubleLangEnum.AfterParagraph, "afterparagraph");
             });
 
 
             beforepageCommand = new RelayCommand((obj) =>
             {
-                HandleDoubleLang(DoubleLangEnum.CrossPageAndSourceFirst, "beforepage");
+                HandleDoubleLang(DoubleLangEnum.BeforePage, "beforepage");
             });
             afterpageCommand = new RelayCommand((obj) =>
             {
-                HandleDoubleLang(DoubleLangEnum.CrossPageAndDestinationFirst, "afterpage");
+                HandleDoubleLang(DoubleLangEnum.AfterPage, "afterpage");
             });
 
             opentranslatedirCommand = new RelayCommand((obj) =>
@@ -520,7 +520,7 @@ namespace Client.Modules.LoginV2
             MessageBase.NotifyObject("UpdateUserConfigrations", UserConfig);
 
             LocalClientService.UpdateMenuDoubleLang(UserConfig, str => GetTopMenuItem(Menus, str), str => GetSecondMenuItem(Menus, str));
-            var res = DoubleLangEnum == DoubleLangEnum.None ? false : true;
+            var res = DoubleLangEnum == DoubleLangEnum.CloseDoubleLang ? false : true;
             MessageBase.NotifyObject("UpdateIsDoubleLang", res);
 
 

@@ -155,6 +155,10 @@ namespace Client.Modules.LoginV2.ViewModels
                                 LoginFailed();
                                 islogining = false;
                             }, false, true);
+            if (memorylibs == null)
+            {
+                return;
+            }
             if (!memorylibs.Any()|| CacheService.Current.IsTestFirstMemory)
             {
                 Application.Current.Dispatcher.Invoke(() =>
@@ -326,11 +330,11 @@ namespace Client.Modules.LoginV2.ViewModels
             var Y = doublelang.Items.FirstOrDefault(t => t.Tag.ToString() == "beforedl");
             var Z = doublelang.Items.FirstOrDefault(t => t.Tag.ToString() == "afterdl");
             var config = LocalClientService.GetUserConfiguration((y, k) => y == CacheService.Current.User.UserName.ToLower());
-            if (config.DoubleLang == DoubleLangEnum.NotDoubleShow)
+            if (config.DoubleLang == DoubleLangEnum.CloseDoubleLang)
             {
                 X.IsChecked = true;
             }
-            else if (config.DoubleLang == DoubleLangEnum.BeforeTrans)
+            else if (config.DoubleLang == DoubleLangEnum.BeforeParagraph)
             {
 
                 Y.IsChecked = true;

@@ -266,8 +266,8 @@ namespace Client.Modules.LoginV2.ViewModels
                 {
                     Lib.Log.Log.Error(ex2.Message, ex2);
                 }
-                IsCheckedLocalDB = false;
             }
+            IsCheckedLocalDB = false;
         }
 
         private static void HandleDicStrsTable(IEnumerable<KeyValuePair<string, Dictionary<string, string>>> keyValuePairs)
@@ -287,6 +287,12 @@ namespace Client.Modules.LoginV2.ViewModels
                 try
                 {
                     Lib.Log.Log.Info("InitLocalData 1");
+                    // the first start of this version imports the shipped users' configurations
+                    if (STSHelper.NeedClearSTSDB())
+                    {
+                        isFirst = LocalClientService.InitLocalDataBase();
+                        STSHelper.SetVersionInfo();
+                    }
                     Lib.Log.Log.Info("InitLocalData 5");
                     CheckUpdateLocalDB();
                     Lib.Log.Log.Info("InitLocalData 6");

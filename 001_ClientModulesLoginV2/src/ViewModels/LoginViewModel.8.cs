@@ -381,7 +381,7 @@ namespace Client.Modules.LoginV2.ViewModels
 
         private async Task EndLogin(UserInfoVModel user, ClientLoginResult loginret)
         {
-            CacheService.Current.IsFingerLoginFailed = true;
+            CacheService.Current.IsFingerLoginFailed = false;
 
             HandleMIVersion();
             await CallFirstMemory();

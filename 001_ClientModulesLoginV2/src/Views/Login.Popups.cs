@@ -2,11 +2,12 @@
  * The login view's side of its view model: the popups the view model asks for through its
  * interaction requests (and RaiseViewBase's), the ends of the start logo's and the form's
  * transitions (EndCommand, LeftEndCommand, RightEndCommand), the login form's password box and
- * user name, and the small notification.
+ * user name, the small notification, and the tray icon with its menu.
  */
 using Client.Common.Base;
 using Client.Controls.Base;
 using Client.Controls.ViewModel;
+using Client.MapModels;
 using Client.Modules.LoginV2.ViewModels;
 using Lib.Log;
 using Prism.Interactivity.InteractionRequest;
@@ -39,6 +40,53 @@ namespace Client.Modules.LoginV2.Views
             {
                 request.Raised += ShowCallBackView;
             }
+            JoinTray(viewModel);
+        }
+
+        private System.Windows.Forms.NotifyIcon tray;
+
+        /// <summary>The tray icon with the tray menu; DisposeNotify removes it and ends the program.</summary>
+        private void JoinTray(LoginViewModel viewModel)
+        {
+            tray = new System.Windows.Forms.NotifyIcon
+            {
+                Icon = System.Drawing.SystemIcons.Application,
+                ContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(),
+                Visible = true,
+            };
+            viewModel.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(LoginViewModel.NotifyName) && viewModel.NotifyName != null)
+                    tray.Text = viewModel.NotifyName.Length > 63 ? viewModel.NotifyName.Substring(0, 63) : viewModel.NotifyName;
+            };
+            tray.ContextMenuStrip.Opening += (sender, e) =>
+            {
+                tray.ContextMenuStrip.Items.Clear();
+                foreach (var menu in viewModel.NotifyMenus ?? new System.Collections.ObjectModel.ObservableCollection<MenuInfoVModel>())
+                {
+                    if (!menu.IsNotVisible)
+                        tray.ContextMenuStrip.Items.Add(ToTrayItem(menu));
+                }
+                e.Cancel = tray.ContextMenuStrip.Items.Count == 0;
+            };
+            MessageReceiver.MessageReceive(viewModel, "DisposeNotify", arg =>
+            {
+                tray.Dispose();
+                Application.Current.Shutdown();
+            });
+        }
+
+        private System.Windows.Forms.ToolStripMenuItem ToTrayItem(MenuInfoVModel menu)
+        {
+            var header = new MenuHeaderConverter().Convert(new object[] { menu.Tag, menu.Header }, typeof(string), null, null);
+            var item = new System.Windows.Forms.ToolStripMenuItem(header?.ToString()) { Checked = menu.IsChecked };
+            item.Click += (sender, e) => menu.ActionCommand?.Execute(menu);
+            foreach (var child in menu.Items ?? new System.Collections.ObjectModel.ObservableCollection<MenuInfoVModel>())
+            {
+                if (!child.IsNotVisible)
+                    item.DropDownItems.Add(ToTrayItem(child));
+            }
+            return item;
         }
 
         /// <summary>The view a request's MessageTag names; the request's callback runs when it closes.</summary>

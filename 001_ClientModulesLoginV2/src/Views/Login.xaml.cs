@@ -405,7 +405,7 @@ namespace Client.Modules.LoginV2.Views
 
         void Login_Closing(object sender, CancelEventArgs e)
         {
-            e.Cancel = ViewModel.CanExitAction();
+            e.Cancel = !ViewModel.CanExitAction();
         }
 
         private bool preDragged { get; set; }
@@ -1371,7 +1371,7 @@ namespace Client.Modules.LoginV2.Views
         public void HandleIsOverOnMenu(object isOverMenu)
         {
             object ovMenu = isOverMenu;
-            if (isOverMenu.ToString() == "true")
+            if (isOverMenu.ToString().ToLower() == "true")
             {
                 ViewModel.IsOverOnMenu = true;
             }
@@ -2281,19 +2281,19 @@ namespace Client.Modules.LoginV2.Views
         {
             switch (CacheService.Current.DoubleLangEnum)
             {
-                case DoubleLangEnum.Disable:
+                case DoubleLangEnum.CloseDoubleLang:
                     return LangHelper.Language.StringMenu_EBilingualTypeNone;
-                case DoubleLangEnum.CrossParagraph_Sentence_First_Begin_A:
+                case DoubleLangEnum.BeforeParagraph:
                     return LangHelper.Language.StringMenu_EBilingualTypeCrossParagraphAndSourceFirst;
-                case DoubleLangEnum.CrossParagraph_Sentence_First_Begin_B:
+                case DoubleLangEnum.AfterParagraph:
                     return LangHelper.Language.StringMenu_EBilingualTypeCrossParagraphAndDestinationFirst;
-                case DoubleLangEnum.CrossSentence_First_Begin_A:
+                case DoubleLangEnum.BeforeSentence:
                     return LangHelper.Language.StringMenu_EBilingualTypeCrossSentenceAndSourceFirst;
-                case DoubleLangEnum.CrossSentence_First_Begin_B:
+                case DoubleLangEnum.AfterSentence:
                     return LangHelper.Language.StringMenu_EBilingualTypeCrossSentenceAndDestinationFirst;
-                case DoubleLangEnum.CrossPage_First_Begin_A:
+                case DoubleLangEnum.BeforePage:
                     return LangHelper.Language.StringMenu_EBilingualTypeCrossPageAndSourceFirst;
-                case DoubleLangEnum.CrossPage_First_Begin_B:
+                case DoubleLangEnum.AfterPage:
                     return LangHelper.Language.StringMenu_EBilingualTypeCrossPageAndDestinationFirst;
                 default:
                     return LangHelper.Language.StringMenu_EBilingualTypeNone;

@@ -7,10 +7,10 @@ namespace Client.Service.StaticService
     public enum CurrentViewProcess
     {
         LoginView = 0,
-        Login = LoginView,
         BeforeLogin = LoginView,
 
         HomeView = 1,
+        Login = HomeView,
         Logined = HomeView,
         Loginned = HomeView,
         PostLogined = HomeView,
