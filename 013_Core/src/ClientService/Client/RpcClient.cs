@@ -9,7 +9,9 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -93,7 +95,7 @@ namespace Core.ClientService.Client
         {
             var typeName = (string)fault["type"];
             var message = (string)fault["message"];
-            var type = typeof(RpcClient).Assembly.GetTypes()
+            var type = LoadableTypes()
                 .FirstOrDefault(t => t.Name == typeName && typeof(Exception).IsAssignableFrom(t) && t.Namespace != null && t.Namespace.StartsWith("Core"));
             if (type == null)
                 return new FaultException(message ?? typeName);
@@ -103,6 +105,19 @@ namespace Core.ClientService.Client
             if (typeName == "UserLoginedOnOtherPlaceException")
                 ClientManager.OnAccountLoginedOnOtherPlace();
             return (FaultException)Activator.CreateInstance(typeof(FaultException<>).MakeGenericType(type), detail, message);
+        }
+
+        /// <summary>The program's types that load here (the views' types don't where WPF is missing).</summary>
+        static IEnumerable<Type> LoadableTypes()
+        {
+            try
+            {
+                return typeof(RpcClient).Assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                return ex.Types.Where(t => t != null);
+            }
         }
     }
 }
