@@ -9,7 +9,9 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -88,13 +90,27 @@ namespace Core.ClientService.Client
             return body["result"];
         }
 
+        /// <summary>The client's error types (in Core), the types that can't be loaded (WPF's, where it isn't there) left out.</summary>
+        static IEnumerable<Type> ErrorTypes()
+        {
+            Type[] types;
+            try
+            {
+                types = typeof(RpcClient).Assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                types = ex.Types.Where(t => t != null).ToArray();
+            }
+            return types.Where(t => typeof(Exception).IsAssignableFrom(t) && t.Namespace != null && t.Namespace.StartsWith("Core"));
+        }
+
         /// <summary>The fault as FaultException of the client's error type of that name, if there is one.</summary>
         static FaultException ToFault(JObject fault)
         {
             var typeName = (string)fault["type"];
             var message = (string)fault["message"];
-            var type = typeof(RpcClient).Assembly.GetTypes()
-                .FirstOrDefault(t => t.Name == typeName && typeof(Exception).IsAssignableFrom(t) && t.Namespace != null && t.Namespace.StartsWith("Core"));
+            var type = ErrorTypes().FirstOrDefault(t => t.Name == typeName);
             if (type == null)
                 return new FaultException(message ?? typeName);
             var detail = (Exception)Activator.CreateInstance(type);
