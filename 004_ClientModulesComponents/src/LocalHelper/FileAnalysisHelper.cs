@@ -1,7 +1,6 @@
 using ClosedXML.Excel;
 using ClosedXML.Excel.Drawings;
 using Core.ClientService.DataContract;
-using Core.ClientService.Service;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -77,7 +76,7 @@ namespace Client.Modules.Components.LocalHelper
                              ws.Row(tmpstartindex + index).Style.Fill.BackgroundColor = XLColor.Red;
                              ws.Row(tmpstartindex + index).Style.Font.FontColor = XLColor.White;
                          });
-                         tmpstartindex = startRowsIndex;
+                         tmpstartindex = startRowsIndex + 2;
                          PercentAction?.Invoke(res, i);
                      }
                      if (chart != null)

@@ -1,9 +1,12 @@
 /*
  * Base of the bindable models: property change notification by name.
  */
+using Lib.Log;
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 
 namespace Client.Base.ModelBase
 {
@@ -24,6 +27,32 @@ namespace Client.Base.ModelBase
             storage = value;
             RaisePropertyChanged(propertyName);
             return true;
+        }
+
+        /// <summary>
+        /// Runs the work under a name for the log: completed runs after it, a failure is logged and
+        /// handed to error (which may throw it on).
+        /// </summary>
+        public void Execute(Action action, string name, Action completed = null, Action<Exception> error = null, bool isLog = true)
+        {
+            Execute(() => { action(); return Task.CompletedTask; }, name, completed, error, isLog);
+        }
+
+        public async void Execute(Func<Task> action, string name, Action completed = null, Action<Exception> error = null, bool isLog = true)
+        {
+            try
+            {
+                if (isLog)
+                    Log.Info($"{GetType().Name} -> {name}");
+                await action();
+            }
+            catch (Exception ex)
+            {
+                Log.Error($"{GetType().Name} -> {name} failed", ex);
+                error?.Invoke(ex);
+                return;
+            }
+            completed?.Invoke();
         }
     }
 }

@@ -33,5 +33,20 @@ namespace Lib.Base
                 }
             });
         }
+
+        /// <summary>
+        /// The path itself when no file has it, else the first free "name(n).ext" beside it (or in
+        /// dir when given).
+        /// </summary>
+        public static string GetNotExistFilePath(this string path, string dir = null)
+        {
+            dir = dir ?? Path.GetDirectoryName(path);
+            var name = Path.GetFileNameWithoutExtension(path);
+            var ext = Path.GetExtension(path);
+            var result = Path.Combine(dir, name + ext);
+            for (var i = 1; File.Exists(result); i++)
+                result = Path.Combine(dir, $"{name}({i}){ext}");
+            return result;
+        }
     }
 }

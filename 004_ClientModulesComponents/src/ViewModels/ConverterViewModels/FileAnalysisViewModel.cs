@@ -163,6 +163,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
                 new KeyValueModel<FileGroupType, string>(FileGroupType.Folder, "文件夹"),
                 new KeyValueModel<FileGroupType, string>(FileGroupType.FileType, "文件类型")
             });
+            FileGroup = FileGroups.First();
             base.InitVars();
             // A missing or empty stored value means the option was never set, so it falls back to
             // false. Going through the property setter also raises the change notice for the view.
@@ -204,8 +205,8 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
         }
 
         /// <summary>
-        /// Matches files by comparing an enum's ToString() with headerDisplay, so "Pdf" only
-        /// matches a CompleteFileType whose name is exactly "Pdf". For FileGroupType.Folder no
+        /// Matches files by comparing an enum's ToString() with headerDisplay, so "PDF" only
+        /// matches a CompleteFileType whose name is exactly "PDF". For FileGroupType.Folder no
         /// filter is set, so _fileInfos stays null and the result is all zeros.
         /// </summary>
         private (long charsCountWithoutSpace, long wordsCountCN, long wordsCountEN, long wordsCountInAll) GetCountsDetail(string headerDisplay, FileGroupType FileGroupType)
@@ -252,10 +253,10 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
             // change notice and the charts rebind.
             SourcePoints = new ObservableCollection<ChartValueModel>(GetCounts(FileAnalysisType.Source.ToString(), FileGroupType.SourceTarget));
             TargetPoints = new ObservableCollection<ChartValueModel>(GetCounts(FileAnalysisType.Target.ToString(), FileGroupType.SourceTarget));
-            PdfPoints = new ObservableCollection<ChartValueModel>(GetCounts("Pdf", FileGroupType.FileType));
+            PdfPoints = new ObservableCollection<ChartValueModel>(GetCounts("PDF", FileGroupType.FileType));
             WordPoints = new ObservableCollection<ChartValueModel>(GetCounts("Word", FileGroupType.FileType));
             ExcelPoints = new ObservableCollection<ChartValueModel>(GetCounts("Excel", FileGroupType.FileType));
-            PptPoints = new ObservableCollection<ChartValueModel>(GetCounts("Ppt", FileGroupType.FileType));
+            PptPoints = new ObservableCollection<ChartValueModel>(GetCounts("PPT", FileGroupType.FileType));
         }
 
         public ICommand ShowChartsCommand { get; set; }
@@ -525,7 +526,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
                 return new Client.Modules.Components.LocalHelper.FileAnalysisHelper.ExportListModel()
                 {
                     Header = GetKeyHeader(X.Key),
-                    UnUsedIndexs = X.Files.Where(Y => Y.Status == ConvertStatus.UnUsed).Select(Z => Z.Index).ToList(),
+                    UnUsedIndexs = X.Files.Where(Y => Y.Status == ConvertStatus.UnUsed).Select(Z => X.Files.IndexOf(Z) + 1).ToList(),
                     Items = X.Files.Select((Y) =>
                     {
                         // Both dates stay null when the file cannot be read; the error is logged

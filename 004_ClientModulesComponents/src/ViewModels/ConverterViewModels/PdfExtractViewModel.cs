@@ -42,9 +42,8 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
 
         public PdfExtractViewModel()
         {
-            // Subscribes to FileInfos changes and sets the page-loading callback as soon as the
-            // view model is built.
-            LoadedAction();
+            // PdfRotateViewModel's constructor has already run LoadedAction (this class's), which
+            // subscribes to FileInfos changes and sets the page-loading callback.
         }
 
         public string SelectedPageRange

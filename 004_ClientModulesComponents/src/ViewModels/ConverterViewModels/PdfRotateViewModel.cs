@@ -88,8 +88,8 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
                     // Empties the old file's pages before loading. The cached list is a separate
                     // copy, so clearing here leaves TmpDatas intact.
                     if (FileInfos != null) FileInfos.Clear();
-                    // Invalid files are not read, so the page view stays empty for them.
-                    if (model.Status != ConvertStatus.Invalid)
+                    // Unusable files are not read, so the page view stays empty for them.
+                    if (model.Status != ConvertStatus.UnUsed)
                     {
                         var path = model.FilePath;
                         var models = await this.ExecuteRequestTask(LocalHelper.BuildSinglePdfAllPageDataAsync(path,
@@ -116,7 +116,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
                             CurrentModel = model;
                         });
                     }
-                    // Runs after success, failure or an invalid file, so the loading state always
+                    // Runs after success, failure or an unusable file, so the loading state always
                     // ends.
                     LoadingType = LoadingType.Completed;
                     CommandManager.InvalidateRequerySuggested();

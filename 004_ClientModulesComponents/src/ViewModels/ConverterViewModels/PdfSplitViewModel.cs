@@ -15,7 +15,6 @@ using Client.Modules.Components.Extessions;
 using Client.Modules.Components.LocalHelper;
 using Client.Modules.Components.Models;
 using Client.Modules.Components.Views.ConverterViews;
-using Client.Service.Utils;
 using Core.ClientService.Client;
 using Core.Model;
 using Lib.Base;
@@ -23,14 +22,11 @@ using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Extessions;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using System.Wpf.Controls.Dialogs;
-using System.Wpf.Controls.Dialogs;
 
 namespace Client.Modules.Components.ViewModels.ConverterViewModels
 {

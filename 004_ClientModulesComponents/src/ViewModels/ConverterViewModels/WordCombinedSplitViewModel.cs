@@ -12,14 +12,11 @@ using Client.Modules.Components.Extessions;
 using Client.Modules.Components.LocalHelper;
 using Client.Modules.Components.Models;
 using Client.Modules.Components.Views.ConverterViews;
-using Client.Service.Utils;
 using Core.ClientService.Client;
 using Core.Model;
 using Lib.Base;
 using Lib.Log;
 using Microsoft.Win32;
-using System.Extessions;
-using System.Wpf.Controls.Dialogs;
 
 namespace Client.Modules.Components.ViewModels.ConverterViewModels
 {

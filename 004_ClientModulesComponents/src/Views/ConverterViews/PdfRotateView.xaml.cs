@@ -42,9 +42,8 @@ namespace Client.Modules.Components.Views.ConverterViews
         private void DataGrid_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             PdfRotateViewModel _vm = this.DataContext as PdfRotateViewModel;
-            // SelectedItem is null when the selection is cleared, and that null is passed to the
-            // command as is.
-            if (_vm != null)
+            // SelectedItem is null when the selection is cleared; then there is no file to show.
+            if (_vm != null && (sender as DataGrid).SelectedItem != null)
                 _vm.FileInfoChangedCommand.Execute((sender as DataGrid).SelectedItem);
         }
 
