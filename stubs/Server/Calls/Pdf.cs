@@ -65,6 +65,8 @@ namespace Server
             var document = OpenPdf(Files(request)[0], null, PdfDocumentOpenMode.Modify);
             var openPwd = request.Arg<string>("openPwd");
             var editPwd = request.Arg<string>("editPwd");
+            if (string.IsNullOrEmpty(openPwd) && string.IsNullOrEmpty(editPwd))
+                throw new ServerFault("PdfOperateException", "No password given.");
             if (!string.IsNullOrEmpty(openPwd))
                 document.SecuritySettings.UserPassword = openPwd;
             document.SecuritySettings.OwnerPassword = string.IsNullOrEmpty(editPwd) ? openPwd : editPwd;
@@ -74,9 +76,8 @@ namespace Server
         [Call]
         string DecryptPdfAsync(Request request)
         {
-            var document = OpenPdf(Files(request)[0], request.Arg<string>("password"), PdfDocumentOpenMode.Modify);
-            document.SecurityHandler.SetEncryptionToNoneAndResetPasswords();
-            return Base64(document);
+            // the pages, read with the password, into a new document without one
+            return SavePdf(OpenPdf(Files(request)[0], request.Arg<string>("password"), PdfDocumentOpenMode.Import).Pages.Cast<PdfPage>());
         }
 
         [Call]
