@@ -180,6 +180,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
         public void EndConvert()
         {
             IsConverting = false;
+            IsAllCancel = false;
             LoadingType = LoadingType.Completed;
             FileInfos.Where(X => X.Status == ConvertStatus.ReadyToConvert).ToList().ForEach(X => X.Status = ConvertStatus.Waiting);
             CommandManager.InvalidateRequerySuggested();
