@@ -90,13 +90,27 @@ namespace Core.ClientService.Client
             return body["result"];
         }
 
+        /// <summary>The client's error types (in Core), the types that can't be loaded (WPF's, where it isn't there) left out.</summary>
+        static IEnumerable<Type> ErrorTypes()
+        {
+            Type[] types;
+            try
+            {
+                types = typeof(RpcClient).Assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                types = ex.Types.Where(t => t != null).ToArray();
+            }
+            return types.Where(t => typeof(Exception).IsAssignableFrom(t) && t.Namespace != null && t.Namespace.StartsWith("Core"));
+        }
+
         /// <summary>The fault as FaultException of the client's error type of that name, if there is one.</summary>
         static FaultException ToFault(JObject fault)
         {
             var typeName = (string)fault["type"];
             var message = (string)fault["message"];
-            var type = LoadableTypes()
-                .FirstOrDefault(t => t.Name == typeName && typeof(Exception).IsAssignableFrom(t) && t.Namespace != null && t.Namespace.StartsWith("Core"));
+            var type = ErrorTypes().FirstOrDefault(t => t.Name == typeName);
             if (type == null)
                 return new FaultException(message ?? typeName);
             var detail = (Exception)Activator.CreateInstance(type);
@@ -105,19 +119,6 @@ namespace Core.ClientService.Client
             if (typeName == "UserLoginedOnOtherPlaceException")
                 ClientManager.OnAccountLoginedOnOtherPlace();
             return (FaultException)Activator.CreateInstance(typeof(FaultException<>).MakeGenericType(type), detail, message);
-        }
-
-        /// <summary>The program's types that load here (the views' types don't where WPF is missing).</summary>
-        static IEnumerable<Type> LoadableTypes()
-        {
-            try
-            {
-                return typeof(RpcClient).Assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException ex)
-            {
-                return ex.Types.Where(t => t != null);
-            }
         }
     }
 }
