@@ -33,6 +33,7 @@ using WinForms = System.Windows.Forms;
 using FileInfo = System.IO.FileInfo;
 using LocalHelper = Client.Modules.Components.LocalHelper.LocalHelper;
 using LocalHelper2 = Client.Modules.LoginV2.Behaviors.LocalHelper;
+using TranslateMode = Client.Service.StaticService.TranslateMode;
 
 
 namespace Client.Modules.LoginV2

@@ -21,7 +21,7 @@ namespace Client.Service.WcfService
                 return default(T);
             return (T)Enum.Parse(typeof(T), enumName);
         }
-        public static string ToImagePath(this string code, ImagePathType imagePathType)
+        public static string ToImagePath(this string code, ImagePathType imagePathType = ImagePathType.Small)
         {
             return "/Client.Wpf.Shell;component/Images/Flags/" + code + "_" + imagePathType.ToString().ToLower() + ".png";
         }

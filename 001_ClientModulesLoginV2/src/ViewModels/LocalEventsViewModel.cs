@@ -17,6 +17,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using MemoryDateType = Client.MapModels.MemoryDateType;
 
 namespace Client.Modules.LoginV2.ViewModels {
     /// <summary>

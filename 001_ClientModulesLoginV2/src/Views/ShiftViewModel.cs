@@ -12,6 +12,7 @@ using System.Collections.ObjectModel;
 using Core.Model;
 using System.Windows.Input;
 using Client.Service.StaticService;
+using SecretLevel = Client.Controls.Base.SecretLevel;
 
 namespace Client.Modules.LoginV2.Views
 {

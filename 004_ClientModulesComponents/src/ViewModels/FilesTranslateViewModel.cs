@@ -1,10 +1,8 @@
 using Client.Common;
-using Client.Common.Args;
 using Client.Common.Base;
 using Client.Common.ViewModel;
 using Client.Controls.Base;
 using Client.Controls.Controls;
-using Client.EntityModels.Class;
 using Client.EntityModels.Enums;
 using Client.MapModels;
 using Client.Modules.Components.Enums;
@@ -16,7 +14,7 @@ using Client.Service.WcfService;
 using Core.Model;
 using Lib.Log;
 using Prism.Mvvm;
-using Prism.Regions;
+using SecretLevel = Client.Controls.Base.SecretLevel;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -519,7 +517,7 @@ namespace Client.Modules.Components.ViewModels
                             model.IsRecentEdit = !(model.SourceLang == VM.SourceLang.LangCode &&
                                     model.TargetLang == VM.TargetLang.LangCode &&
                                     model.DoubleLangType == DoubleLangStringConverter(VM.DoubleLangItem.DoubleLangEnum.ToString()) &&
-                                    model.TranslateMode == TranslateModeStringConverter(VM.TranslateMode.Tag) &&
+                                    model.TranslateMode == VM.TranslateMode.Tag &&
                                     model.IsPreSplit == VM.IsCheckedSplit &&
                                     model.PreSplitCount == VM.SplitCountWithShift &&
                                     model.OutputType == VM.SplitOutput.Key &&
@@ -1245,7 +1243,7 @@ namespace Client.Modules.Components.ViewModels
                 srcLanguageType = model.SourceLang.ToEnum<LanguageType>(),
                 tgtLanguageType = model.TargetLang.ToEnum<LanguageType>(),
                 isDebug = CacheService.Current.IsDebug,
-                translateMode = TranslateModeStringConverter2(model.TranslateMode).ToEnum<TranslateMode>(),
+                translateMode = TranslateModeStringConverter2(model.TranslateMode).ToEnum<Core.Model.TranslateMode>(),
                 splitPages = model.SplitPages,
                 token = cancelTokenSource.Token,
                 RunMode = RunMode.Normal,
@@ -1436,8 +1434,8 @@ namespace Client.Modules.Components.ViewModels
             };
             if (TranslateModes.Any(x => x.Tag.ToString() == CacheService.Current.TranslateMode.ToString()))
             {
-                this.DoubleLangItem = DoubleLangItems.Single(x => x.DoubleLangEnum == CacheService.Current.DoubleLangEnum);
-                this.DoubleLangItem.IsChecked = true;
+                this.TranslateMode = TranslateModes.Single(x => x.Tag.ToString() == CacheService.Current.TranslateMode.ToString());
+                this.TranslateMode.IsChecked = true;
             }
         }
         private void GetDefaultSplitInfo()
@@ -1455,7 +1453,7 @@ namespace Client.Modules.Components.ViewModels
         private void AllFilesLayout(string[] files)
         {
             var sourcecode = Client.Service.StaticService.CacheService.Current.Flags.FirstOrDefault(T => T.IsSourceLang).LangCode;
-            var targetcode = Client.Service.StaticService.CacheService.Current.IsOffVersion ? LanguageType.Auto.ToString() : Client.Service.StaticService.CacheService.Current.Flags.FirstOrDefault(T => T.IsTargetLang).LangCode;
+            var targetcode = Client.Service.StaticService.CacheService.Current.IsOffVersion ? LanguageType.SourceLanguage.ToString() : Client.Service.StaticService.CacheService.Current.Flags.FirstOrDefault(T => T.IsTargetLang).LangCode;
             var doublelang = DoubleLangStringConverter(Client.Service.StaticService.CacheService.Current.DoubleLangEnum.ToString());
             var translatemode = TranslateModeStringConverter(Client.Service.StaticService.CacheService.Current.TranslateMode.ToString());
             var userDirTranslated = LocalClientService.GetDicStrsTableData("TranslatePath");

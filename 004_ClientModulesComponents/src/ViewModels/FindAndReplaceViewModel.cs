@@ -79,7 +79,7 @@ namespace Client.Modules.Components.ViewModels
             ReplaceCommand = new RelayCommand(() =>
             {
                 CacheService.Current.FindText = FindText;  
-               
+                CacheService.Current.ReplaceText = ReplaceText;
 
                 MessageBase.Notify("ReplaceVirtual", "");
                 
@@ -95,7 +95,7 @@ namespace Client.Modules.Components.ViewModels
 
             QueryFindCommand = new RelayCommand(() =>
             {
-               
+                CacheService.Current.FindText = FindText;
                 MessageBase.Notify("QueryFindVirtual","");
             });
 

@@ -1,28 +1,14 @@
-using Aspose.Pdf.Text;
 using Client.Common.Base;
-using Client.Common.Utils;
 using Client.Common.ViewModel;
-using Client.Component.Consts;
-using Client.Component.ViewModels.MainModels;
-using Client.CustomView.Base;
-using Client.Modules.Components.Helper;
 using Client.Modules.Components.LocalHelper;
 using Client.Modules.Components.Models;
-using Client.Modules.Components.Ventilator;
 using Client.Controls;
 using Client.Controls.Base;
-using Client.EntityModels.FinanceModels;
 using Client.EntityModels.Login;
-using Client.EntityModels.MechModels;
-using Client.EntityModels.TMModel;
 using Client.MapModels;
 using Client.Service;
-using Client.Service.ProxyService.Contract;
 using Client.Service.StaticService;
 using Client.Service.WcfService;
-using Core.ClientService.DataContract.DbMaps;
-using Core.ClientService.DataContract.DbMaps.Common;
-using Lib.Model.Model.DbMaps;
 using Prism.Interactivity.InteractionRequest;
 using System;
 using System.Collections.ObjectModel;
@@ -228,8 +214,8 @@ namespace Client.Modules.Components.ViewModels
         {
             var secrets = Enum.GetValues(typeof(SecretLevel)).OfType<SecretLevel>().Where(x => x != SecretLevel.k非密);
 
-            Secrets = new ObservableCollection<Models.LangModel>(secrets.Select(x => new Models.LangModel { Name = x.ToChinese(), LangEnum = ((int)x).ToString() }));
-            SecretsFilters = new ObservableCollection<Models.LangModel>(secrets.Select(x => new Models.LangModel { Name = x.ToChinese(), LangEnum = ((int)x).ToString() }));
+            Secrets = new ObservableCollection<LangModel>(secrets.Select(x => new LangModel { Name = x.ToChinese(), LangEnum = ((int)x).ToString() }));
+            SecretsFilters = new ObservableCollection<LangModel>(secrets.Select(x => new LangModel { Name = x.ToChinese(), LangEnum = ((int)x).ToString() }));
             FileTypeModels = new ObservableCollection<FileTypeVModel>(GetFileTypeModels());
         }
 
@@ -338,6 +324,8 @@ namespace Client.Modules.Components.ViewModels
                    LoadedAction();
                }
            );
+
+            InitFindAndReplaceAggs();
         }
 
         Core.Model.EBilingualType GetEBilingualType()

@@ -18,6 +18,9 @@ using Core.ClientService.Client;
 using Core.ClientService.Model;
 using Core.Model;
 using Prism.Interactivity.InteractionRequest;
+using Client.Modules.Components.ViewModels.MemoryDetailsUIModels;
+using Client.Modules.Components.ViewModels.FileMenuDetailsUIModels;
+using Client.Modules.Components.ViewModels.MemoryMenuUIModels;
 using Logger = Lib.Log.Log;
 using LocalService = Client.Service.LocalService;
 using StaticService = Client.Service.StaticService;
@@ -750,7 +753,7 @@ namespace Client.Modules.Components.ViewModels
                 var result = LocalClientService.ShowOpenSampleDirectory(exportVmodelPath);
                 if (result.success == true)
                 {
-                    if (!(IsSampleFileMatchExportType(result.selectPath)))
+                    if (!(IsSupportedOffVersionFile(result.selectPath)))
                     {
                         return;
                     }

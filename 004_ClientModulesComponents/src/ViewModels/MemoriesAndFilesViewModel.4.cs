@@ -11,27 +11,17 @@
 using Aspose.Pdf;
 using Client.Common;
 using Client.Common.Base;
-using Client.Common.Extensions;
 using Client.Common.ViewModel;
 using Client.Controls.Base;
-using Client.EntityModels.Files;
 using Client.EntityModels.Login;
 using Client.EntityModels.Menu;
-using Client.EntityModels.Memories;
-using Client.EntityModels.User;
-using Client.Helper;
 using Client.MapModels;
-using Client.Modules.Components.EventAggregators;
-using Client.Modules.Components.EventAggregators.SelectedDefinitionState;
 using Client.Modules.Components.ItemsProvider;
 using Client.Modules.Components.Models;
-using Client.Modules.Components.Models.MemoryEvent;
-using Client.Modules.Components.Services;
 using Client.Modules.Components.Views;
 using Client.Service.LocalService;
 using Client.Service.StaticService;
 using Client.Service.WcfService;
-using Client.Service.WcfService.Events;
 using Core.Model;
 using Core.ClientService.Client;
 using Core.ClientService.Model;
@@ -40,9 +30,7 @@ using Core.ClientService.DataContract;
 using Lib.Log;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Win32;
-using Prism.Commands;
 using Prism.Interactivity.InteractionRequest;
-using Prism.Regions;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -59,7 +47,6 @@ using Client.Modules.Components.ViewModels.MemoryMenuUIModels;
 using Client.Modules.Components.ViewModels.MemoryMenuHeadUIModels;
 using Client.Modules.Components.ViewModels.FileMenuUIModels;
 using Client.Modules.Components.ViewModels.FileMenuHeadUIModels;
-using Core.ClientService.Model.Domain;
 using Path = System.IO.Path;
 
 namespace Client.Modules.Components.ViewModels
@@ -134,7 +121,7 @@ namespace Client.Modules.Components.ViewModels
         /// IsSuccessedExport, IsCanceledExport or IsFailedExport is set. isshowexception decides
         /// both whether the finished file is opened and whether a failure message is shown.
         /// </summary>
-        private async Task ExportSingle(FileInfoVModel obj, bool isshowexception)
+        private async Task ExportSingle(FileInfoVModel obj, bool isshowexception = true)
         {
             var fileId = 0UL;
             var fileName = string.Empty;
@@ -205,11 +192,11 @@ namespace Client.Modules.Components.ViewModels
                 Log.Info("导出文件 RecordLocalEvent End");
 
                 // The callback logs each pipeline step's message tagged with the request id, and
-                // steps not listed here are ignored. Only MatchValue does more: it forwards its
-                // Percent to OnMatched, sending 0 when Percent is null.
+                // steps not listed here are ignored. Only MatchValue does more: its Percent is the
+                // item's export percent.
                 var onStepChange = new Func<Core.Model.StepInfo<CS_TranslateStep>, Task>(async evt =>
                 {
-                    switch (evt.Step)
+                    switch (evt.Name)
                     {
                         case CS_TranslateStep.DecodeStart:
                         {
@@ -228,7 +215,7 @@ namespace Client.Modules.Components.ViewModels
                         }
                         case CS_TranslateStep.MatchValue:
                         {
-                            OnMatched?.Invoke(evt.Percent ?? 0);
+                            obj.ExportPercent = evt.Percent;
                             Logger.LocalLogger.Info($"{evt.Message ?? string.Empty} {req.reqId}");
                             break;
                         }

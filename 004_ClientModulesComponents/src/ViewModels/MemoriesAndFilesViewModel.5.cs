@@ -10,29 +10,13 @@ using Client.Service.WcfService;
 using Client.Service.StaticService;
 using Core.Model;
 using ClosedXML.Excel;
-using EntityModels.Admin.Resource;
-using Client.Common.Extentions;
 using Client.Service;
 using Client.Common.Base;
-using Client.EntityModels.Memory;
-using Core.MemoryService.DataContracts;
-using NetRpc.DataContract;
 using Core.ClientService.DataContract;
-using Core.ClientService.RequestModel;
-using Client.Communication;
-using Config;
-using Core.MemoryService.DataContracts.Filter;
-using Microsoft.Expression.Drawing.Core;
-using Config.Common;
 using Client.EntityModels.Login;
-using static Client.Communication.Communication;
 using Prism.Interactivity.InteractionRequest;
 using Client.EntityModels;
-using Client.Common.ExtentionMethod;
 using System.ComponentModel;
-using Client.Common.Notification;
-using Client.ViewModels;
-using Config.DbAccess;
 
 namespace Client.Modules.Components.ViewModels
 {

@@ -6,6 +6,7 @@ using Client.EntityModels;
 using Client.MapModels;
 using Client.Modules.Components.LocalHelper;
 using Client.Modules.Components.Models;
+using Client.Modules.Components.ViewModels.MemoryDetailsUIModels;
 using Client.Service;
 using Client.Service.LocalService;
 using Client.Service.StaticService;
@@ -104,8 +105,8 @@ namespace Client.Modules.Components.ViewModels
             {
                 Level = MemoryMenuLevel.Top,
                 Id = lib.Id,
-                Name = base.ConvertWHOffMemoryLibDisplay(lib.Name),
-                Header = base.ConvertWHOffMemoryLibDisplay(lib.Name),
+                Name = this.ConvertWHOffMemoryLibDisplay(lib.Name),
+                Header = this.ConvertWHOffMemoryLibDisplay(lib.Name),
                 ItemCount = lib.Directions != null && lib.Directions.Any() ? lib.Directions.Sum(X => X.Count) : 0,
                 Items = lib.Directions != null && lib.Directions.Any() ?
                 new ObservableCollection<MemoryLevelLibModel>(lib.Directions.Select(T =>
@@ -226,7 +227,7 @@ namespace Client.Modules.Components.ViewModels
             List<FileType> fileTypes = null;
             if (this.IsWHOffVersion)
             {
-                secs = SecretsFilters.Where(x => x.IsChecked).Select(x => x.Id).ToList();
+                secs = SecretsFilters.Where(x => x.IsChecked).Select(x => GetSecretLevelForServer(x.LangEnum)).ToList();
                 fileTypes = FileTypeModels.Where(X => X.IsChecked).Select(Y => Y.FileType.ToEnum<FileType>()).ToList();
             }
             var tmp = new { IsFileNameAsc = IsFileNameAsc, IsFileMenuCreateTimeAsc = IsFileMenuCreateTimeAsc, searchText = FileLibSearchText, FileLibFileType = FileLibFileType, pageIndex = FileLibsPage.Index == 0 ? 0 : FileLibsPage.Index - 1, pageSize = FileLibsPage.Size, IsSrcLanguageAsc = IsSrcLanguageAsc, IsSecretLevelAsc = IsSecretLevelAsc };

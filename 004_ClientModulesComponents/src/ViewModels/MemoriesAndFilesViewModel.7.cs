@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using Prism.Commands;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -10,7 +9,6 @@ using System.Windows.Controls;
 using Core.ClientService.Client;
 using Client.Common.ViewModel;
 using Prism.Events;
-using Client.Common.Events;
 using Prism.Interactivity.InteractionRequest;
 using Client.Common.Base;
 using Core.ClientService.Model;
@@ -19,13 +17,10 @@ using Client.MapModels;
 using Client.Service.LocalService;
 using Core.Model;
 using Client.Service.WcfService;
-using Microsoft.Expression.Drawing.Core;
-using Microsoft.Expression.Drawing.Serialization;
 using Client.Common;
 using Client.Modules.Components.ItemsProvider;
 using Core.ClientService.DataContract;
 using Client.Controls.Base;
-using Client.Controls.MessageModals;
 
 namespace Client.Modules.Components.ViewModels
 {

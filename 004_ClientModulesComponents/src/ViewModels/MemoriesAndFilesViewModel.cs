@@ -2,25 +2,19 @@ using Client.Base;
 using Client.Common;
 using Client.Common.Base;
 using Client.Common.ViewModel;
-using Client.Contract;
 using Client.Controls;
 using Client.Controls.Base;
 using Client.Controls.Controls;
-using Client.Controls.Events;
-using Client.Controls.MessageBox;
 using Client.EntityModels;
 using Client.MapModels;
-using Client.MapModels.Base;
 using Client.Modules.Components.Models;
+using Client.Modules.Components.ItemsProvider;
 using Client.Modules.Components.Views;
-using Client.Modules.Components.XmlRead;
 using Client.Service;
 using Client.Service.LocalService;
-using Client.Service.Web;
 using Core.ClientService.Client;
 using Core.ClientService.DataContract;
 using Core.ClientService.Model;
-using Core.ClientService.Model.Memory;
 using Core.Model;
 using LiveCharts;
 using LiveCharts.Wpf;
@@ -34,11 +28,12 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Reactive.Threading.Tasks;
-using System.Reactive.Windows.Threading;
 using System.Windows;
 
 namespace Client.Modules.Components.ViewModels
 {
+    using Controls = Client.Controls;
+
     public partial class MemoriesAndFilesViewModel : ViewModelBase, IInteractionRequestAware
     {
         public System.IDisposable FilterDisposable;

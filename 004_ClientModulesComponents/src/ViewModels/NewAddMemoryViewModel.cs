@@ -6,7 +6,6 @@
  * closes the view once AddOK is set.
  */
 using System;
-using System.Collections.Etx;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -15,10 +14,6 @@ using Client.Common.Base;
 using Client.Common.ViewModel;
 using Client.Controls.Base;
 using Client.Controls.Controls;
-using Client.Controls.Extessions;
-using Client.Controls.Samples;
-using Client.Controls.Tools;
-using Client.Controls.Tools.WebFace;
 using Client.MapModels;
 using Client.Service.LocalService;
 using Client.Service.StaticService;

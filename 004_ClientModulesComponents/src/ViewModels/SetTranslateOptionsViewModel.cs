@@ -21,6 +21,8 @@ using System.Windows.Input;
 
 namespace Client.Modules.Components.ViewModels
 {
+    using Extessions = Client.Modules.Components.LocalHelper.Extessions;
+
     public class SetTranslateOptionsViewModel : Client.Common.ViewModel.ViewModelBase
     {
         private bool _IsCountinueTransWhenDetectSourceWrong;
@@ -735,7 +737,9 @@ namespace Client.Modules.Components.ViewModels
                 new DoubleLangVModel(){ DoubleLangEnum=DoubleLangEnum.BeforeParagraph},
                 new DoubleLangVModel(){ DoubleLangEnum=DoubleLangEnum.AfterParagraph},
                 new DoubleLangVModel(){ DoubleLangEnum=DoubleLangEnum.BeforeSentence},
-                new DoubleLangVModel(){ DoubleLangEnum=DoubleLangEnum.AfterSentence}
+                new DoubleLangVModel(){ DoubleLangEnum=DoubleLangEnum.AfterSentence},
+                new DoubleLangVModel(){ DoubleLangEnum=DoubleLangEnum.BeforePage},
+                new DoubleLangVModel(){ DoubleLangEnum=DoubleLangEnum.AfterPage}
             };
         }
         private void GetDefaultTranslateMode()

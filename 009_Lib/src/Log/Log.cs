@@ -12,7 +12,7 @@ namespace Lib.Log
 {
     public static class Log
     {
-        static Logger logger = LogManager.GetLogger("Client");
+        static NLog.Logger logger = LogManager.GetLogger("Client");
 
         /// <summary>The folder that the log files go to; ReConfig applies a change.</summary>
         public static string NLogSavePath { get; set; } = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");

@@ -70,8 +70,8 @@ namespace Client.Common.ViewModel
             set { SetProperty(ref _TransFileName, value); }
         }
 
-        private TransFileType? _TransFileType;
-        public TransFileType? TransFileType
+        private TransFileType _TransFileType;
+        public TransFileType TransFileType
         {
             get { return _TransFileType; }
             set { SetProperty(ref _TransFileType, value); }

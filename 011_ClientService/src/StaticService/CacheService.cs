@@ -305,8 +305,8 @@ namespace Client.Service.StaticService
             set { _AllFlags = value; RaisePropertyChanged(); }
         }
 
-        private List<string> _OffVersionLangCodes;
-        public List<string> OffVersionLangCodes
+        private string[] _OffVersionLangCodes;
+        public string[] OffVersionLangCodes
         {
             get { return _OffVersionLangCodes; }
             set { _OffVersionLangCodes = value; RaisePropertyChanged(); }

@@ -6,7 +6,8 @@ namespace Client.EntityModels.Login
     /// <summary>Lookups keyed by program version.</summary>
     public class ExtendInfo
     {
-        public Dictionary<string, Guid> DVersionToGuids { get; set; }
+        /// <summary>The Pro edition's domain chosen, by edition.</summary>
+        public Dictionary<string, int> DVersionToGuids { get; set; }
         public Dictionary<string, List<PaletteModel>> DVersionToThemes { get; set; }
     }
 }

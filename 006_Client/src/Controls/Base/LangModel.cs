@@ -10,6 +10,9 @@ namespace Client.Controls.Base
 
         public string Tag { get; set; }
 
+        /// <summary>The value it stands for, as text (a secret level's number).</summary>
+        public string LangEnum { get; set; }
+
         private bool _IsChecked;
         public bool IsChecked
         {

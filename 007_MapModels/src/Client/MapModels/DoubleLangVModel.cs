@@ -8,6 +8,12 @@ namespace Client.MapModels
 {
     public class DoubleLangVModel : BindableBase
     {
+        /// <summary>Tells the views that a property changed (its text in another language, say).</summary>
+        public new void RaisePropertyChanged(string propertyName)
+        {
+            base.RaisePropertyChanged(propertyName);
+        }
+
         bool _IsChecked;
         /// <summary>
         /// 是否全选

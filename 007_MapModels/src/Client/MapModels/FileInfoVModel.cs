@@ -1,6 +1,9 @@
 using Client.Base.ModelBase;
+using Core.ClientService.Model;
 using Prism.Mvvm;
 using System;
+using System.Collections.ObjectModel;
+using System.Linq;
 using System.Threading;
 using System.Windows.Input;
 
@@ -11,6 +14,27 @@ namespace Client.MapModels
     /// </summary>
     public class FileInfoVModel : ModelBase
     {
+        public FileInfoVModel()
+        {
+        }
+
+        /// <summary>A file library as the server sends it; its tags are the memories its segments went into.</summary>
+        public FileInfoVModel(FileLib file)
+        {
+            ID = file.Id;
+            Name = file.Name;
+            ItemSource = file.SrcLanguageType.ToString();
+            ItemTarget = file.TgtLanguageType.ToString();
+            JoinTime = file.CreateTime.LocalDateTime.ToString("yyyy-MM-dd HH:mm:ss");
+            ItemCount = file.WordCount;
+            FileType = file.FileType.ToString();
+            SecretLevel = file.SecretLevel.ToString();
+            Tags = new ObservableCollection<MemoryModel>((file.MemoryLibs ?? Enumerable.Empty<MemoryLib>()).Select(m => new MemoryModel { Id = m.Id, Name = m.Name }));
+        }
+
+        /// <summary>The tags shown with the file.</summary>
+        public ObservableCollection<MemoryModel> Tags { get; set; } = new ObservableCollection<MemoryModel>();
+
         #region 公共属性
 
         /// <summary>

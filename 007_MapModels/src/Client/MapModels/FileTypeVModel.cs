@@ -3,6 +3,7 @@
  * stands for (null for all types). Setters notify only on change.
  */
 using Client.Base.ModelBase;
+using System.Windows.Input;
 
 namespace Client.MapModels
 {
@@ -35,6 +36,9 @@ namespace Client.MapModels
             get { return _ImgPath; }
             set { SetProperty(ref this._ImgPath, value); }
         }
+
+        /// <summary>What choosing the entry does.</summary>
+        public ICommand Action { get; set; }
 
         /// <summary>"Left" on the first entry and "Right" on the last.</summary>
         private string _Tag;

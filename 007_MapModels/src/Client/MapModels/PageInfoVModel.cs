@@ -37,6 +37,14 @@ namespace Client.MapModels
             set { SetProperty(ref this._TotalPages, value); }
         }
 
+        private bool _IsIndexChanged;
+        /// <summary>Set when the list's filter changed, so the page shown is to be asked again.</summary>
+        public bool IsIndexChanged
+        {
+            get { return _IsIndexChanged; }
+            set { SetProperty(ref this._IsIndexChanged, value); }
+        }
+
         public string First => nameof(First);
         public string Previous => nameof(Previous);
         public string Next => nameof(Next);

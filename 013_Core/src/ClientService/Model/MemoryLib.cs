@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Core.ClientService.Model
 {
     /// <summary>A translation memory library of the user.</summary>
@@ -6,5 +8,8 @@ namespace Core.ClientService.Model
         public ulong Id { get; set; }
 
         public string Name { get; set; }
+
+        /// <summary>The language pairs of its items, with the count of each.</summary>
+        public List<MemoryDirection> Directions { get; set; }
     }
 }

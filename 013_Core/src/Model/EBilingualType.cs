@@ -1,0 +1,28 @@
+namespace Core.Model
+{
+    /// <summary>
+    /// How the server lays out both languages in a translated document (None: the translation
+    /// only), and the bilingual dictionaries an export of a file library draws on (KRCIE...). The
+    /// settings and the translation read a layout by its name, so each name is its own value.
+    /// </summary>
+    public enum EBilingualType
+    {
+        None,
+        CrossParagraphAndSourceFirst,
+        CrossParagraphAndDestinationFirst,
+        CrossSentenceAndSourceFirst,
+        CrossSentenceAndDestinationFirst,
+        CrossPageAndSourceFirst,
+        CrossPageAndDestinationFirst,
+        OnlySourceLang,
+        OnlyDestinationLang,
+        Bilingual,
+        KRCIE,
+        OWN,
+        ICIBA,
+        ICIBAOWN,
+        KRCIEOWN,
+        ICIBAKRCIE,
+        ICIBAKRCIEOWN,
+    }
+}
