@@ -1,0 +1,232 @@
+using ClosedXML.Excel;
+using Client.Base.LanguageManager;
+using Client.Common.Base;
+using Client.Controls.Base;
+using Client.EntityModels.Login;
+using Client.MapModels;
+using Client.Modules.Components.Models;
+using Client.Modules.Components.ViewModels;
+using Client.Service.LocalService;
+using Client.Service.StaticService;
+using Client.Service.WcfService;
+using Core.ClientService.Client;
+using Core.Model;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>The memories-and-files window's jobs, through its view models and the stand-in server.</summary>
+    public class MemoryTests : IClassFixture<ServerFixture>, IDisposable
+    {
+        static MemoryTests()
+        {
+            // AutoMapper is initialized once in the process, by LocalStoreTests
+            RuntimeHelpers.RunClassConstructor(typeof(LocalStoreTests).TypeHandle);
+        }
+
+        readonly ServerFixture server;
+        readonly string domain = "ClientTests" + Guid.NewGuid().ToString("N");
+        readonly string dir = Path.Combine(Path.GetTempPath(), "MemoryTests" + Guid.NewGuid().ToString("N"));
+        readonly List<ViewModelBaseOwner> owners = new List<ViewModelBaseOwner>();
+        readonly string user = "demo";
+
+        public MemoryTests(ServerFixture server)
+        {
+            this.server = server;
+            Directory.CreateDirectory(dir);
+            STSHelper.SetString("1", "CB", domain, "TELBEZO");
+            LanguageManager.SetLanguage("en-US", AppType.BasedTelbezo, new LangUnit2());
+            CacheService.Current = new CacheService
+            {
+                User = new UserInfoVModel { UserName = user },
+                AllFlags = new List<FlagInfoVModel> { new FlagInfoVModel { LangCode = "en" }, new FlagInfoVModel { LangCode = "zs" } },
+            };
+            new LocalClientService().SetUserConfiguration(user, new UserConfiguration { UserName = user, DoubleLang = DoubleLangEnum.CloseDoubleLang });
+            ClientManager.Init("127.0.0.1", new List<string>(), server.Port, dir);
+            ClientManager.ConnectAsync().Wait();
+            ClientManager.LoginAsync(user, "demo123", LoginApp.Help, DomainType.CB, "en").Wait();
+        }
+
+        public void Dispose()
+        {
+            owners.ForEach(o => o.Dispose());
+            Directory.Delete(dir, true);
+            Directory.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), domain), true);
+        }
+
+        /// <summary>A view model whose message subscriptions end with the test.</summary>
+        class ViewModelBaseOwner : IDisposable
+        {
+            readonly Client.Common.ViewModel.ViewModelBase vm;
+            public ViewModelBaseOwner(Client.Common.ViewModel.ViewModelBase vm) { this.vm = vm; }
+            public void Dispose() => vm.UnLoadedAction();
+        }
+
+        T Own<T>(T vm) where T : Client.Common.ViewModel.ViewModelBase
+        {
+            owners.Add(new ViewModelBaseOwner(vm));
+            return vm;
+        }
+
+        /// <summary>Waits for the work a command started in the background.</summary>
+        static async Task Until(Func<bool> done)
+        {
+            for (var i = 0; i < 200 && !done(); i++)
+                await Task.Delay(50);
+            Assert.True(done());
+        }
+
+        /// <summary>The window as it opens: its view model loaded (LoadedAction), the memories shown.</summary>
+        async Task<MemoriesAndFilesViewModel> OpenWindowAsync()
+        {
+            // the filters' changes are observed on the context of the window's thread
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            var vm = Own(new MemoriesAndFilesViewModel());
+            vm.InitAggs();
+            vm.LoadedAction();
+            await Until(() => vm.DomainModels != null);
+            return vm;
+        }
+
+        /// <summary>A memory library of the domain, as the new memory dialog adds it.</summary>
+        static async Task<ulong> AddMemoryAsync(int domainId)
+        {
+            await new NewAddMemoryViewModel().CreateMemoryLib(new MenuInfoVModel { ID = domainId });
+            return (ulong)domainId;
+        }
+
+        async Task AddPairAsync(ulong memory, string source, string target)
+        {
+            CacheService.Current.MemoryLibId = memory;
+            var notification = new CallBackNotification();
+            var pair = new AddSentencePairViewModel
+            {
+                Notification = notification,
+                SourceLangCBModel = new MenuInfoVModel { Tag = "en" },
+                TargetLangCBModel = new MenuInfoVModel { Tag = "zs" },
+                SourceText = source,
+                TargetText = target,
+            };
+            pair.OKCommand.Execute(null);
+            await Until(() => notification.Confirmed);
+        }
+
+        [Fact]
+        public async Task MemoryItemsAreAddedPagedEditedAndDeleted()
+        {
+            var memory = await AddMemoryAsync(21);
+            foreach (var n in new[] { 1, 2, 3 })
+                await AddPairAsync(memory, "source " + n, "target " + n);
+
+            var vm = await OpenWindowAsync();
+            var lib = vm.MemoryMenus.Single(m => m.Id == memory);
+            Assert.Equal(3, lib.ItemCount);
+            Assert.Equal("en", lib.Items.Single().ItemSource);
+            vm.MemoryItemsPage.Size = 2;
+            vm.MemoryMenuChnagedCommand.Execute(lib);
+            await Until(() => vm.MainListsMemory?.Count == 2);
+            Assert.Equal(3, vm.MemoryItemsPage.TotalCount);
+            Assert.Equal(2, vm.MemoryItemsPage.TotalPages);
+            // the newest first; the next page has the first
+            Assert.Equal(new[] { "source 3", "source 2" }, vm.MainListsMemory.Select(m => m.Source));
+            vm.QueryMemoryItemsCommand.Execute("Next");
+            await Until(() => vm.MemoryItemsPage.Index == 2 && vm.MainListsMemory.Count == 1);
+            var first = vm.MainListsMemory.Single();
+            Assert.Equal("target 1", first.Target);
+
+            vm.SaveRightMemoryItemCommand.Execute(new List<object> { "source 1", "target one", first });
+            await Until(() => first.IsRightModify);
+            vm.MemoryItemsSearchText = "one";
+            vm.QueryMemoryItemsCommand.Execute("First");
+            await Until(() => vm.MemoryItemsPage.TotalCount == 1);
+            Assert.Equal("target one", vm.MainListsMemory.Single().Target);
+
+            vm.DeleteMemoryItemsCommand.Execute(vm.MainListsMemory.Single());
+            await Until(() => vm.MemoryItemsPage.TotalCount == 0);
+            vm.MemoryItemsSearchText = null;
+            vm.QueryMemoryItemsCommand.Execute("First");
+            await Until(() => vm.MemoryItemsPage.TotalCount == 2);
+        }
+
+        [Fact]
+        public async Task AnExcelFileImportedIntoAMemoryGivesItsPairs()
+        {
+            var memory = await AddMemoryAsync(3);
+            var path = Path.Combine(dir, "pairs.xlsx");
+            using (var workbook = new XLWorkbook())
+            {
+                var sheet = workbook.Worksheets.Add("pairs");
+                sheet.Cell(1, 1).Value = "en-US";
+                sheet.Cell(1, 2).Value = "zh-CN";
+                sheet.Cell(2, 1).Value = "contract";
+                sheet.Cell(2, 2).Value = "合同";
+                sheet.Cell(3, 1).Value = "party";
+                sheet.Cell(3, 2).Value = "当事人";
+                workbook.SaveAs(path);
+            }
+
+            // as ImportSigleFileToMemoryCommand does with the file chosen
+            await ClientManager.ImportMemoryLibAsync(memory, path);
+
+            var items = await ClientManager.Proxy.GetMemoryItemsAsync(memory, null, LanguageType.en, LanguageType.zs, null, null, 0, 10, true);
+            Assert.Equal(new[] { "contract=合同", "party=当事人" }, items.Result.Select(i => i.SrcContent + "=" + i.TgtContent));
+        }
+
+        /// <summary>A file library of three lines, as the translation of a text file records it.</summary>
+        ulong AddFileLib()
+        {
+            return server.Server.AddFileLib(user, "notes.txt", System.Text.Encoding.UTF8.GetBytes("red apple\n\ngreen pear\nred cherry\n"), "en", "zs", null);
+        }
+
+        [Fact]
+        public async Task AFileLibrarysSegmentIsSavedAndGoesIntoAMemory()
+        {
+            var memory = await AddMemoryAsync(4);
+            var id = AddFileLib();
+            var vm = await OpenWindowAsync();
+            var file = vm.FileMenuLists.Single(f => f.ID == id);
+            Assert.Equal("zs", file.ItemTarget);
+
+            vm.HandleFileToDisplayCommand.Execute(file);
+            await Until(() => vm.MainListsFile?.Count == 3);
+            Assert.Equal(new[] { "red apple", "green pear", "red cherry" }, vm.MainListsFile.Select(m => m.Source));
+            vm.DomainCBModel = vm.DomainModels.Single(d => d.ID == (int)memory);
+            var pear = vm.MainListsFile[1];
+            vm.SaveFileItemCommand.Execute(new List<object> { "绿梨", pear });
+            await Until(() => pear.Info == "UserMemoryLib");
+
+            // the segment keeps its translation, the pair is in the memory, the memory tags the file
+            Assert.Equal("绿梨", (await ClientManager.Proxy.GetFileItemsAsync(id))[1].TgtContent);
+            var items = await ClientManager.Proxy.GetMemoryItemsAsync(memory, null, null, null, null, null, 0, 10, null);
+            Assert.Equal("green pear=绿梨", items.Result.Select(i => i.SrcContent + "=" + i.TgtContent).Single());
+            vm.RefrenshFileLibCommand.Execute(null);
+            await Until(() => vm.FileMenuLists.Single(f => f.ID == id).Tags.Any(t => t.Id == memory));
+        }
+
+        [Fact]
+        public async Task FindAndReplaceChangesTheMatchingSegmentsOnly()
+        {
+            var id = AddFileLib();
+            var vm = await OpenWindowAsync();
+            vm.HandleFileToDisplayCommand.Execute(vm.FileMenuLists.Single(f => f.ID == id));
+            await Until(() => vm.MainListsFile?.Count == 3);
+            var find = Own(new FindAndReplaceViewModel { FindText = "red", ReplaceText = "blue" });
+
+            find.ReplaceCommand.Execute(null);
+            Assert.Equal(new[] { "blue apple", "green pear", "red cherry" }, vm.MainListsFile.Select(m => m.Target2));
+            find.ReplaceAllCommand.Execute(null);
+            Assert.Equal(new[] { "blue apple", "green pear", "blue cherry" }, vm.MainListsFile.Select(m => m.Target2));
+            // the saved translations stay until a row is saved; the dialog cancelled puts them back
+            Assert.Equal(new[] { "red apple", "green pear", "red cherry" }, vm.MainListsFile.Select(m => m.Target));
+            MessageBase.Notify("ClearReplace");
+            Assert.Equal(new[] { "red apple", "green pear", "red cherry" }, vm.MainListsFile.Select(m => m.Target2));
+        }
+    }
+}
