@@ -11,7 +11,8 @@ namespace Client.Modules.Components.ItemsProvider
     /// <summary>
     /// A long list that a virtualizing list view shows: only the pages of pageSize rows that the
     /// view reads are fetched from the provider, in the background; until a page is there its rows
-    /// read as null, and the view is told to read again (a reset) when it comes.
+    /// read as null, and the view is told to read again (a reset) when it comes, on the thread
+    /// that read.
     /// </summary>
     public class AsyncVirtualizingCollection<T> : IList<T>, IList, INotifyCollectionChanged, INotifyPropertyChanged where T : class
     {
@@ -19,7 +20,6 @@ namespace Client.Modules.Components.ItemsProvider
         readonly int pageSize;
         readonly Dictionary<int, IList<T>> pages = new Dictionary<int, IList<T>>();
         readonly HashSet<int> loading = new HashSet<int>();
-        readonly SynchronizationContext context = SynchronizationContext.Current;
         int count = -1;
 
         public AsyncVirtualizingCollection(IItemsProvider<T> provider, int pageSize)
@@ -49,7 +49,8 @@ namespace Client.Modules.Components.ItemsProvider
                         return null;
                 }
                 RaisePropertyChanged(nameof(IsLoading));
-                Task.Run(() => provider.FetchRange(page * pageSize, pageSize)).ContinueWith(task => Post(() =>
+                var context = SynchronizationContext.Current;
+                Task.Run(() => provider.FetchRange(page * pageSize, pageSize)).ContinueWith(task => Post(context, () =>
                 {
                     lock (pages)
                     {
@@ -71,7 +72,7 @@ namespace Client.Modules.Components.ItemsProvider
             set { throw new NotSupportedException(); }
         }
 
-        void Post(Action action)
+        static void Post(SynchronizationContext context, Action action)
         {
             if (context == null)
                 action();

@@ -179,7 +179,7 @@ namespace Client.Modules.Components.ViewModels
             //添加句对框的目标语言，应该只有一个选项，并且不能选
             if (CacheService.Current.IsOffVersion)
             {
-                string code = LanguageType.zh_CN.ToString();
+                string code = LanguageType.zs.ToString();
                 LangLists2 = new ObservableCollection<MenuInfoVModel>(new List<MenuInfoVModel>()
                 {
                     new MenuInfoVModel

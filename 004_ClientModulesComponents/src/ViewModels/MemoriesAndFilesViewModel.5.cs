@@ -68,7 +68,7 @@ namespace Client.Modules.Components.ViewModels
             // 如果是离线版，只显示中文
             if (CacheService.Current.IsOffVersion)
             {
-                var zhCN = LanguageType.ZH_CN.ToString();
+                var zhCN = LanguageType.zs.ToString();
                 LangLists2 = new ObservableCollection<MenuInfoVModel>(new List<MenuInfoVModel>()
                 {
                     new MenuInfoVModel{Tag = zhCN, Name = zhCN.ToLangString(), IsChecked = true}
