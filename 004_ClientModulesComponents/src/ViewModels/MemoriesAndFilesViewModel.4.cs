@@ -165,7 +165,7 @@ namespace Client.Modules.Components.ViewModels
                     reqId = Guid.NewGuid(),
                     fileLibId = fileId,
                     tgtDir,
-                    isDouble = userconfigEntity.DoubleLang != DoubleLangEnum.No,
+                    isDouble = userconfigEntity.DoubleLang != DoubleLangEnum.CloseDoubleLang,
                     isSimple = userconfigEntity.DoubleLang == DoubleLangEnum.Yes,
                     isDebug = CacheService.Current.IsDebug,
                     isPreView = CacheService.Current.IsPreView,
@@ -724,11 +724,11 @@ namespace Client.Modules.Components.ViewModels
 
 
             // The user configuration is looked up by the lower-cased user name, and any
-            // double-language mode other than No turns IsDoubleLang on.
+            // double-language mode other than CloseDoubleLang turns IsDoubleLang on.
             var entity = UserConfigurationMapper
                     .MapVmodelToEntity(LocalClientService.GetUserConfiguration(
                         (t, k) => t == CacheService.Current.User.UserName.ToLower()));
-            IsDoubleLang = (entity.DoubleLang != DoubleLangEnum.No);
+            IsDoubleLang = (entity.DoubleLang != DoubleLangEnum.CloseDoubleLang);
 
             await GetFlags(null, null);
 

@@ -122,11 +122,11 @@ namespace Client.Modules.Components.ViewModels
                 };
             }
             DoubleLangItems = new ObservableCollection<DoubleLangVModel>{
-                    new DoubleLangVModel {DoubleLangEnum=DoubleLangEnum.None,Name=LangHelper.Language.StringMenu_EBilingualTypeNone},
-                    new DoubleLangVModel {DoubleLangEnum=DoubleLangEnum.CrossParagraphAndSourceFirst,Name=LangHelper.Language.StringMenu_EBilingualTypeCrossParagraphAndSourceFirst},
-                    new DoubleLangVModel {DoubleLangEnum=DoubleLangEnum.CrossParagraphAndDestinationFirst,Name=LangHelper.Language.StringMenu_EBilingualTypeCrossParagraphAndDestinationFirst},
-                    new DoubleLangVModel {DoubleLangEnum=DoubleLangEnum.CrossPageAndSourceFirst,Name=LangHelper.Language.StringMenu_EBilingualTypeCrossPageAndSourceFirst},
-                    new DoubleLangVModel {DoubleLangEnum=DoubleLangEnum.CrossPageAndDestinationFirst,Name=LangHelper.Language.StringMenu_EBilingualTypeCrossPageAndDestinationFirst},
+                    new DoubleLangVModel {DoubleLangEnum=DoubleLangEnum.CloseDoubleLang,Name=LangHelper.Language.StringMenu_EBilingualTypeNone},
+                    new DoubleLangVModel {DoubleLangEnum=DoubleLangEnum.BeforeParagraph,Name=LangHelper.Language.StringMenu_EBilingualTypeCrossParagraphAndSourceFirst},
+                    new DoubleLangVModel {DoubleLangEnum=DoubleLangEnum.AfterParagraph,Name=LangHelper.Language.StringMenu_EBilingualTypeCrossParagraphAndDestinationFirst},
+                    new DoubleLangVModel {DoubleLangEnum=DoubleLangEnum.BeforePage,Name=LangHelper.Language.StringMenu_EBilingualTypeCrossPageAndSourceFirst},
+                    new DoubleLangVModel {DoubleLangEnum=DoubleLangEnum.AfterPage,Name=LangHelper.Language.StringMenu_EBilingualTypeCrossPageAndDestinationFirst},
             };
             if (DoubleLangItems.Any(x => x.DoubleLangEnum == CacheService.Current.DoubleLangEnum))
             {
