@@ -159,6 +159,12 @@ namespace Client.Modules.LoginV2.Views
             ((LoginViewModel)DataContext).UserInfo.Password = ((PasswordBox)sender).Password;
         }
 
+        // The secret user's form (SecretUserLoginView) has a password box of its own.
+        private void SecretPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((LoginViewModel)DataContext).UserInfo.Password = ((PasswordBox)e.OriginalSource).Password;
+        }
+
         /// <summary>The user name typed: that user's settings and remembered password come in.</summary>
         private void UserName_LostFocus(object sender, RoutedEventArgs e)
         {

@@ -1,4 +1,4 @@
-using static Client.Service.StaticService;
+using Client.Service.StaticService;
 using System.Windows;
 using System.ComponentModel;
 using System.Windows.Controls;

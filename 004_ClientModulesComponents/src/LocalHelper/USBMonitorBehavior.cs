@@ -1,4 +1,3 @@
-using Prism.Commands;
 using System;
 using System.Linq;
 using System.Reactive.Concurrency;

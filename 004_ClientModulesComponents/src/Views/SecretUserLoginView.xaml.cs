@@ -15,8 +15,6 @@ using Client.Controls.Base;
 using Client.Modules.Components.LocalHelper;
 using Client.Service.StaticService;
 using Lib.Log;
-using LiveCharts.Helpers;
-using Prism.Commands;
 using System;
 using System.Linq;
 using System.Reactive.Linq;

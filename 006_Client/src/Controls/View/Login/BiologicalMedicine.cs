@@ -1,0 +1,7 @@
+namespace Client.Controls.View.Login
+{
+    /// <summary>The login backdrop of the biological medicine edition.</summary>
+    public class BiologicalMedicine : LoginBackView
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Client.Controls.View.Login
+{
+    /// <summary>The login backdrop of the normal edition.</summary>
+    public class Normal : LoginBackView
+    {
+    }
+}
