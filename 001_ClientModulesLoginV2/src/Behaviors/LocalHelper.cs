@@ -1,11 +1,13 @@
 /*
  * Shows the login module's views: a view of ViewType in the request window (about, contact, the
- * first memory library), the password window (change or reset), and the choices asked for a
+ * first memory library, the language list), the password window (change or reset), and the choices asked for a
  * file about to be translated (split and output, secret level). The ok action gets the view's view model when the view closes with OK, cancel
  * otherwise.
  */
 using Client.Common.ViewModel;
 using Client.Controls.Base;
+using Client.Modules.Components.ViewModels;
+using Client.Modules.Components.Views;
 using Client.Modules.LoginV2.ViewModels;
 using Client.Modules.LoginV2.Views;
 using Lib.Log;
@@ -29,6 +31,10 @@ namespace Client.Modules.LoginV2.Behaviors
                     break;
                 case ViewType.FirstStored:
                     Show(viewType, LangHelper.Language.StringWindow_FirstMemoryLib, new FirstMemoryView(), new FirstMemoryViewModel(), ok, cancel);
+                    break;
+                case ViewType.setlang:
+                case ViewType.LangSetting:
+                    Show(viewType, LangHelper.Language.StringWindow_SetLang, new SetLangView(), new SetLangViewModel(), ok, cancel);
                     break;
                 case ViewType.newpass:
                 case ViewType.ResetPasswordGP:

@@ -114,9 +114,12 @@ namespace Client.Modules.LoginV2.Views
                 case "ShowMemoriesAndFiles":
                     MessageBase.NotifyObject("ShowMemoriesAndFiles", notification.Para);
                     break;
+                case "Settings":
+                case "ShowSetting":
+                    Client.Modules.Components.LocalHelper.LocalHelper.ShowSettings(notification, e.Callback);
+                    break;
                 default:
-                    // the settings, language list and theme colour views come with the settings; the
-                    // choice for a PDF or image with the translation views
+                    // the choice for a PDF or image comes with the translation views
                     Log.Info("ShowCallBackView -> no view yet for " + notification.MessageTag);
                     break;
             }

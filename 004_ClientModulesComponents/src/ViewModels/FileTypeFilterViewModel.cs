@@ -91,6 +91,22 @@ namespace Client.Modules.Components.ViewModels
 
         }
         public ICommand ChangeMenuCheckedCommand { set; get; }
+
+        /// <summary>
+        /// The file types of the filters (each group but the first, of all files) with their
+        /// extensions, and the choices of the list: each group, then the one that shows what is
+        /// ticked (Custom).
+        /// </summary>
+        public void InitFileTypes()
+        {
+            var parts = filters.Split('|');
+            var groups = Enumerable.Range(1, parts.Length / 2 - 1).Select(i => new LevelModel { Name = parts[2 * i], Tag = parts[2 * i + 1] }).ToList();
+            groups.ForEach(group => group.Items = new ObservableCollection<LevelModel>(group.Tag.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(x => new LevelModel { Name = x, Tag = x.TrimStart('*'), Parent = group })));
+            this.FileTypes = new ObservableCollection<LevelModel>(groups);
+            this.FileTypes2 = new ObservableCollection<LevelModel>(groups.Select(x => new LevelModel { Name = x.Name, Tag = x.Tag, DisplayName = x.Name })
+                .Concat(new[] { new LevelModel { Name = "Custom", Tag = "Custom" } }));
+        }
         public void InitCommands()
         {
             this.SelectionChangedCommand = new RelayCommand<LevelModel>((model) =>

@@ -250,7 +250,7 @@ namespace Client.Modules.Components.ViewModels
         /// <summary>
         /// 显示主题色请求
         /// </summary>
-        public InteractionRequest<ICallBackNotification> CallThemeColorSettingsRequest { get; set; }
+        public InteractionRequest<ICallBackNotification> CallThemeColorSettingsRequest { get; set; } = new InteractionRequest<ICallBackNotification>();
 
 
         public RelayCommand LocationCommand { get; set; }
