@@ -7,8 +7,8 @@ namespace Client.Modules.Components.Views
 {
     /// <summary>
     /// The file-type filter: it creates its FileTypeFilterViewModel with the file types and its
-    /// commands; the view that places it reads the choice from the view model
-    /// (SelectedFileExtessions, SelectedString).
+    /// commands, and gives the extensions chosen to the view that places it (SelectedFileExtessions,
+    /// e.g. bound OneWayToSource to its view model).
     /// </summary>
     public partial class FileTypeFilterView : UserControl
     {
@@ -18,10 +18,24 @@ namespace Client.Modules.Components.Views
             var viewModel = new FileTypeFilterViewModel();
             viewModel.InitFileTypes();
             viewModel.InitCommands();
-            DataContext = viewModel;
+            viewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(FileTypeFilterViewModel.SelectedFileExtessions))
+                    SelectedFileExtessions = viewModel.SelectedFileExtessions;
+            };
+            root.DataContext = viewModel;
         }
 
-        FileTypeFilterViewModel ViewModel => (FileTypeFilterViewModel)DataContext;
+        public static readonly DependencyProperty SelectedFileExtessionsProperty =
+            DependencyProperty.Register(nameof(SelectedFileExtessions), typeof(string[]), typeof(FileTypeFilterView), new PropertyMetadata(null));
+
+        public string[] SelectedFileExtessions
+        {
+            get { return (string[])GetValue(SelectedFileExtessionsProperty); }
+            set { SetValue(SelectedFileExtessionsProperty, value); }
+        }
+
+        FileTypeFilterViewModel ViewModel => (FileTypeFilterViewModel)root.DataContext;
 
         private void Group_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
