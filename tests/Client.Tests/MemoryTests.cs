@@ -228,5 +228,46 @@ namespace Client.Tests
             MessageBase.Notify("ClearReplace");
             Assert.Equal(new[] { "red apple", "green pear", "red cherry" }, vm.MainListsFile.Select(m => m.Target2));
         }
+        [Fact]
+        public async Task AnExportedFileLibraryCarriesItsSegmentsAsEdited()
+        {
+            var id = AddFileLib();
+            // as SaveFileItemAction and ExportSingle call them
+            await ClientManager.Proxy.UpdateFileItemsAsync(new List<Core.ClientService.Model.UpdateFileItem> { new Core.ClientService.Model.UpdateFileItem { Id = (await ClientManager.Proxy.GetFileItemsAsync(id))[2].Id, TgtContent = "红樱桃" } });
+            var steps = new List<CS_TranslateStep>();
+            var path = await ClientManager.TranslateFileByFileLibId(id, Path.Combine(dir, "export"), EBilingualType.KRCIE, RunMode.ClientService, Core.Model.TranslateMode.OnlyText,
+                step => { steps.Add(step.Name); return Task.CompletedTask; }, CancellationToken.None);
+
+            Assert.Equal(Path.Combine(dir, "export", "notes_zs.txt"), path);
+            Assert.Equal("red apple\n\ngreen pear\n红樱桃\n", File.ReadAllText(path));
+            Assert.Equal(CS_TranslateStep.Completion, steps.Last());
+            // the online editor's address is that file's
+            var url = new Uri(await ClientManager.CreateTranslatedEditUrlAsync(id, "notes.txt", LanguageType.English));
+            Assert.Equal(File.ReadAllText(path), File.ReadAllText(url.LocalPath));
+        }
+
+        [Fact]
+        public async Task TheProVersionAndTheBilingualLayoutChosenAreKept()
+        {
+            await AddMemoryAsync(5);
+            CacheService.Current.DomainType = "Pro";
+            LocalClientService.SetDicStrsTableData("CurrentProVersion", "Pro");
+            var vm = await OpenWindowAsync();
+            await Until(() => vm.DomainModels2 != null);
+            Assert.Equal("Pro", vm.DomainModels2.Single(d => d.IsChecked).Tag);
+
+            var multilingual = vm.DomainModels2.Single(d => (string)d.Tag == "ProMulitlingual");
+            multilingual.ActionCommand.Execute(multilingual);
+            await Until(() => CacheService.Current.LoginVersionType == "ProMulitlingual");
+            Assert.Equal("ProMulitlingual", LocalClientService.GetDicStrsTableData("CurrentProVersion"));
+            Assert.Same(multilingual, vm.DomainModels2.Single(d => d.IsChecked));
+
+            UserConfiguration kept = null;
+            var receiver = Own(new Client.Common.ViewModel.ViewModelBase());
+            MessageReceiver.MessageReceive(receiver, "UpdateUserConfigrations", arg => kept = arg);
+            vm.UpdateDoubleLangCommand.Execute(vm.DoubleLangItems.Single(d => d.DoubleLangEnum == DoubleLangEnum.AfterPage));
+            Assert.Equal(DoubleLangEnum.AfterPage, CacheService.Current.DoubleLangEnum);
+            Assert.Equal(DoubleLangEnum.AfterPage, kept.DoubleLang);
+        }
     }
 }
