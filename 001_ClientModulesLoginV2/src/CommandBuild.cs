@@ -33,6 +33,7 @@ using WinForms = System.Windows.Forms;
 using FileInfo = System.IO.FileInfo;
 using LocalHelper = Client.Modules.Components.LocalHelper.LocalHelper;
 using LocalHelper2 = Client.Modules.LoginV2.Behaviors.LocalHelper;
+using TranslateMode = Client.Service.StaticService.TranslateMode;
 
 
 namespace Client.Modules.LoginV2
@@ -372,7 +373,6 @@ namespace Client.Modules.LoginV2
                     CacheService.Current.IsSinmpleWindowsSelectFilesWindowShow = false;
                     MessageBase.Notify("UpdateLockStatus");
                 }
-                selectedFiles.Clear();
                 if (selectedFiles != null && selectedFiles.Any())
                 {
                     var UserConfig = LocalClientService.GetUserConfiguration((Y, K) => Y == CacheService.Current.User.UserName.ToLower());

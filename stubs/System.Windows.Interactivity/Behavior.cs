@@ -1,11 +1,15 @@
 /*
  * Stand-in for System.Windows.Interactivity's Behavior and Behavior<T> (the Blend SDK is not served
  * by any registry): logic attached to one element; OnAttached hooks it up, OnDetaching lets go.
+ * A behaviour is a Freezable in its element's Behaviors collection, so bindings on its properties
+ * find the element's data context and ancestors.
  */
+using System.Windows.Media.Animation;
+
 namespace System.Windows.Interactivity
 {
     /// <summary>The untyped base, so that one collection holds the behaviours of any element type.</summary>
-    public abstract class Behavior : DependencyObject
+    public abstract class Behavior : Animatable
     {
         private readonly Type associatedType;
 
@@ -37,6 +41,11 @@ namespace System.Windows.Interactivity
                 return;
             OnDetaching();
             AssociatedObject = null;
+        }
+
+        protected override Freezable CreateInstanceCore()
+        {
+            return (Freezable)Activator.CreateInstance(GetType());
         }
 
         protected virtual void OnAttached()

@@ -1,44 +1,48 @@
 /*
  * Stand-in for System.Windows.Interactivity's BehaviorCollection (the Blend SDK is not served by any
  * registry): the behaviours of one element; adding one attaches it to the element, removing detaches it.
+ * It is the value of the element's Behaviors property, so its behaviours take the element as their
+ * inheritance context (bindings on them work as on the element).
  */
-using System.Collections.ObjectModel;
+using System.Collections.Generic;
+using System.Collections.Specialized;
 
 namespace System.Windows.Interactivity
 {
-    public sealed class BehaviorCollection : Collection<Behavior>
+    public sealed class BehaviorCollection : FreezableCollection<Behavior>
     {
         private readonly DependencyObject owner;
+        private readonly List<Behavior> attached = new List<Behavior>();
 
         internal BehaviorCollection(DependencyObject owner)
         {
             this.owner = owner;
+            ((INotifyCollectionChanged)this).CollectionChanged += OnCollectionChanged;
         }
 
-        protected override void InsertItem(int index, Behavior item)
+        private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            item.Attach(owner);
-            base.InsertItem(index, item);
-        }
-
-        protected override void SetItem(int index, Behavior item)
-        {
-            this[index].Detach();
-            item.Attach(owner);
-            base.SetItem(index, item);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Detach();
-            base.RemoveItem(index);
-        }
-
-        protected override void ClearItems()
-        {
+            foreach (var behavior in attached.ToArray())
+            {
+                if (!Contains(behavior))
+                {
+                    behavior.Detach();
+                    attached.Remove(behavior);
+                }
+            }
             foreach (var behavior in this)
-                behavior.Detach();
-            base.ClearItems();
+            {
+                if (!attached.Contains(behavior))
+                {
+                    behavior.Attach(owner);
+                    attached.Add(behavior);
+                }
+            }
+        }
+
+        protected override Freezable CreateInstanceCore()
+        {
+            return new BehaviorCollection(owner);
         }
     }
 }

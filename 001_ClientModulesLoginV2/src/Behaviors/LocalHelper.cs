@@ -1,16 +1,21 @@
 /*
  * Shows the login module's views: a view of ViewType in the request window (about, contact, the
- * first memory library), the password window (change or reset), and the choices asked for a
- * file about to be translated (split and output, secret level). The ok action gets the view's view model when the view closes with OK, cancel
+ * first memory library), the password window (change or reset), and the choices asked for the
+ * files about to be translated (split and output, secret level, a batch's secret levels). The ok action gets the view's view model when the view closes with OK, cancel
  * otherwise.
  */
 using Client.Common.ViewModel;
 using Client.Controls.Base;
+using Client.Modules.Components.Enums;
+using Client.Modules.Components.Models;
 using Client.Modules.LoginV2.ViewModels;
 using Client.Modules.LoginV2.Views;
+using Client.Service.StaticService;
+using Client.Service.WcfService;
 using Lib.Log;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 
 namespace Client.Modules.LoginV2.Behaviors
@@ -79,12 +84,24 @@ namespace Client.Modules.LoginV2.Behaviors
         }
 
         /// <summary>
-        /// The secret levels of the files of a batch (SecretMultiViewModel), which starts the batch:
-        /// that view model comes with the file translation; until then nothing is shown.
+        /// The secret levels of the files of a batch (SelectSecretMulti): its OK sends them to be
+        /// translated, then done runs; cancel when it closes otherwise.
         /// </summary>
         public static void ShowSecretMulti(List<string> files, Action done, Action cancel = null)
         {
-            Log.Info("ShowSecretMulti -> no view yet for " + files.Count + " files");
+            Application.Current.Dispatcher.Invoke(() =>
+            {
+                var window = new SelectSecretMulti { Owner = Application.Current.MainWindow };
+                var viewModel = (SecretMultiViewModel)window.DataContext;
+                var outputType = CacheService.Current.TranslateSelectFileType.ToString().ToEnum<SplitOutputType>();
+                viewModel.SetSecretModels(files.Select((file, i) => new TranslateModel { SourcePath = file, Index = i + 1, OutputType = outputType }));
+                CloseWhenDone(window, viewModel);
+                window.ShowDialog();
+                if (viewModel.IsClose)
+                    done?.Invoke();
+                else
+                    cancel?.Invoke();
+            });
         }
 
         /// <summary>The window closes when its view model is done (IsClose).</summary>

@@ -458,7 +458,7 @@ namespace Client.Modules.LoginV2.ViewModels
         /// <param name="Arg"></param>
         private void HandleTranslatePercent(object Arg)
         {
-            TranslatePercent = ((dynamic)Arg).ToString();
+            TranslatePercent = double.Parse(((dynamic)Arg).ToString());
         }
 
         /// <summary>

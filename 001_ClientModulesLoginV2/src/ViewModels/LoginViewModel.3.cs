@@ -302,6 +302,7 @@ namespace Client.Modules.LoginV2.ViewModels
             MessageReceiver.MessageReceive(this, MessageConst.ShowSplitTranslated, Arg =>
             {
                 SplitTranslatedFileName = Arg.ToString();
+                ShowSplitTranslatedInfo = true;
             });
 
             #endregion

@@ -27,6 +27,7 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Windows;
 using System.Windows.Input;
+using TranslateMode = Client.Service.StaticService.TranslateMode;
 
 namespace Client.Modules.LoginV2.ViewModels
 {

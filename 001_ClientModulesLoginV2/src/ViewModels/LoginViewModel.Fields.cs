@@ -43,6 +43,8 @@ namespace Client.Modules.LoginV2.ViewModels
             InitVars();
             InitCommand();
             InitEventAggs();
+            // the type of the file a translation came out with (HandleTransFileType)
+            MessageReceiver.MessageReceive(this, "UpdateFileType", arg => HandleTransFileType(arg));
         }
 
         /// <summary>The user's local state (configurations, menus, local events).</summary>
@@ -207,11 +209,16 @@ namespace Client.Modules.LoginV2.ViewModels
                 LoginAction();
         }
 
-        /// <summary>The ball during a translation: its percent, or (hasFile) that a translated file came out.</summary>
+        /// <summary>
+        /// The ball during a translation shows its percent (TranslatePercent); when it ends the ball
+        /// turns back into the menu, showing the translated file (hasFile) that a click opens.
+        /// </summary>
         private void SetPivotStyle(bool isPercent, bool hasFile = false)
         {
-            if (!isPercent)
-                IsHasFile = hasFile;
+            if (isPercent)
+                return;
+            IsHasFile = hasFile;
+            MenuModel = new UILogedMenuModel { FileType = hasFile ? TransFileType : null };
         }
     }
 }

@@ -167,7 +167,8 @@ namespace Client.Modules.LoginV2.ViewModels
 
             UpdateTranslateFileNameAction = Arg =>
             {
-                var Str = Arg.ToString();
+                HandleTransFileName(Arg);
+                var Str = Arg?.ToString();
                 if (!string.IsNullOrEmpty(Str))
                 {
                     this.TranslatedFile = Str;

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using Client.Service;
+using StaticService = Client.Service.StaticService;
 
 namespace Client.Modules.LoginV2.Views
 {

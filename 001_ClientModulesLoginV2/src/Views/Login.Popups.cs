@@ -2,7 +2,8 @@
  * The login view's side of its view model: the popups the view model asks for through its
  * interaction requests (and RaiseViewBase's), the ends of the start logo's and the form's
  * transitions (EndCommand, LeftEndCommand, RightEndCommand), the login form's password box and
- * user name, the small notification, and the tray icon with its menu.
+ * user name, the small notification, and the tray icon with its menu (the translation's notices:
+ * Login.Notify.cs).
  */
 using Client.Common.Base;
 using Client.Controls.Base;
@@ -41,6 +42,7 @@ namespace Client.Modules.LoginV2.Views
                 request.Raised += ShowCallBackView;
             }
             JoinTray(viewModel);
+            JoinNotify(viewModel);
         }
 
         private System.Windows.Forms.NotifyIcon tray;

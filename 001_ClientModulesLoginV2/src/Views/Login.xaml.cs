@@ -2127,8 +2127,8 @@ namespace Client.Modules.LoginV2.Views
                             return;
                         }
 
-                        var flag = (CacheService.Current.DoubleLangEnum == DoubleLangEnum.CrossPage_First_Begin_A
-                            || CacheService.Current.DoubleLangEnum == DoubleLangEnum.CrossPage_First_Begin_B)
+                        var flag = (CacheService.Current.DoubleLangEnum == DoubleLangEnum.BeforePage
+                            || CacheService.Current.DoubleLangEnum == DoubleLangEnum.AfterPage)
                             && (fileType.ToLower() != "ppt"
                             && fileType.ToLower() != "pptx")
                             && fileType.ToLower() != "xls"

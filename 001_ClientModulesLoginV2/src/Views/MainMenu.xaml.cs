@@ -24,7 +24,6 @@ namespace Client.Modules.LoginV2.Views
     using Client.EntityModels.Enums;
     using Client.Modules.LoginV2.ViewModels;
     using Client.Service.StaticService;
-    using Client.Common.Prism;
     using Client.Common.ViewModel;
     using Client.MapModels;
 
@@ -39,6 +38,7 @@ namespace Client.Modules.LoginV2.Views
         {
             InitializeComponent();
             this.Loaded += MainMenu_Loaded;
+            this.Loaded += JoinViewModel;
             this.Unloaded += MainMenu_Unloaded;
         }
 
@@ -604,11 +604,11 @@ namespace Client.Modules.LoginV2.Views
 
         private void TextBlock_Loaded(object sender, RoutedEventArgs e)
         {
-            if (CacheService.Current.TranslateMode == TranslateMode.ExactOnLine) //精确模式
+            if (CacheService.Current.TranslateMode == TranslateMode.Exact) //精确模式
             {
                 (sender as TextBlock).Text = LangHelper.Language.StringLabel_ExactTranslateShort;
             }
-            else if (CacheService.Current.TranslateMode == TranslateMode.NormalOnLine)
+            else if (CacheService.Current.TranslateMode == TranslateMode.Normal)
             {
                 (sender as TextBlock).Text = LangHelper.Language.StringLabel_NormalTranslateShort;
             }
@@ -696,11 +696,11 @@ namespace Client.Modules.LoginV2.Views
 
         private void Down_Loaded(object sender, RoutedEventArgs e)
         {
-            if (CacheService.Current.TranslateMode == TranslateMode.ExactOnLine) //精确模式
+            if (CacheService.Current.TranslateMode == TranslateMode.Exact) //精确模式
             {
                 (sender as BorderEx).ToolTip = LangHelper.Language.StringMenu_ExactMode;
             }
-            else if (CacheService.Current.TranslateMode == TranslateMode.NormalOnLine)
+            else if (CacheService.Current.TranslateMode == TranslateMode.Normal)
             {
                 (sender as BorderEx).ToolTip = LangHelper.Language.StringMenu_NormalMode;
             }
@@ -731,7 +731,7 @@ namespace Client.Modules.LoginV2.Views
             var grid = sender as FrameworkElement;
             if (grid != null)
             {
-                if (CacheService.Current.TranslateMode == TranslateMode.ExactOnLine) //精确模式
+                if (CacheService.Current.TranslateMode == TranslateMode.Exact) //精确模式
                 {
                     grid.Visibility = Visibility.Visible;
                 }
@@ -747,7 +747,7 @@ namespace Client.Modules.LoginV2.Views
             var grid = sender as FrameworkElement;
             if (grid != null)
             {
-                if (CacheService.Current.TranslateMode == TranslateMode.NormalOnLine)
+                if (CacheService.Current.TranslateMode == TranslateMode.Normal)
                 {
                     grid.Visibility = Visibility.Visible;
                 }

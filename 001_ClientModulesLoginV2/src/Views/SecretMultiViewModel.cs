@@ -12,6 +12,7 @@ using Client.Common.Base;
 using Client.Common.ViewModel;
 using Client.Controls.Base;
 using Client.Modules.Components;
+using Client.Modules.Components.Extessions;
 using Client.Modules.Components.Models;
 using Client.Service;
 using Client.Service.StaticService;

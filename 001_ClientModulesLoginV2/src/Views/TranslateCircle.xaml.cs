@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Client.Common;
 using Client.Common.Base;
-using Client.Common.Prism;
 using Client.Common.Transition;
 using Client.Common.ViewModel;
 using Client.Controls.Base;
@@ -266,30 +265,36 @@ namespace Client.Modules.LoginV2.Views
         {
             switch (StaticService.CacheService.Current.DoubleLangEnum)
             {
-                case Client.EntityModels.Login.DoubleLangEnum.BilingualParagraph: //译文在下(段)	
-                    return EBilingualType.BilingualTargetBottom;
-                case Client.EntityModels.Login.DoubleLangEnum.BilingualReverseParagraph: //原文在下
-                    return EBilingualType.BilingualOriginalBottom;
-                case Client.EntityModels.Login.DoubleLangEnum.BilingualSentence: //译文在下(句)
-                    return EBilingualType.BilingualTargetBelowSentence;
-                case Client.EntityModels.Login.DoubleLangEnum.BilingualReverseSentence: //原文在下	
-                    return EBilingualType.BilingualOriginalBelowSentence;
-                case Client.EntityModels.Login.DoubleLangEnum.OnlyTarget: //仅译文
-                    return EBilingualType.Target;
+                case Client.EntityModels.Login.DoubleLangEnum.BeforeParagraph: //译文在下(段)	
+                    return EBilingualType.CrossParagraphAndSourceFirst;
+                case Client.EntityModels.Login.DoubleLangEnum.AfterParagraph: //原文在下
+                    return EBilingualType.CrossParagraphAndDestinationFirst;
+                case Client.EntityModels.Login.DoubleLangEnum.BeforeSentence: //译文在下(句)
+                    return EBilingualType.CrossSentenceAndSourceFirst;
+                case Client.EntityModels.Login.DoubleLangEnum.AfterSentence: //原文在下	
+                    return EBilingualType.CrossSentenceAndDestinationFirst;
+                case Client.EntityModels.Login.DoubleLangEnum.OnlyDestinationLang: //仅译文
+                    return EBilingualType.OnlyDestinationLang;
                 case Client.EntityModels.Login.DoubleLangEnum.OnlyBilingual: //中英对照
                     return EBilingualType.Bilingual;
-                case Client.EntityModels.Login.DoubleLangEnum.OnlyOriginal: //仅原文
-                    return EBilingualType.Original;
+                case Client.EntityModels.Login.DoubleLangEnum.OnlySourceLang: //仅原文
+                    return EBilingualType.OnlySourceLang;
+                case Client.EntityModels.Login.DoubleLangEnum.BeforePage:
+                    return EBilingualType.CrossPageAndSourceFirst;
+                case Client.EntityModels.Login.DoubleLangEnum.AfterPage:
+                    return EBilingualType.CrossPageAndDestinationFirst;
+                case Client.EntityModels.Login.DoubleLangEnum.CloseDoubleLang:
+                    return EBilingualType.None;
             }
 
-            return EBilingualType.BilingualTargetBottom;
+            return EBilingualType.CrossParagraphAndSourceFirst;
         }
 
         private TranslateMode GetTranslateMode() => StaticService.CacheService.Current.TranslateMode switch
         {
             StaticService.TranslateMode.Normal => TranslateMode.Normal,
-            StaticService.TranslateMode.Delicate => TranslateMode.Delicate,
-            StaticService.TranslateMode.Draft => TranslateMode.Draft,
+            StaticService.TranslateMode.Exact => TranslateMode.Delicate,
+            StaticService.TranslateMode.OCR => TranslateMode.Ocr,
             _ => TranslateMode.Normal
         };
 

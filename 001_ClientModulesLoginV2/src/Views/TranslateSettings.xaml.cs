@@ -4,6 +4,7 @@ using System.Windows.Input;
 using Client.Service;
 using Client.Service.StaticService;
 using Client.Service.WcfService;
+using StaticService = Client.Service.StaticService;
 
 namespace Client.Modules.LoginV2.Views
 {

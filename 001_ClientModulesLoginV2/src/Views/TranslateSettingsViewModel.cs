@@ -16,6 +16,7 @@ using Core.ClientService.Client;
 using Core.ClientService.Model;
 using Core.Model;
 using Lib.Log;
+using TranslateMode = Client.Service.StaticService.TranslateMode;
 
 namespace Client.Modules.LoginV2.Views
 {
@@ -275,20 +276,20 @@ namespace Client.Modules.LoginV2.Views
 
         private DoubleLangEnum ConvertLocalDoubleLang(EBilingualType eBilingualType)
         {
-            var defaultenum = DoubleLangEnum.None;
+            var defaultenum = DoubleLangEnum.CloseDoubleLang;
             switch (eBilingualType)
             {
                 case EBilingualType.CrossParagraphAndSourceFirst:
-                    defaultenum = DoubleLangEnum.CrossParagraphAndSourceFirst;
+                    defaultenum = DoubleLangEnum.BeforeParagraph;
                     break;
                 case EBilingualType.CrossParagraphAndDestinationFirst:
-                    defaultenum = DoubleLangEnum.CrossParagraphAndDestinationFirst;
+                    defaultenum = DoubleLangEnum.AfterParagraph;
                     break;
                 case EBilingualType.CrossPageAndSourceFirst:
-                    defaultenum = DoubleLangEnum.CrossPageAndSourceFirst;
+                    defaultenum = DoubleLangEnum.BeforePage;
                     break;
                 case EBilingualType.CrossPageAndDestinationFirst:
-                    defaultenum = DoubleLangEnum.CrossPageAndDestinationFirst;
+                    defaultenum = DoubleLangEnum.AfterPage;
                     break;
                 case EBilingualType.OnlySourceLang:
                     defaultenum = DoubleLangEnum.OnlySourceLang;
@@ -305,16 +306,16 @@ namespace Client.Modules.LoginV2.Views
             var defaultenum = EBilingualType.None;
             switch (dl)
             {
-                case DoubleLangEnum.CrossParagraphAndSourceFirst:
+                case DoubleLangEnum.BeforeParagraph:
                     defaultenum = EBilingualType.CrossParagraphAndSourceFirst;
                     break;
-                case DoubleLangEnum.CrossParagraphAndDestinationFirst:
+                case DoubleLangEnum.AfterParagraph:
                     defaultenum = EBilingualType.CrossParagraphAndDestinationFirst;
                     break;
-                case DoubleLangEnum.CrossPageAndSourceFirst:
+                case DoubleLangEnum.BeforePage:
                     defaultenum = EBilingualType.CrossPageAndSourceFirst;
                     break;
-                case DoubleLangEnum.CrossPageAndDestinationFirst:
+                case DoubleLangEnum.AfterPage:
                     defaultenum = EBilingualType.CrossPageAndDestinationFirst;
                     break;
                 case DoubleLangEnum.OnlySourceLang:
@@ -323,7 +324,7 @@ namespace Client.Modules.LoginV2.Views
                 case DoubleLangEnum.OnlyDestinationLang:
                     defaultenum = EBilingualType.OnlyDestinationLang;
                     break;
-                case DoubleLangEnum.None:
+                case DoubleLangEnum.CloseDoubleLang:
                     defaultenum = EBilingualType.None;
                     break;
             }
@@ -450,7 +451,7 @@ namespace Client.Modules.LoginV2.Views
                     if (TmpDoubleLangEnum != null)
                     {
                         var oldUserConfig = UserConfigurationMapper.MapVmodelToEntity(LocalClientService.GetUserConfiguration((Y, K) => Y == CacheService.Current.User.UserName.ToLower()));
-                        oldUserConfig.DoubleLang = DoubleLangEnum.None;
+                        oldUserConfig.DoubleLang = DoubleLangEnum.CloseDoubleLang;
                         LocalClientService.SetUserConfiguration(CacheService.Current.User.UserName.ToLower(), oldUserConfig);
                         CacheService.Current.DoubleLangEnum = oldUserConfig.DoubleLang;
                     }

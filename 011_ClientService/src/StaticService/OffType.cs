@@ -25,5 +25,6 @@ namespace Client.Service.StaticService
         WelsaRaLight,
         WordTranslate,
         公众版,
+        粤,
     }
 }

@@ -1,8 +1,10 @@
 /*
  * Stand-in for the Blend SDK's MouseDragElementBehavior (Microsoft.Expression.Interactions, not
  * served by any registry): the left mouse button drags the element about. It moves the element by
- * a TranslateTransform of its own, added last to the element's RenderTransform; X and Y are the
- * element's top-left corner in its parent's coordinates, and setting them moves it there.
+ * a MatrixTransform of its own, added last to the element's RenderTransform (so the client's path
+ * animations, which move the element by that transform, and dragging move it alike); X and Y are
+ * the element's top-left corner in its parent's coordinates, and setting them moves it there. A
+ * drag or a move takes over from an animation of the transform where the animation left it.
  */
 using System.Windows;
 using System.Windows.Input;
@@ -15,7 +17,7 @@ namespace Microsoft.Expression.Interactivity.Layout
 {
     public class MouseDragElementBehavior : Behavior<FrameworkElement>
     {
-        private readonly TranslateTransform offset = new TranslateTransform();
+        private readonly MatrixTransform offset = new MatrixTransform();
         private Point lastPoint;
         private bool dragging;
 
@@ -47,7 +49,7 @@ namespace Microsoft.Expression.Interactivity.Layout
             get
             {
                 var parent = Parent;
-                return parent == null ? new Point(offset.X, offset.Y) : AssociatedObject.TranslatePoint(new Point(), parent);
+                return parent == null ? new Point(offset.Matrix.OffsetX, offset.Matrix.OffsetY) : AssociatedObject.TranslatePoint(new Point(), parent);
             }
         }
 
@@ -55,8 +57,15 @@ namespace Microsoft.Expression.Interactivity.Layout
         {
             EnsureTransform();
             var position = Position;
-            offset.X += x - position.X;
-            offset.Y += y - position.Y;
+            MoveBy(x - position.X, y - position.Y);
+        }
+
+        private void MoveBy(double x, double y)
+        {
+            var matrix = offset.Matrix;
+            offset.BeginAnimation(MatrixTransform.MatrixProperty, null);
+            matrix.Translate(x, y);
+            offset.Matrix = matrix;
         }
 
         /// <summary>Puts the own TranslateTransform last in the element's RenderTransform, keeping what is there.</summary>
@@ -122,8 +131,7 @@ namespace Microsoft.Expression.Interactivity.Layout
             if (!dragging || parent == null)
                 return;
             var point = e.GetPosition(parent);
-            offset.X += point.X - lastPoint.X;
-            offset.Y += point.Y - lastPoint.Y;
+            MoveBy(point.X - lastPoint.X, point.Y - lastPoint.Y);
             lastPoint = point;
             Dragging?.Invoke(this, e);
         }

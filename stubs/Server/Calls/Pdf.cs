@@ -81,9 +81,11 @@ namespace Server
         }
 
         [Call]
-        string PdfToWordAsync(Request request)
+        string PdfToWordAsync(Request request) => PdfToWord(Files(request)[0]);
+
+        static string PdfToWord(byte[] data)
         {
-            using (var pdf = UglyToad.PdfPig.PdfDocument.Open(Files(request)[0]))
+            using (var pdf = UglyToad.PdfPig.PdfDocument.Open(data))
             using (var stream = new MemoryStream())
             {
                 using (var word = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
