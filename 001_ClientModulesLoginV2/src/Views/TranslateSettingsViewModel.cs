@@ -184,7 +184,7 @@ namespace Client.Modules.LoginV2.Views
 
             var memorylibs = await this.ExecuteRequestAsync(ClientManager.Proxy.GetMemoryLibsAsync(), "GetMemoryLibsAsync", null, true, true);
 
-            if (memorylibs.Any())
+            if (memorylibs != null && memorylibs.Any())
             {
                 var current = LocalClientService.GetDicStrsTableData(translateDefaultDomainKeyString);
                 if (string.IsNullOrEmpty(current))

@@ -25,15 +25,15 @@ namespace Core.ClientService.Client
             await MergeStepAsync(cb, CS_MergeTranslateStep.start, 0);
             var args = new
             {
-                param.MessageId,
-                param.IsDetectSrcLanguage,
+                messageId = param.MessageId,
+                isDetectSrcLanguage = param.IsDetectSrcLanguage,
                 srcLanguageType = param.SrcLanguageType.ToString(),
                 tgtLanguageType = param.TgtLanguageType.ToString(),
                 tgtFileTypeForPdfOrImage = param.TgtFileTypeForPdfOrImage.ToString(),
                 bilingualType = param.BilingualType.ToString(),
                 translateMode = param.TranslateMode.ToString(),
-                param.SplitPages,
-                param.IsEnabledTerm,
+                splitPages = param.SplitPages,
+                isEnabledTerm = param.IsEnabledTerm,
             };
             var result = await Connection.CallAsync<TranslatedFiles>(nameof(MergeTranslateFileAsync), Files(new[] { param.SrcFullPath }, args), token);
             token.ThrowIfCancellationRequested();
