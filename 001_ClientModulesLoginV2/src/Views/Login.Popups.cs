@@ -118,7 +118,7 @@ namespace Client.Modules.LoginV2.Views
                     break;
                 default:
                     // the settings, language list and theme colour views come with the settings; the
-                    // choice for a PDF or image with the translation views
+                    // choice for a PDF or image (SelectPdf) is raised by nothing (ShiftView asks it)
                     Log.Info("ShowCallBackView -> no view yet for " + notification.MessageTag);
                     break;
             }
