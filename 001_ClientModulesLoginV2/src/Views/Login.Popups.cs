@@ -116,9 +116,12 @@ namespace Client.Modules.LoginV2.Views
                 case "ShowMemoriesAndFiles":
                     MessageBase.NotifyObject("ShowMemoriesAndFiles", notification.Para);
                     break;
+                case "Settings":
+                case "ShowSetting":
+                    Client.Modules.Components.LocalHelper.LocalHelper.ShowSettings(notification, e.Callback);
+                    break;
                 default:
-                    // the settings, language list and theme colour views come with the settings; the
-                    // choice for a PDF or image (SelectPdf) is raised by nothing (ShiftView asks it)
+                    // the choice for a PDF or image (SelectPdf) is raised by nothing (ShiftView asks it)
                     Log.Info("ShowCallBackView -> no view yet for " + notification.MessageTag);
                     break;
             }
@@ -159,6 +162,12 @@ namespace Client.Modules.LoginV2.Views
         private void Password_PasswordChanged(object sender, RoutedEventArgs e)
         {
             ((LoginViewModel)DataContext).UserInfo.Password = ((PasswordBox)sender).Password;
+        }
+
+        // The secret user's form (SecretUserLoginView) has a password box of its own.
+        private void SecretPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((LoginViewModel)DataContext).UserInfo.Password = ((PasswordBox)e.OriginalSource).Password;
         }
 
         /// <summary>The user name typed: that user's settings and remembered password come in.</summary>

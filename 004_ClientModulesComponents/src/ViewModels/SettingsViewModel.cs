@@ -1,11 +1,10 @@
-using Client.Base.Extessions;
 using Client.Base.ModelBase;
 using Client.Common.Base;
 using Client.Common.Extessions;
 using Client.Common.ViewModel;
 using Client.Controls;
 using Client.Controls.Base;
-using Client.Controls.Base.LangHelper;
+using static Client.Controls.Base.LangHelper;
 using Client.Controls.Themes;
 using Client.EntityModels.Enums;
 using Client.EntityModels.Login;
@@ -14,7 +13,6 @@ using Client.Modules.Components.LocalHelper;
 using Client.Service.StaticService;
 using Client.Service.WcfService;
 using Microsoft.Win32;
-using Prism.Commands;
 using Prism.Interactivity.InteractionRequest;
 using System;
 using System.Collections.Generic;
@@ -252,7 +250,7 @@ namespace Client.Modules.Components.ViewModels
         /// <summary>
         /// 显示主题色请求
         /// </summary>
-        public InteractionRequest<ICallBackNotification> CallThemeColorSettingsRequest { get; set; }
+        public InteractionRequest<ICallBackNotification> CallThemeColorSettingsRequest { get; set; } = new InteractionRequest<ICallBackNotification>();
 
 
         public RelayCommand LocationCommand { get; set; }
