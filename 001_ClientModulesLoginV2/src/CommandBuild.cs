@@ -373,7 +373,6 @@ namespace Client.Modules.LoginV2
                     CacheService.Current.IsSinmpleWindowsSelectFilesWindowShow = false;
                     MessageBase.Notify("UpdateLockStatus");
                 }
-                selectedFiles.Clear();
                 if (selectedFiles != null && selectedFiles.Any())
                 {
                     var UserConfig = LocalClientService.GetUserConfiguration((Y, K) => Y == CacheService.Current.User.UserName.ToLower());

@@ -12,6 +12,7 @@ using Client.Common.Base;
 using Client.Common.ViewModel;
 using Client.Controls.Base;
 using Client.Modules.Components;
+using Client.Modules.Components.Extessions;
 using Client.Modules.Components.Models;
 using Client.Service;
 using Client.Service.StaticService;
@@ -25,6 +26,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using SecretLevel = Client.Controls.Base.SecretLevel;
 
 namespace Client.Modules.LoginV2.Views
 {

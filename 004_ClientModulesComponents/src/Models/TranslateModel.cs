@@ -13,6 +13,7 @@ namespace Client.Modules.Components.Models
     /// </summary>
     public class TranslateModel : ModelBase
     {
+        /// <summary>The position in the list shown (from 1), or in the batch (from 0).</summary>
         public int Index { get => _Index; set => SetProperty(ref _Index, value); }
         private int _Index;
 
@@ -21,7 +22,7 @@ namespace Client.Modules.Components.Models
 
         public string SourcePath { get; set; }
 
-        /// <summary>The translated file, once there is one.</summary>
+        /// <summary>The folder the ball translates the file into; in the file translation list, the translated file once there is one.</summary>
         public string TargetPath { get => _TargetPath; set => SetProperty(ref _TargetPath, value); }
         private string _TargetPath;
 
