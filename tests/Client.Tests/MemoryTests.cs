@@ -4,6 +4,8 @@ using Client.Common.Base;
 using Client.Controls.Base;
 using Client.EntityModels.Login;
 using Client.MapModels;
+using Client.Modules.LoginV2.ViewModels;
+using Client.Modules.Components.Enums;
 using Client.Modules.Components.Models;
 using Client.Modules.Components.ViewModels;
 using Client.Service.LocalService;
@@ -47,6 +49,7 @@ namespace Client.Tests
             {
                 User = new UserInfoVModel { UserName = user },
                 AllFlags = new List<FlagInfoVModel> { new FlagInfoVModel { LangCode = "en" }, new FlagInfoVModel { LangCode = "zs" } },
+                Flags = new List<FlagInfoVModel> { new FlagInfoVModel { LangCode = "en", IsSourceLang = true }, new FlagInfoVModel { LangCode = "zs", IsTargetLang = true } },
             };
             new LocalClientService().SetUserConfiguration(user, new UserConfiguration { UserName = user, DoubleLang = DoubleLangEnum.CloseDoubleLang });
             ClientManager.Init("127.0.0.1", new List<string>(), server.Port, dir);
@@ -268,6 +271,36 @@ namespace Client.Tests
             vm.UpdateDoubleLangCommand.Execute(vm.DoubleLangItems.Single(d => d.DoubleLangEnum == DoubleLangEnum.AfterPage));
             Assert.Equal(DoubleLangEnum.AfterPage, CacheService.Current.DoubleLangEnum);
             Assert.Equal(DoubleLangEnum.AfterPage, kept.DoubleLang);
+        }
+        [Fact]
+        public async Task ABatchOfTwoFilesIsTranslatedIntoTheFolderChosenForThem()
+        {
+            var sources = new[] { "a.txt", "b.txt" }.Select(name => Path.Combine(dir, name)).ToArray();
+            foreach (var source in sources)
+                File.WriteAllText(source, "text of " + Path.GetFileName(source));
+            LocalClientService.SetDicStrsTableData("TranslatePath", Path.Combine(dir, "translated"));
+            var files = Own(new FilesTranslateViewModel());
+            files.DropEndCommand.Execute(sources.ToList());
+            files.TranslateModels.ToList().ForEach(m => m.IsChecked = true);
+            // the options of the ticked files: a folder of the user's
+            var options = files.SetTranslateOptionsViewModel;
+            options.CustomPath = Path.Combine(dir, "chosen");
+            options.OutputDirType = options.OutputDirTypes.Single(o => o.OutputDirType == OutputDirType.UserSelect);
+
+            object started = null;
+            using (EventAggregatorHelper.EventAggregator.GetEvent<MessageEvent>().Subscribe("StartFromFilesTranslate", arg => started = arg.MessageData, true))
+                files.StartTranslatesCommand.Execute(null);
+            // its progress receivers tell WPF's CommandManager, which Mono lacks
+            files.UnLoadedAction();
+            // as the ball's menu (MainMenu) hands them to the ball
+            await new TranslateViewModel { FromTranslateType = FromTranslateType.OutSide, PreparedTranslateModels = (List<TranslateModel>)started }.Loaded();
+
+            var targets = new[] { "a_zs.txt", "b_zs.txt" }.Select(name => Path.Combine(dir, "chosen", name)).ToArray();
+            Assert.Equal(targets, files.TranslateModels.Select(m => m.TargetPath));
+            Assert.Equal(new[] { "text of a.txt", "text of b.txt" }, targets.Select(File.ReadAllText));
+            // each is in the file library now
+            var libs = await ClientManager.Proxy.GetFileLibsAsync(new Core.ClientService.Model.FileLibParam { FilterParam = new Core.ClientService.Model.FileLibFilterParam { Name = "b.txt" }, PageSize = 10 });
+            Assert.Equal("text of b.txt", (await ClientManager.Proxy.GetFileItemsAsync(libs.Result.Single().Id)).Single().SrcContent);
         }
     }
 }

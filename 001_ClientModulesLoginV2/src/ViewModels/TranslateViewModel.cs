@@ -2,7 +2,8 @@
  * The translation of the files dropped on or chosen for the floating ball (the TranslateCircle's
  * view model; the login view model holds it). Loaded translates the prepared files one after the
  * other through the server into the output folder of the settings (the source's own folder when
- * "IsSourceFileLocation" is set), records each as a local event, and tells the ball how it goes
+ * "IsSourceFileLocation" is set; a file of the files translation window, the folder chosen for it),
+ * records each as a local event (and in the file's TargetPath), and tells the ball how it goes
  * by messages: the status, the percent, a split file's parts, a batch's files, and at the end the
  * translated file and its type. CancelTranslate (and RestartToStopTranslate) stop it; a translation
  * from the files translation window (OutSide) is reported to that window too (FilesTranslate_*).
@@ -103,7 +104,7 @@ namespace Client.Modules.LoginV2.ViewModels
                 MessageId = Guid.NewGuid(),
                 IsDetectSrcLanguage = model.IsDetectSource,
                 SrcFullPath = model.SourcePath,
-                TgtDir = isSourceFileLocation ? Path.GetDirectoryName(model.SourcePath) : model.TargetPath ?? LocalClientService.GetDicStrsTableData("TranslatePath"),
+                TgtDir = isSourceFileLocation ? Path.GetDirectoryName(model.SourcePath) : model.TranslateDir ?? model.TargetPath ?? LocalClientService.GetDicStrsTableData("TranslatePath"),
                 TgtFileTypeForPdfOrImage = NameOr(model.OutputType.ToString(), TgtFileTypeForPdfOrImage.Auto),
                 SrcLanguageType = model.SourceLang.ToEnum<LanguageType>(),
                 TgtLanguageType = model.TargetLang.ToEnum<LanguageType>(),
@@ -159,6 +160,7 @@ namespace Client.Modules.LoginV2.ViewModels
             if (!string.IsNullOrEmpty(target))
             {
                 LocalClientService.SuccessedLocalEvent(target, model.SourcePath, LocalClientService.Translate);
+                model.TargetPath = target;
                 NotifyFiles(LocalClientService.Successed, model.SourcePath);
             }
             if (batch)

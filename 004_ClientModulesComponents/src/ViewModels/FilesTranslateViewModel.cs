@@ -395,6 +395,7 @@ namespace Client.Modules.Components.ViewModels
                 if (TranslateModel != null)
                 {
                     BusyMessage = TranslateModel.SourcePath;
+                    TranslateModel.Status = TranslateStatus.Translating;
                 }
                 CommandManager.InvalidateRequerySuggested();
             });
@@ -417,14 +418,27 @@ namespace Client.Modules.Components.ViewModels
 
             MessageReceiver.MessageReceive(this, "FilesTranslate_CS_MergeTranslateStep", arg =>
             {
+                if (TranslateModel != null && arg is StepInfo<CS_MergeTranslateStep> step)
+                {
+                    TranslateModel.Percent = double.IsNaN(step.Percent) ? 0 : step.Percent;
+                }
             });
 
             MessageReceiver.MessageReceive(this, "FilesTranslate_SplitCount", arg =>
             {
+                if (TranslateModel != null)
+                {
+                    TranslateModel.TotalSplitCount = (int)arg;
+                    TranslateModel.IsSplit = TranslateModel.TotalSplitCount > 1;
+                }
             });
 
             MessageReceiver.MessageReceive(this, "FilesTranslate_SplitFileTranslated", arg =>
             {
+                if (TranslateModel != null && TranslateModel.TotalSplitCount > 1 && TranslateModel.TotalSplitCount != TranslateModel.CurrentSplitIndex)
+                {
+                    TranslateModel.CurrentSplitIndex += 1;
+                }
             });
 
             MessageReceiver.MessageReceive(this, "FilesTranslate_CancelCommand", arg =>
@@ -434,17 +448,30 @@ namespace Client.Modules.Components.ViewModels
 
             MessageReceiver.MessageReceive(this, "FilesTranslate_Successed", arg =>
             {
+                if (TranslateModel != null)
+                {
+                    TranslateModel.Status = TranslateStatus.Successed;
+                    TranslateModel.CompleteFileType = GetFileType(Path.GetExtension(TranslateModel.TargetPath));
+                }
                 BusyMessage = arg.ToString() + "->" + LangHelper.Language.StringLabel_Done;
             });
 
             MessageReceiver.MessageReceive(this, "FilesTranslate_Failed", arg =>
             {
+                if (TranslateModel != null)
+                {
+                    TranslateModel.Status = TranslateStatus.Failed;
+                }
                 BusyMessage = arg.ToString() + "->" + LangHelper.Language.StringView_TranslateStatusFailed;
             });
 
 
             MessageReceiver.MessageReceive(this, "FilesTranslate_Canceled", arg =>
             {
+                if (TranslateModel != null)
+                {
+                    TranslateModel.Status = TranslateStatus.Canceled;
+                }
                 BusyMessage = arg.ToString() + "->" + LangHelper.Language.StringMsg_Cancel;
                 CommandManager.InvalidateRequerySuggested();
             });

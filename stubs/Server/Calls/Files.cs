@@ -53,14 +53,14 @@ namespace Server
         {
             var userName = (string)SessionOf(request)["UserName"];
             var param = request.Args["param"];
-            var filter = param["FilterParam"];
+            var filter = param["FilterParam"] as JObject;
             var name = (string)filter?["Name"];
-            var types = filter?["FileTypes"]?.Select(t => (string)t).ToList();
-            var levels = filter?["SecretLevels"]?.Select(t => (string)t).ToList();
+            var types = (filter?["FileTypes"] as JArray)?.Select(t => (string)t).ToList();
+            var levels = (filter?["SecretLevels"] as JArray)?.Select(t => (string)t).ToList();
             var libs = UserRows("filelibs.json", userName).Where(l => (string.IsNullOrEmpty(name) || Holds(l["Name"], name))
                 && (types == null || types.Count == 0 || types.Contains((string)l["FileType"], StringComparer.OrdinalIgnoreCase))
                 && (levels == null || levels.Count == 0 || levels.Contains((string)l["SecretLevel"])));
-            var order = param["OrderParam"];
+            var order = param["OrderParam"] as JObject;
             var keys = new (string field, Func<JToken, object> key)[]
             {
                 ("IsCreateTimeAsc", l => Time(l)),

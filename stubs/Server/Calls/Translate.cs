@@ -3,7 +3,8 @@
  * "translated" file is the source with its text unchanged, and so is the translated text. A PDF
  * asked for as WORD comes back as a Word document of its text (as PdfToWordAsync makes it); other
  * files keep their format. A PDF with SplitPages is split into parts of that many pages, each part
- * coming back as well. The files are named after the source and the target language.
+ * coming back as well. The files are named after the source and the target language. Each file
+ * translated is recorded in the user's file library (AddFileLib, Files.cs).
  */
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
@@ -19,7 +20,7 @@ namespace Server
         [Call]
         object MergeTranslateFileAsync(Request request)
         {
-            SessionOf(request);
+            var userName = (string)SessionOf(request)["UserName"];
             var source = Files(request)[0];
             var name = (string)request.Args["files"][0]["name"];
             var ext = Path.GetExtension(name).ToLowerInvariant();
@@ -42,6 +43,7 @@ namespace Server
                     }
                 }
             }
+            AddFileLib(userName, name, source, request.Arg<string>("srcLanguageType"), request.Arg<string>("tgtLanguageType"), null);
             return new { Target = new { Name = stem + outExt, Data = translate(source) }, Parts = parts };
         }
 
