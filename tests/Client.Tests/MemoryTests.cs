@@ -36,7 +36,7 @@ namespace Client.Tests
         readonly ServerFixture server;
         readonly string domain = "ClientTests" + Guid.NewGuid().ToString("N");
         readonly string dir = Path.Combine(Path.GetTempPath(), "MemoryTests" + Guid.NewGuid().ToString("N"));
-        readonly List<ViewModelBaseOwner> owners = new List<ViewModelBaseOwner>();
+        readonly List<Client.Common.ViewModel.ViewModelBase> owned = new List<Client.Common.ViewModel.ViewModelBase>();
         readonly string user = "demo";
 
         public MemoryTests(ServerFixture server)
@@ -59,22 +59,15 @@ namespace Client.Tests
 
         public void Dispose()
         {
-            owners.ForEach(o => o.Dispose());
+            // their message subscriptions end with the test
+            owned.ForEach(vm => vm.UnLoadedAction());
             Directory.Delete(dir, true);
             Directory.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), domain), true);
         }
 
-        /// <summary>A view model whose message subscriptions end with the test.</summary>
-        class ViewModelBaseOwner : IDisposable
-        {
-            readonly Client.Common.ViewModel.ViewModelBase vm;
-            public ViewModelBaseOwner(Client.Common.ViewModel.ViewModelBase vm) { this.vm = vm; }
-            public void Dispose() => vm.UnLoadedAction();
-        }
-
         T Own<T>(T vm) where T : Client.Common.ViewModel.ViewModelBase
         {
-            owners.Add(new ViewModelBaseOwner(vm));
+            owned.Add(vm);
             return vm;
         }
 
