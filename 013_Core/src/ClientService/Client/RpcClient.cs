@@ -102,7 +102,8 @@ namespace Core.ClientService.Client
             {
                 types = ex.Types.Where(t => t != null).ToArray();
             }
-            return types.Where(t => typeof(Exception).IsAssignableFrom(t) && t.Namespace != null && t.Namespace.StartsWith("Core"));
+            // The namespace is read first: asking a WPF-derived type for its base fails where WPF isn't there.
+            return types.Where(t => t.Namespace != null && t.Namespace.StartsWith("Core") && typeof(Exception).IsAssignableFrom(t));
         }
 
         /// <summary>The fault as FaultException of the client's error type of that name, if there is one.</summary>
