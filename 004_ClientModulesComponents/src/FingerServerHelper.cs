@@ -43,7 +43,16 @@ namespace Client.Modules.Components
             }
 
         }
-        public FingerConfig FingerConfig { get; set; }
+        /// <summary>The fingerprint server named by App.config (FingerServerUrl and its credentials), or null when none is.</summary>
+        public FingerConfig FingerConfig { get; set; } = ReadFingerConfig();
+
+        static FingerConfig ReadFingerConfig()
+        {
+            var settings = System.Configuration.ConfigurationManager.AppSettings;
+            if (string.IsNullOrEmpty(settings["FingerServerUrl"]))
+                return null;
+            return new FingerConfig { Url = settings["FingerServerUrl"], AppId = settings["FingerAppId"], AuthenId = settings["FingerAuthenId"], AuthenPwd = settings["FingerAuthenPwd"] };
+        }
         public async Task GetAgentInfoAsync(Action Successed, Action<FingerStatus> Failed, Action<Exception> Exception)
         {
             await Task.Run(() =>
@@ -52,6 +61,8 @@ namespace Client.Modules.Components
                {
                    #region 客户端调用服务端webservice获取1：1报文
                    FingerConfig cfg = FingerConfig;
+                InitWebService(cfg);
+                   InitWebService(cfg);
                    var getAgentInfoModel = new { m_wsThread.m_soap, cfg.AppId, cfg.AuthenId, cfg.AuthenPwd, lstrUsrMsg = "UsrNam: " + FingerUserName };
                    Int32 piRetLen = 0;
                    byte[] retData = new byte[4096];
@@ -141,6 +152,7 @@ namespace Client.Modules.Components
             {
                 #region 客户端调用服务端webservice获取1：1报文
                 FingerConfig cfg = FingerConfig;
+                InitWebService(cfg);
                 var getAgentInfoModel = new { m_wsThread.m_soap, cfg.AppId, cfg.AuthenId, cfg.AuthenPwd, lstrUsrMsg = "UsrNam: " + FingerUserName };
                 Int32 piRetLen = 0;
                 byte[] retData = new byte[4096];
