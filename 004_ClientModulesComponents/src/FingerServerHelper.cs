@@ -61,7 +61,6 @@ namespace Client.Modules.Components
                {
                    #region 客户端调用服务端webservice获取1：1报文
                    FingerConfig cfg = FingerConfig;
-                InitWebService(cfg);
                    InitWebService(cfg);
                    var getAgentInfoModel = new { m_wsThread.m_soap, cfg.AppId, cfg.AuthenId, cfg.AuthenPwd, lstrUsrMsg = "UsrNam: " + FingerUserName };
                    Int32 piRetLen = 0;
