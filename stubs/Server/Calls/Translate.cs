@@ -4,7 +4,10 @@
  * asked for as WORD comes back as a Word document of its text (as PdfToWordAsync makes it); other
  * files keep their format. A PDF with SplitPages is split into parts of that many pages, each part
  * coming back as well. The files are named after the source and the target language. Each file
- * translated is recorded in the user's file library (AddFileLib, Files.cs).
+ * translated is recorded in the user's file library (AddFileLib, Files.cs). A translation is
+ * charged to the user's account: after its DateDue it is refused (DueDateIsExpiredException), and
+ * its words are taken from RemainWords, a request with more words than are left being refused
+ * (WordsIsNotEnoughException); a user without these has no words.
  */
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
@@ -28,6 +31,7 @@ namespace Server
             var stem = Path.GetFileNameWithoutExtension(name) + "_" + request.Arg<string>("tgtLanguageType");
             var outExt = toWord ? ".docx" : Path.GetExtension(name);
             Func<byte[], string> translate = data => toWord ? PdfToWord(data) : Convert.ToBase64String(data);
+            Charge(request, WordsOf(source, ext));
 
             var parts = new List<object>();
             var splitPages = request.Arg<int?>("splitPages") ?? 0;
@@ -50,8 +54,37 @@ namespace Server
         [Call]
         string TranslateTextAsync(Request request)
         {
-            SessionOf(request);
-            return request.Arg<string>("srcText");
+            var text = request.Arg<string>("srcText");
+            Charge(request, Words(text));
+            return text;
+        }
+
+        /// <summary>The words of a file, where its text can be read (else none).</summary>
+        static long WordsOf(byte[] data, string ext)
+        {
+            try
+            {
+                return Words(ReadText(data, ext).text);
+            }
+            catch (ServerFault)
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>Takes the words from the session user's account, or refuses when its term ended or the words are too few.</summary>
+        void Charge(Request request, long words)
+        {
+            UpdateUser(request, user =>
+            {
+                var due = (DateTime?)user["DateDue"];
+                if (due == null || due.Value.Date < DateTime.Today)
+                    throw new ServerFault("DueDateIsExpiredException", "The account's term has ended.", new { DueDate = due });
+                var remain = (long?)user["RemainWords"] ?? 0;
+                if (words > remain)
+                    throw new ServerFault("WordsIsNotEnoughException", "The account has too few words left.", new { CheckWords = words, RemainWords = remain });
+                user["RemainWords"] = remain - words;
+            });
         }
     }
 }

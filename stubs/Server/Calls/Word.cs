@@ -73,8 +73,7 @@ namespace Server
         {
             var data = Files(request)[0];
             var (text, pages) = ReadText(data, (request.Arg<string>("sourceExt") ?? "").ToLowerInvariant());
-            long cn = Regex.Matches(text, @"[\u3400-\u9fff\uf900-\ufaff]").Count;
-            long other = Regex.Matches(text, @"[\p{L}\p{N}-[\u3400-\u9fff\uf900-\ufaff]]+").Count;
+            var (cn, other) = CountWords(text);
             return new
             {
                 Pages = pages,
@@ -84,6 +83,19 @@ namespace Server
                 WordsCountInAll = cn + other,
                 Language = cn == 0 && other == 0 ? "Undefined" : cn >= other ? "zs" : "en",
             };
+        }
+
+        /// <summary>The Chinese characters (each a word) and the other words of a text.</summary>
+        static (long cn, long other) CountWords(string text)
+        {
+            return (Regex.Matches(text, @"[\u3400-\u9fff\uf900-\ufaff]").Count,
+                Regex.Matches(text, @"[\p{L}\p{N}-[\u3400-\u9fff\uf900-\ufaff]]+").Count);
+        }
+
+        static long Words(string text)
+        {
+            var (cn, other) = CountWords(text ?? "");
+            return cn + other;
         }
 
         /// <summary>The text of a file and its pages (sheets, slides).</summary>
