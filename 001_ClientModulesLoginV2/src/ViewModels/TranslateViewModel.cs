@@ -184,39 +184,10 @@ namespace Client.Modules.LoginV2.ViewModels
             return Enum.TryParse(name, out T value) ? value : other;
         }
 
-        /// <summary>The kind of a file by its extension.</summary>
+        /// <summary>The kind of a file by its extension, as the files translation window reads it.</summary>
         public EntityModels.Enums.TransFileType GetFileType(string fileType)
         {
-            switch ((fileType ?? string.Empty).ToLower())
-            {
-                case ".bmp":
-                case ".jpeg":
-                case ".jpg":
-                case ".gif":
-                case ".jfif":
-                case ".jp2":
-                case ".png":
-                case ".tif":
-                case ".tiff":
-                    return EntityModels.Enums.TransFileType.Image;
-                case ".doc":
-                case ".docx":
-                    return EntityModels.Enums.TransFileType.Word;
-                case ".ppt":
-                case ".pptx":
-                    return EntityModels.Enums.TransFileType.PPT;
-                case ".xls":
-                case ".xlsx":
-                    return EntityModels.Enums.TransFileType.Excel;
-                case ".txt":
-                    return EntityModels.Enums.TransFileType.TXT;
-                case ".pdf":
-                    return EntityModels.Enums.TransFileType.PDF;
-                case ".odt":
-                    return EntityModels.Enums.TransFileType.ODT;
-                default:
-                    return fileType != null && fileType.ToLower().Contains("htm") ? EntityModels.Enums.TransFileType.HTML : EntityModels.Enums.TransFileType.Files;
-            }
+            return Client.Modules.Components.ViewModels.FilesTranslateViewModel.GetFileType(fileType ?? string.Empty);
         }
     }
 }

@@ -1589,7 +1589,7 @@ namespace Client.Modules.Components.ViewModels
             }
         }
 
-        public TransFileType GetFileType(string fileType)
+        public static TransFileType GetFileType(string fileType)
         {
             var t = TransFileType.Files;
             switch (fileType.ToLower())

@@ -5,8 +5,11 @@
  * failure or a cancel, end, and finding the file a job wrote for the source in the target folder.
  */
 using Client.Base.RelayCommand;
+using Client.Common;
 using Client.EntityModels.Enums;
 using Client.Modules.Components.Enums;
+using Client.Modules.Components.Extessions;
+using Client.Modules.Components.LocalHelper;
 using Client.Modules.Components.Models;
 using Client.Modules.Components.Views.ConverterViews;
 using Lib.Log;
@@ -16,6 +19,7 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Input;
 
 namespace Client.Modules.Components.ViewModels.ConverterViewModels
@@ -230,6 +234,31 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
         public void UpdateIsAllChecked()
         {
             IsAllChecked = FileInfos.Any() && FileInfos.All(X => X.IsSelected);
+        }
+
+        /// <summary>
+        /// Lists the files not listed yet as build reads them (name the build for the log), with
+        /// its progress shown; prepare sets each file read for the tool.
+        /// </summary>
+        protected Action<List<string>> LoadFilesAction(Func<List<string>, Action<int>, Func<bool>, Task<List<T>>> build, string buildName, Action<T> prepare = null)
+        {
+            return filePaths => this.Execute(async () =>
+            {
+                IsCancelLoad = false;
+                var newPaths = filePaths.Except(FileInfos.Select(t => t.FilePath)).ToList();
+                IsStartHandleFiles = true;
+                var models = await this.ExecuteRequestTask(build(newPaths, index =>
+                {
+                    IndexText = $"{index}/{newPaths.Count}";
+                    LoadingText = newPaths[index - 1] ?? "";
+                }, () => IsCancelLoad), buildName);
+                if (prepare != null)
+                    models.ForEach(prepare);
+                this.RunWithUIDispatcher(() => FileInfos.AddRange(models));
+                IsStartHandleFiles = false;
+                LoadingType = LoadingType.Completed;
+                CommandManager.InvalidateRequerySuggested();
+            }, "HandleFileAction", null, ex => throw ex, false);
         }
     }
 }

@@ -45,21 +45,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
 
         public override Action<List<string>> HandleFileAction
         {
-            get => filePaths => this.Execute(async () =>
-            {
-                IsCancelLoad = false;
-                var newPaths = filePaths.Except(FileInfos.Select(t => t.FilePath)).ToList();
-                IsStartHandleFiles = true;
-                var models = await this.ExecuteRequestTask(LocalHelper.BuildPdfPageDataAsync(newPaths, index =>
-                {
-                    IndexText = $"{index}/{newPaths.Count}";
-                    LoadingText = newPaths[index - 1] ?? "";
-                }, () => IsCancelLoad), "BuildPdfPageDataAsync");
-                this.RunWithUIDispatcher(() => FileInfos.AddRange(models));
-                IsStartHandleFiles = false;
-                LoadingType = LoadingType.Completed;
-                CommandManager.InvalidateRequerySuggested();
-            }, "HandleFileAction", null, ex => throw ex, false);
+            get => LoadFilesAction(LocalHelper.BuildPdfPageDataAsync, "BuildPdfPageDataAsync");
             set { }
         }
 
