@@ -31,7 +31,7 @@ namespace Client.Modules.Components.ViewModels
                 var lans = langCodes.Select(x => new MenuInfoVModel
                 {
                     Tag = x,
-                    Name = x.ToLangString()
+                    Name = x.ToLangString(ToLangType.Flag)
                 }).ToList();
                 lans.Insert(0, new MenuInfoVModel
                 {
@@ -44,7 +44,7 @@ namespace Client.Modules.Components.ViewModels
             else
             {
                 var flagInfos = CacheService.Current.AllFlags.Select(X => FlagInfoMapper.MapVmodelToEntity(X)).ToList();
-                LocalClientService.FlagInfo4Lang(flagInfos, str => str.ToLangString());
+                LocalClientService.FlagInfo4Lang(flagInfos, str => str.ToLangString(ToLangType.Flag));
                 flagInfos.Insert(0, new FlagInfo
                 {
                     LangCode = "",
@@ -71,7 +71,7 @@ namespace Client.Modules.Components.ViewModels
                 var zhCN = LanguageType.zs.ToString();
                 LangLists2 = new ObservableCollection<MenuInfoVModel>(new List<MenuInfoVModel>()
                 {
-                    new MenuInfoVModel{Tag = zhCN, Name = zhCN.ToLangString(), IsChecked = true}
+                    new MenuInfoVModel{Tag = zhCN, Name = zhCN.ToLangString(ToLangType.Flag), IsChecked = true}
                 });
             }
 

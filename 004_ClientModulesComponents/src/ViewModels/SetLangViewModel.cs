@@ -169,7 +169,7 @@ namespace Client.Modules.Components.ViewModels
 
             allLangs.FirstOrDefault(T => T.LangCode == targetLang.LangCode).IsTargetLang = true;
 
-            FlagLists = new ObservableCollection<FlagInfoVModel>(LocalClientService.FlagInfo4Lang(allLangs, (str) => str.ToLangString()).Select(t => FlagInfoMapper.MapEntityToVModel(t)));
+            FlagLists = new ObservableCollection<FlagInfoVModel>(LocalClientService.FlagInfo4Lang(allLangs, (str) => str.ToLangString(ToLangType.Flag)).Select(t => FlagInfoMapper.MapEntityToVModel(t)));
 
             var s = string.Join(",", FlagLists.Select(X => X.LangCode));
             Console.WriteLine("FlagLists->" + s);
