@@ -115,10 +115,10 @@ namespace Client.Service.WcfService
         {
             return Task.Run<bool>(() =>
             {
-                // Builds one FlagInfo per LanguageType enum name, using that name as LangCode and
-                // deriving the small, selected and normal image paths from it, so the order
-                // follows the enum declaration.
-                var flags = Enum.GetNames(typeof(Core.Model.LanguageType)).Select(flag =>
+                // Builds one FlagInfo per language, the lower-case LanguageType names (the others
+                // are aliases), using that name as LangCode and deriving the small, selected and
+                // normal image paths from it, so the order follows the enum declaration.
+                var flags = Enum.GetNames(typeof(Core.Model.LanguageType)).Where(flag => flag == flag.ToLower()).Select(flag =>
                 {
                     return new FlagInfo()
                     {
