@@ -1,4 +1,6 @@
+using Client.Base.LanguageManager;
 using Client.Common.Base;
+using Client.Controls.Base;
 using Client.MapModels;
 using Client.Modules.Components.Models;
 using Client.Modules.Components.ViewModels;
@@ -110,6 +112,30 @@ namespace Client.Tests
             Assert.True(word.IsCheckedPartical);
             Assert.Equal(filter.SelectedString, filter.FileTypes2.Last().DisplayName);
             Assert.Contains("*.docx", filter.SelectedString);
+        }
+
+        [Fact]
+        public async Task LanguageListOffersTheNamedLanguagesAndKeepsOneTicked()
+        {
+            LanguageManager.SetLanguage("en-US", AppType.BasedTelbezo, new LangUnit2());
+            await new LocalClientService().GetUserFlags(true);
+            var setLang = new SetLangViewModel();
+            setLang.LoadedAction();
+            await Until(() => setLang.FlagLists != null);
+            // the languages alone, each named in the UI language
+            Assert.Equal(38, setLang.FlagLists.Count);
+            Assert.All(setLang.FlagLists, T => Assert.NotEmpty(T.Name));
+            Assert.Equal("English", setLang.FlagLists.Single(T => T.LangCode == "en").Name);
+
+            // the list's last one ticked is saved, and the login's list names it (its StringFlags_ text)
+            var last = setLang.FlagLists.Last();
+            last.IsSelected = true;
+            setLang.CheckedCommand.Execute(last);
+            setLang.OKCommand.Execute(null);
+            await Until(() => setLang.IsClose);
+            var saved = await new LocalClientService().GetUserFlags(false);
+            Assert.Contains(saved, T => T.LangCode == last.LangCode);
+            Assert.All(saved, T => Assert.NotEmpty(typeof(LangUnit2).GetProperty("StringFlags_" + T.LangCode.ToUpper()).GetValue(LangHelper.Language).ToString()));
         }
     }
 }
