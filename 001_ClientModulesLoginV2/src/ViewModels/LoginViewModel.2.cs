@@ -66,9 +66,11 @@ namespace Client.Modules.LoginV2.ViewModels
             stl.FirstOrDefault(T => T.IsChecked == true).ColorNames.ForEach(T => { T.IsChecked = false; });
             stl.FirstOrDefault(T => T.IsChecked == true).IsChecked = false;
             stl.FirstOrDefault(T => T.StyleName == themeName).IsChecked = true;
-            stl.FirstOrDefault(T => T.StyleName == themeName).ColorNames.FirstOrDefault(t => t.Name == CacheService.Current.DomainType.ToString()).IsChecked = true;
+            var color = stl.FirstOrDefault(T => T.StyleName == themeName).ColorNames.FirstOrDefault(t => t.Name == CacheService.Current.DomainType.ToString())
+                ?? stl.FirstOrDefault(T => T.StyleName == themeName).ColorNames.First();
+            color.IsChecked = true;
             LocalClientService.SetThemeColors(UserInfo.UserName.ToLower(), CacheService.Current.DomainType, stl.ToList());
-            return stl.FirstOrDefault(T => T.StyleName == themeName).ColorNames.FirstOrDefault(t => t.Name == CacheService.Current.DomainType.ToString()).Name;
+            return color.Name;
         }
       
 

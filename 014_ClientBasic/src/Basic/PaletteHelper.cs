@@ -1,5 +1,5 @@
 /*
- * The palette files that the program carries: the colour XAMLs of each theme, compiled into the
+ * The palette files that the program carries: the colour XAMLs of each theme, put into the
  * program's resources from 006_Client/src/Controls/Themes/PallettedColors/{theme}/.
  */
 using System.Collections;
