@@ -5,13 +5,16 @@
  * "IsSourceFileLocation" is set; a file of the files translation window, the folder chosen for it),
  * records each as a local event (and in the file's TargetPath), and tells the ball how it goes
  * by messages: the status, the percent, a split file's parts, a batch's files, and at the end the
- * translated file and its type. CancelTranslate (and RestartToStopTranslate) stop it; a translation
- * from the files translation window (OutSide) is reported to that window too (FilesTranslate_*).
+ * translated file and its type. CancelTranslate (and RestartToStopTranslate) stop it, the files not
+ * reached ending Canceled; a file's CancelCommand stops that file; a translation from the files
+ * translation window (OutSide) is reported to that window too (FilesTranslate_*).
  */
 using Client.Common;
 using Client.Common.Base;
+using Client.Common.ViewModel;
 using Client.Controls.Base;
 using Client.EntityModels.Enums;
+using Client.Modules.Components.Enums;
 using Client.Modules.Components.Models;
 using Client.Service.StaticService;
 using Client.Service.WcfService;
@@ -69,6 +72,7 @@ namespace Client.Modules.LoginV2.ViewModels
                 if (cancel.IsCancellationRequested)
                 {
                     if (batch) MessageBase.NotifyObject(MessageConst.UpdateBatchFiles, (i, LocalClientService.Canceled));
+                    models[i].Status = TranslateStatus.Canceled;
                     continue;
                 }
                 NotifyFiles("StartFilesModelInMulti", models[i]);
@@ -104,15 +108,16 @@ namespace Client.Modules.LoginV2.ViewModels
                 MessageId = Guid.NewGuid(),
                 IsDetectSrcLanguage = model.IsDetectSource,
                 SrcFullPath = model.SourcePath,
-                TgtDir = isSourceFileLocation ? Path.GetDirectoryName(model.SourcePath) : model.TranslateDir ?? model.TargetPath ?? LocalClientService.GetDicStrsTableData("TranslatePath"),
+                TgtDir = model.TranslateDir ?? (isSourceFileLocation ? Path.GetDirectoryName(model.SourcePath) : model.TargetPath ?? LocalClientService.GetDicStrsTableData("TranslatePath")),
                 TgtFileTypeForPdfOrImage = NameOr(model.OutputType.ToString(), TgtFileTypeForPdfOrImage.Auto),
                 SrcLanguageType = model.SourceLang.ToEnum<LanguageType>(),
                 TgtLanguageType = model.TargetLang.ToEnum<LanguageType>(),
                 BilingualType = model.DoubleLangType.ToEnum<EBilingualType>(),
                 RunMode = RunMode.Normal,
-                TranslateMode = NameOr(model.TranslateMode, TranslateMode.Normal),
+                TranslateMode = NameOr(model.TranslateMode, NameOr(Client.Modules.Components.ViewModels.FilesTranslateViewModel.TranslateModeStringConverter2(model.TranslateMode ?? string.Empty), TranslateMode.Normal)),
                 SplitPages = model.SplitPages,
                 IsEnabledTerm = CacheService.Current.IsEnabledTerm,
+                SecretLevel = NameOr(model.SecretLevel, Core.Model.SecretLevel.None),
             };
             var record = LocalClientService.RecordLocalEvent(LocalClientService.Translate, model.SourcePath);
             if (batch) MessageBase.NotifyObject(MessageConst.UpdateBatchFiles, (index, "Ing"));
@@ -142,7 +147,9 @@ namespace Client.Modules.LoginV2.ViewModels
             };
 
             var canceled = false;
-            var target = await this.ExecuteRequestHandleAsync(ClientManager.MergeTranslateFileAsync(param, cb, splitCount, splitFileTranslated, cancel.Token), nameof(ClientManager.MergeTranslateFileAsync), exception =>
+            var row = CancellationTokenSource.CreateLinkedTokenSource(cancel.Token);
+            model.CancelCommand = new RelayCommand<TranslateModel>(_ => row.Cancel());
+            var target = await this.ExecuteRequestHandleAsync(ClientManager.MergeTranslateFileAsync(param, cb, splitCount, splitFileTranslated, row.Token), nameof(ClientManager.MergeTranslateFileAsync), exception =>
             {
                 if (exception is OperationCanceledException)
                 {

@@ -1550,7 +1550,7 @@ namespace Client.Modules.Components.ViewModels
                     return "None";
             }
         }
-        public string TranslateModeStringConverter2(string localdl)
+        public static string TranslateModeStringConverter2(string localdl)
         {
             switch (localdl.ToLower())
             {

@@ -4,10 +4,10 @@
  * asked for as WORD comes back as a Word document of its text (as PdfToWordAsync makes it); other
  * files keep their format. A PDF with SplitPages is split into parts of that many pages, each part
  * coming back as well. The files are named after the source and the target language. Each file
- * translated is recorded in the user's file library (AddFileLib, Files.cs). A translation is
- * charged to the user's account: after its DateDue it is refused (DueDateIsExpiredException), and
- * its words are taken from RemainWords, a request with more words than are left being refused
- * (WordsIsNotEnoughException); a user without these has no words.
+ * translated is recorded in the user's file library with its secret level (AddFileLib, Files.cs).
+ * A translation is charged to the user's account: after its DateDue it is refused
+ * (DueDateIsExpiredException), and its words are taken from RemainWords, a request with more words
+ * than are left being refused (WordsIsNotEnoughException); a user without these has no words.
  */
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
@@ -47,7 +47,7 @@ namespace Server
                     }
                 }
             }
-            AddFileLib(userName, name, source, request.Arg<string>("srcLanguageType"), request.Arg<string>("tgtLanguageType"), null);
+            AddFileLib(userName, name, source, request.Arg<string>("srcLanguageType"), request.Arg<string>("tgtLanguageType"), request.Arg<string>("secretLevel"));
             return new { Target = new { Name = stem + outExt, Data = translate(source) }, Parts = parts };
         }
 

@@ -34,6 +34,7 @@ namespace Core.ClientService.Client
                 translateMode = param.TranslateMode.ToString(),
                 splitPages = param.SplitPages,
                 isEnabledTerm = param.IsEnabledTerm,
+                secretLevel = param.SecretLevel.ToString(),
             };
             var result = await Connection.CallAsync<TranslatedFiles>(nameof(MergeTranslateFileAsync), Files(new[] { param.SrcFullPath }, args), token);
             token.ThrowIfCancellationRequested();

@@ -24,5 +24,7 @@ namespace Core.ClientService.Client
         /// <summary>Pages translated before (null: none).</summary>
         public int? PreviousPages { get; set; }
         public bool IsEnabledTerm { get; set; }
+        /// <summary>The file's secret level, which the file library keeps with it.</summary>
+        public SecretLevel SecretLevel { get; set; }
     }
 }
