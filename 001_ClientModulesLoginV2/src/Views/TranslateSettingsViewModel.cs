@@ -140,8 +140,8 @@ namespace Client.Modules.LoginV2.Views
         {
             var userconfig = LocalClientService.GetUserConfiguration((Y, K) => Y.ToLower() == CacheService.Current.User.UserName.ToLower());
             var selectmodelinfo = (TranslateMode)Enum.Parse(typeof(TranslateMode), userconfig.ExtendInfo == null ? "Normal" : LocalClientService.GetExtendInfo(userconfig.ExtendInfo, "TranslateMode").ToString());
-            var modes = (from x in typeof(TranslateMode).GetEnumNames()
-                         select x).ToList();
+            var modes = (from x in new[] { Client.Service.StaticService.TranslateMode.Normal, Client.Service.StaticService.TranslateMode.Exact, Client.Service.StaticService.TranslateMode.OCR }
+                         select x.ToString()).ToList();
             var langmodels = (from x in modes
                               select new LangModel()
                               {

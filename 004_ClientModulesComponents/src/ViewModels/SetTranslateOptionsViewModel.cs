@@ -170,17 +170,6 @@ namespace Client.Modules.Components.ViewModels
                 RaisePropertyChanged("SplitCountWithShift");
             }
         }
-        private bool _IsClose;
-
-        public bool IsClose
-        {
-            get { return _IsClose; }
-            set
-            {
-                _IsClose = value;
-                RaisePropertyChanged("IsClose");
-            }
-        }
         private LangModel _translatemode;
         public LangModel TranslateMode
         {
