@@ -883,10 +883,8 @@ namespace Client.Modules.Components.ViewModels
                     {
                         SearchText = string.Empty;
                     }
-                    if (SelectedFileExtessions == null || !SelectedFileExtessions.Any())
-                    {
-                        TranslateModels = new ObservableCollection<TranslateModel>(AllModels.Where(X => X.SourcePath.ToLower().Contains(SearchText.ToLower())).ToList());
-                    }
+                    TranslateModels = new ObservableCollection<TranslateModel>(AllModels.Where(X => X.SourcePath.ToLower().Contains(SearchText.ToLower())
+                        && (SelectedFileExtessions == null || !SelectedFileExtessions.Any() || SelectedFileExtessions.Contains(Path.GetExtension(X.SourcePath).ToLower()))).ToList());
                     if (checkall)
                     {
                         TranslateModels.ForEach(X =>

@@ -203,7 +203,7 @@ namespace Client.Modules.Components.ViewModels
             IsOffVersion = CacheService.Current.IsOffVersion;
             var string1 = LocalClientService.GetDicStrsTableData("FileTranslateMode");
 
-            OtherItemsCount = 1;
+            OtherItemsCount = ((int)Client.Service.WcfService.UserConfigurationExtession.ToEnum<LocalHelper.LocalHelper.FileTranslateMode>(string1) == 0 ? 1 : 2);
             IsWHOffVersion = CacheService.Current.IsOffVersion  && CacheService.Current.OffType == OffType.Financial;
             if (IsWHOffVersion)
             {

@@ -872,14 +872,14 @@ namespace Client.Modules.Components.ViewModels
 
         /// <summary>
         /// Resets the selected domain to a new empty item and rebuilds DomainModels from the
-        /// refreshed domain list.
+        /// refreshed domain list: the domains memories are kept under, a domain's children in its place.
         /// </summary>
         private async Task InitDomainModel()
         {
             DomainCBModel = new MenuInfoVModel();
             var entitys = await GetDomains();
 
-            DomainModels = new ObservableCollection<MenuInfoVModel>(entitys.Select(X => MenuInfoMapper.MapEntityToVModel(X)));
+            DomainModels = new ObservableCollection<MenuInfoVModel>(entitys.Select(X => MenuInfoMapper.MapEntityToVModel(X)).SelectMany(X => X.HasChildren ? X.Items.ToList() : new List<MenuInfoVModel> { X }));
         }
 
     }
