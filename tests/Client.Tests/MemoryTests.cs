@@ -295,5 +295,33 @@ namespace Client.Tests
             var libs = await ClientManager.Proxy.GetFileLibsAsync(new Core.ClientService.Model.FileLibParam { FilterParam = new Core.ClientService.Model.FileLibFilterParam { Name = "b.txt" }, PageSize = 10 });
             Assert.Equal("text of b.txt", (await ClientManager.Proxy.GetFileItemsAsync(libs.Result.Single().Id)).Single().SrcContent);
         }
+
+        [Fact]
+        public async Task TheWindowOpensWithTheStoredFilesModeAndTheDomainsOfTheMemories()
+        {
+            LocalClientService.SetDicStrsTableData("FileTranslateMode", "File");
+            var vm = await OpenWindowAsync();
+
+            // the files translation shows; a segment goes into the memory of a domain without children, or of a child
+            Assert.Equal(2, vm.OtherItemsCount);
+            Assert.Equal(new[] { 1, 21, 22, 3, 4, 5 }, vm.DomainModels.Select(d => d.ID));
+        }
+
+        [Fact]
+        public void TheFileTypesChosenAndTheSearchTextNarrowTheFilesList()
+        {
+            var files = Own(new FilesTranslateViewModel());
+            files.DropEndCommand.Execute(new[] { "a.txt", "plan.docx", "plan.pdf", "report.doc" }.Select(name => Path.Combine(dir, name)).ToList());
+            // the filter's Word files, as FileTypeFilterView hands its extensions to the files view
+            var filter = new FileTypeFilterViewModel();
+            filter.InitFileTypes();
+            filter.InitCommands();
+            filter.SelectionChangedCommand.Execute(filter.FileTypes2.Single(t => t.Name.StartsWith("Word")));
+            files.SelectedFileExtessions = filter.SelectedFileExtessions;
+            files.SearchText = "plan";
+
+            files.FilterFilesCommand.Execute(null);
+            Assert.Equal(new[] { "plan.docx" }, files.TranslateModels.Select(m => Path.GetFileName(m.SourcePath)));
+        }
     }
 }

@@ -4,6 +4,7 @@ using Client.Controls.Base;
 using Client.MapModels;
 using Client.Modules.Components.Enums;
 using Client.Modules.Components.Models;
+using Client.Modules.Components.ViewModels;
 using Client.Modules.LoginV2.ViewModels;
 using Client.Modules.LoginV2.Views;
 using Client.Service.StaticService;
@@ -11,6 +12,7 @@ using Client.Service.WcfService;
 using Client.EntityModels.Login;
 using Core.ClientService.Client;
 using Core.Model;
+using Newtonsoft.Json.Linq;
 using PdfSharp.Pdf;
 using System;
 using System.Collections.Generic;
@@ -36,6 +38,7 @@ namespace Client.Tests
             RuntimeHelpers.RunClassConstructor(typeof(LocalStoreTests).TypeHandle);
         }
 
+        readonly ServerFixture server;
         readonly string domain = "ClientTests" + Guid.NewGuid().ToString("N");
         readonly string dir = Path.Combine(Path.GetTempPath(), "TranslateTests" + Guid.NewGuid().ToString("N"));
         readonly string output;
@@ -44,6 +47,7 @@ namespace Client.Tests
 
         public TranslateTests(ServerFixture server)
         {
+            this.server = server;
             STSHelper.SetString("1", "CB", domain, "TELBEZO");
             CacheService.Current.User = new UserInfoVModel { UserName = "Demo" };
             CacheService.Current.IsTranslating = CacheService.Current.IsOffVersion = CacheService.Current.IsCustom = false;
@@ -165,6 +169,8 @@ namespace Client.Tests
             vm.TranslateMode = vm.TranslateModes.Single(x => x.Tag == nameof(Client.Service.StaticService.TranslateMode.Exact));
             var kept = service.GetExtendInfo(service.GetUserConfiguration((Y, K) => Y == "demo").ExtendInfo, "TranslateMode").ToString();
             Assert.Equal(Client.Service.StaticService.TranslateMode.Exact, Enum.Parse(typeof(Client.Service.StaticService.TranslateMode), kept));
+            // the modes offered are the user's three
+            Assert.Equal(new[] { "Normal", "Exact", "OCR" }, vm.TranslateModes.Select(x => x.Tag));
         }
 
         [Fact]
@@ -248,6 +254,97 @@ namespace Client.Tests
             vm.ToStartTranslateCommand.Execute(null);
             Assert.Equal(3, ((List<TranslateModel>)Sent("StartBatchTranslate").Single()).Count);
             Assert.True(vm.IsClose);
+        }
+
+        [Fact]
+        public async Task AFilesOptionsFromTheFilesWindowReachTheServerAndTheFileLibrary()
+        {
+            LanguageManager.SetLanguage("en-US", AppType.BasedTelbezo, new LangUnit2());
+            CacheService.Current.AllFlags = new List<FlagInfoVModel> { new FlagInfoVModel { LangCode = "zs" }, new FlagInfoVModel { LangCode = "en" } };
+            CacheService.Current.Flags = new List<FlagInfoVModel> { new FlagInfoVModel { LangCode = "zs", IsSourceLang = true }, new FlagInfoVModel { LangCode = "en", IsTargetLang = true } };
+            new LocalClientService().SetUserConfiguration("demo", new UserConfiguration { UserName = "demo" });
+            LocalClientService.SetDicStrsTableData("IsSourceFileLocation", "True");
+            var source = Path.Combine(dir, "plan.txt");
+            File.WriteAllText(source, "plan");
+            var files = new FilesTranslateViewModel();
+            files.DropEndCommand.Execute(new List<string> { source });
+            var row = files.TranslateModels.Single();
+            row.IsChecked = true;
+            // the ticked file's options: exact mode, a folder of the user's; and a secret level
+            var options = files.SetTranslateOptionsViewModel;
+            options.TranslateMode = options.TranslateModes.Single(m => m.Tag == "ExactMode");
+            options.CustomPath = Path.Combine(dir, "chosen");
+            options.OutputDirType = options.OutputDirTypes.Single(o => o.OutputDirType == OutputDirType.UserSelect);
+            files.SetSecretCommand.Execute((row, nameof(SecretLevel.Secret)));
+
+            object started = null;
+            using (EventAggregatorHelper.EventAggregator.GetEvent<MessageEvent>().Subscribe("StartFromFilesTranslate", arg => started = arg.MessageData, true))
+                files.StartCurrentTranslateCommand.Execute(row);
+            // its progress receivers tell WPF's CommandManager, which Mono lacks
+            files.UnLoadedAction();
+            // the calls go through a recorder to the stand-in server
+            using (var recorder = new CallRecorder(ServerFixture.FreePort(), server.Port))
+            {
+                recorder.Start();
+                ClientManager.Init("127.0.0.1", new List<string>(), recorder.Port, dir);
+                await ClientManager.ConnectAsync();
+                await ClientManager.LoginAsync("demo", "demo123", LoginApp.Client, DomainType.CB, "en");
+                // as the ball's menu (MainMenu) hands it to the ball
+                await new TranslateViewModel { FromTranslateType = FromTranslateType.OutSide, PreparedTranslateModels = new List<TranslateModel> { (TranslateModel)started } }.Loaded();
+
+                Assert.Equal(nameof(Core.Model.TranslateMode.OptimizeQuality), (string)recorder.Calls.Single(c => c.Name == nameof(ClientManager.MergeTranslateFileAsync)).Args["translateMode"]);
+                // the row's own folder before the source's
+                Assert.Equal(Path.Combine(dir, "chosen", "plan_en.txt"), row.TargetPath);
+                Assert.False(File.Exists(Path.Combine(dir, "plan_en.txt")));
+                // the file library keeps the level, and its filter finds it
+                var filter = new Core.ClientService.Model.FileLibFilterParam { SecretLevels = new List<Core.Model.SecretLevel> { Core.Model.SecretLevel.Secret } };
+                var libs = await ClientManager.Proxy.GetFileLibsAsync(new Core.ClientService.Model.FileLibParam { FilterParam = filter, PageSize = 10 });
+                Assert.Equal("plan.txt", libs.Result.Single().Name);
+            }
+        }
+
+        [Fact]
+        public async Task ARowsCancelStopsThatFileAndCancellingAllEndsTheFilesNotReached()
+        {
+            var models = new[] { "a.txt", "b.txt", "c.txt", "d.txt" }.Select(name => Path.Combine(dir, name)).Select(file => { File.WriteAllText(file, file); return Dropped(file); }).ToArray();
+            var current = -1;
+            var events = EventAggregatorHelper.EventAggregator.GetEvent<MessageEvent>();
+            // the first file's own Cancel (the files window's row), then the ball's cancel during the third
+            using (events.Subscribe(MessageConst.UpdateBatchFiles, arg => current = ((ValueTuple<int, string>)arg.MessageData).Item1, true))
+            using (events.Subscribe(MessageConst.UpdateTranslatePercent, arg =>
+            {
+                if (current == 0) models[0].CancelCommand.Execute(models[0]);
+                if (current == 2) MessageBase.Notify("CancelTranslate");
+            }, true))
+                await Translate(new TranslateViewModel(), models);
+
+            Assert.Equal(new object[] { (0, "Ing"), (0, LocalClientService.Canceled), (1, "Ing"), (1, LocalClientService.Successed), (2, "Ing"), (2, LocalClientService.Canceled), (3, LocalClientService.Canceled) }, Sent(MessageConst.UpdateBatchFiles));
+            Assert.Equal(new[] { "b_en.txt" }, Directory.GetFiles(output).Select(Path.GetFileName));
+            Assert.Equal(TranslateStatus.Canceled, models[3].Status);
+        }
+
+        [Fact]
+        public async Task ARefusedTranslationIsToldInTheUILanguage()
+        {
+            LanguageManager.SetLanguage("en-US", AppType.BasedTelbezo, new LangUnit2());
+            // the account has no words left (the login wrote the users to the server's data folder)
+            var path = Path.Combine(server.DataDir, "users.json");
+            var kept = File.ReadAllText(path);
+            var users = JArray.Parse(kept);
+            users.OfType<JObject>().Single(u => (string)u["UserName"] == "demo")["RemainWords"] = 0;
+            File.WriteAllText(path, users.ToString());
+            var source = Path.Combine(dir, "words.txt");
+            File.WriteAllText(source, "some words");
+            try
+            {
+                await Translate(new TranslateViewModel(), Dropped(source));
+            }
+            finally
+            {
+                File.WriteAllText(path, kept);
+            }
+
+            Assert.Equal(LangHelper.Language.StringError_WordsIsNotEnoughException, Sent(MessageConst.ShowTipsInfo).Single());
         }
     }
 }
