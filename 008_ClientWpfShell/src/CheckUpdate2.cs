@@ -115,7 +115,7 @@ namespace Client.Wpf.Shell
             string updateServer = ConfigurationManager.AppSettings["UpdateIP"];
             int updatePort = int.Parse(ConfigurationManager.AppSettings["UpdatePort"]);
             Version Version = new Version(version);
-            string updateTag = "TELBEZO";
+            string updateTag = StaticService.CacheService.Current.ProjectName;
             if (StaticService.CacheService.Current.IsCustom)
             {
                 updateTag = StaticService.CacheService.Current.CustomNameShort;

@@ -1,6 +1,9 @@
 using Client.Base.STSHelper;
+using Client.Service.StaticService;
+using Client.Wpf.Shell;
 using Server;
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
@@ -87,6 +90,46 @@ namespace Client.Tests
             {
                 Directory.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), domain), true);
             }
+        }
+
+        [Fact]
+        public void TheUpdaterUnderTheProgramsNameIsFetchedOnceWhereUpdateEntryLooks()
+        {
+            // the start's check (CheckUpdate2) in a domain whose App.config names this server; UpdateEntry.Update
+            // then runs <LocalAppData>\<DomainPathUnique>\Upgrade\<program>Upgrade\src\Update\Update For <program>.exe
+            var program = typeof(CheckUpdate2).Assembly.GetName().Name;
+            var updater = typeof(Assert).Assembly.Location; // stands for the updater: a file with a version
+            Publish(program + "Upgrade", FileVersionInfo.GetVersionInfo(updater).FileVersion, "Normal");
+            using (var zip = new ZipArchive(File.Create(Path.Combine(server.Folder, program + "Upgrade", "package.zip")), ZipArchiveMode.Create))
+                zip.CreateEntryFromFile(updater, "src/Update/Update For " + program + ".exe");
+            var config = Path.Combine(folder, "App.config");
+            File.WriteAllText(config, $"<configuration><appSettings><add key=\"UpdateIP\" value=\"127.0.0.1\" /><add key=\"UpdatePort\" value=\"{port}\" /></appSettings></configuration>");
+            var start = AppDomain.CreateDomain("Start", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            var domainType = "UpdateTests" + Guid.NewGuid().ToString("N");
+            start.SetData("DomainType", domainType);
+            var local = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TELBEZO" + domainType);
+            var found = Path.Combine(local, "Upgrade", program + "Upgrade", "src", "Update", "Update For " + program + ".exe");
+            try
+            {
+                start.DoCallBack(CheckAtStart);
+                Assert.True(File.Exists(found));
+
+                File.SetLastWriteTime(found, new DateTime(2000, 1, 1));
+                start.DoCallBack(CheckAtStart);
+                Assert.Equal(new DateTime(2000, 1, 1), File.GetLastWriteTime(found));
+            }
+            finally
+            {
+                AppDomain.Unload(start);
+                Directory.Delete(local, true);
+            }
+        }
+
+        static void CheckAtStart()
+        {
+            CacheService.Current.ProjectName = typeof(CheckUpdate2).Assembly.GetName().Name;
+            CacheService.Current.DomainType = (string)AppDomain.CurrentDomain.GetData("DomainType");
+            new CheckUpdate2().CheckUpdateAsync(true).Wait();
         }
     }
 }
