@@ -399,6 +399,7 @@ namespace Client.Wpf.Shell
             if (StaticService.CacheService.Current.IsSepicalLang)
             {
                 StaticService.CacheService.Current.SepicalLang = GetConfig<string>("SepicalLang");
+                LanguageManager.SetLanguage(StaticService.CacheService.Current.SepicalLang, AppType.BasedTelbezo, null);
             }
         }
 

@@ -529,7 +529,7 @@ namespace Client.Modules.LoginV2.ViewModels
             string cn ;
             if(culTure == null)
             {
-             cn = Thread.CurrentThread.CurrentCulture.Name;
+             cn = CacheService.Current.IsSepicalLang ? CacheService.Current.SepicalLang : Thread.CurrentThread.CurrentCulture.Name;
             }
             else
             {
