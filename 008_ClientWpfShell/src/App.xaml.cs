@@ -340,6 +340,7 @@ namespace Client.Wpf.Shell
                 case "OFF":
                     StaticService.CacheService.Current.DomainType = DomainType.None.ToString();
                     StaticService.CacheService.Current.IsOffVersion = true;
+                    StaticService.CacheService.Current.OffType = (StaticService.OffType)Enum.Parse(typeof(StaticService.OffType), GetConfig<string>("OffType"));
                     break;
                 case "FOREIGN":
                     StaticService.CacheService.Current.DomainType = DomainType.None.ToString();
