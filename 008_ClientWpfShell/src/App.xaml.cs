@@ -349,6 +349,7 @@ namespace Client.Wpf.Shell
                     break;
                 case "PRO":
                     StaticService.CacheService.Current.DomainType = "Pro";
+                    StaticService.CacheService.Current.IsProVersion = true;
                     break;
                 default:
                     StaticService.CacheService.Current.DomainType = DomainType.None.ToString();
