@@ -44,6 +44,10 @@ namespace Client.Tests
             Assert.Same(unit, LangHelper.Language);
             Assert.False(string.IsNullOrEmpty(unit.StringMsg_Ensure));
             Assert.NotEqual(english, unit.StringMsg_Ensure);
+
+            // a first start under a system culture without texts (SetUILang hands it on as it is)
+            LanguageManager.SetLanguage("de-DE", AppType.Wh, null);
+            Assert.Equal(english, unit.StringMsg_Ensure);
         }
 
         public class PasswordInput

@@ -19,14 +19,21 @@ namespace Client.Base.LanguageManager
 
         /// <summary>
         /// Loads the texts of the culture (such as "en-US") into unit, or into the unit in use when
-        /// unit is null.
+        /// unit is null; a culture without texts (such as "de-DE") gets en-US's.
         /// </summary>
         public static void SetLanguage(string culture, AppType appType, ILangUnit unit)
         {
             if (unit != null)
                 Lang = unit;
             AppType = appType;
-            Lang.Source = new Uri(Lang.UILangApplicationPath + culture + ".xaml", UriKind.Relative);
+            try
+            {
+                Lang.Source = new Uri(Lang.UILangApplicationPath + culture + ".xaml", UriKind.Relative);
+            }
+            catch (System.IO.IOException)
+            {
+                Lang.Source = new Uri(Lang.UILangApplicationPath + "en-US.xaml", UriKind.Relative);
+            }
         }
     }
 }
