@@ -74,6 +74,7 @@ namespace Client.Modules.LoginV2.Views
             MessageReceiver.MessageReceive(viewModel, "DisposeNotify", arg =>
             {
                 tray.Dispose();
+                STSHelper.DeleteDomainDB(viewModel.LocalClientService.HandleCloseCTCS());
                 Application.Current.Shutdown();
             });
         }
