@@ -405,7 +405,7 @@ namespace Client.Modules.LoginV2.ViewModels
                 MessageBase.Tips(LangHelper.Language.StringMsg_LoginedTips);
             }
 
-            if (CacheService.Current.IsOffVersion && CacheService.Current.OffType == OffType.Official && LockHelper.LockInfo.LockTimeinMinutes != 0)
+            if (CacheService.Current.IsOffVersion && CacheService.Current.OffType == OffType.Personal && LockHelper.LockInfo.LockTimeinMinutes != 0)
             {
                 LockAppHelper.MonitorIsLockApp();
                 LockHelper.LockInfo.IsLockApp = false;
