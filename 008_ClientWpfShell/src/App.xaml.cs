@@ -340,6 +340,7 @@ namespace Client.Wpf.Shell
                 case "OFF":
                     StaticService.CacheService.Current.DomainType = DomainType.None.ToString();
                     StaticService.CacheService.Current.IsOffVersion = true;
+                    StaticService.CacheService.Current.OffType = (StaticService.OffType)Enum.Parse(typeof(StaticService.OffType), GetConfig<string>("OffType"));
                     break;
                 case "FOREIGN":
                     StaticService.CacheService.Current.DomainType = DomainType.None.ToString();
@@ -348,6 +349,7 @@ namespace Client.Wpf.Shell
                     break;
                 case "PRO":
                     StaticService.CacheService.Current.DomainType = "Pro";
+                    StaticService.CacheService.Current.IsProVersion = true;
                     break;
                 default:
                     StaticService.CacheService.Current.DomainType = DomainType.None.ToString();
@@ -399,6 +401,7 @@ namespace Client.Wpf.Shell
             if (StaticService.CacheService.Current.IsSepicalLang)
             {
                 StaticService.CacheService.Current.SepicalLang = GetConfig<string>("SepicalLang");
+                LanguageManager.SetLanguage(StaticService.CacheService.Current.SepicalLang, AppType.BasedTelbezo, null);
             }
         }
 
