@@ -124,6 +124,7 @@ namespace Client.Modules.LoginV2.Views
                              .DistinctUntilChanged()
                              .ObserveOn(Application.Current.Dispatcher).Subscribe(t =>
                              {
+                                 MakeExpand();
                                  HandleExpandLang(t);
                              });
 
