@@ -81,6 +81,22 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void LocalEventsWindowOpensOnItsFirstPage()
+        {
+            LanguageManager.SetLanguage("en-US", AppType.BasedTelbezo, new LangUnit2());
+            var service = new LocalClientService();
+            for (var i = 0; i < 12; i++)
+                service.SuccessedLocalEvent(i + "_en.docx", i + ".docx", LocalClientService.Translate);
+
+            // as the records menu's More opens the window (LoginViewModel's ShowLocalEvents)
+            var events = new Client.Modules.LoginV2.ViewModels.LocalEventsViewModel(LocalClientService.Translate);
+            Assert.Contains(events.PageSize, events.PageSizeList);
+            Assert.Equal(events.PageSize.Key, events.MainLists.Count);
+            Assert.Equal(1, events.ItemsPage.Index);
+            Assert.Equal(2, events.ItemsPage.TotalPages);
+        }
+
+        [Fact]
         public void MenuTagsBecomeItemsCheckedByTheConfiguredMode()
         {
             LanguageManager.SetLanguage("en-US", AppType.BasedTelbezo, new LangUnit2());

@@ -462,7 +462,7 @@ namespace Client.Service.StaticService
             set { _ShowMainType = value; RaisePropertyChanged(); }
         }
 
-        private int _DefaultPageSize;
+        private int _DefaultPageSize = 10;
         public int DefaultPageSize
         {
             get { return _DefaultPageSize; }
