@@ -15,7 +15,7 @@ namespace Client.Service.StaticService
         Loginned = HomeView,
         PostLogined = HomeView,
 
-        ShowMainView = 2,
-        FloatingResultWindow = 3,
+        ShowMainView = LoginView,
+        FloatingResultWindow = HomeView,
     }
 }
