@@ -444,7 +444,16 @@ namespace Client.Modules.LoginV2.ViewModels
 
             this.ShowModifyPassCommand = new RelayCommand(() =>
             {
-                LocalHelper.ShowView(ViewType.newpass, null, null);
+                LocalHelper.ShowView(ViewType.newpass, obj =>
+                {
+                    if (obj is PasswordViewModel vm)
+                    {
+                        UserInfo.Password = vm.NewPass;
+                        var config = UserConfigurationMapper.MapVmodelToEntity(LocalClientService.GetUserConfiguration((Y, K) => Y == UserInfo.UserName.ToLower()));
+                        config.DesPassword = UserInfo.Password;
+                        LocalClientService.SetUserConfiguration(UserInfo.UserName.ToLower(), config);
+                    }
+                }, null);
             });
 
             this.ShowSettingCommand = new RelayCommand(() =>
