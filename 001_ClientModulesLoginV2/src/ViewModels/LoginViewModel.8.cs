@@ -351,7 +351,7 @@ namespace Client.Modules.LoginV2.ViewModels
                 {
                     await VM.ExecuteRequestAsync(ClientManager.Proxy.UnRemindModifyPwdAsync(), nameof(ClientManager.Proxy.UnRemindModifyPwdAsync));
                 }
-            }, ConfirmType.OkCancel);
+            }, ConfirmType.Remaind);
             return ret;
         }
 
