@@ -1,4 +1,6 @@
+using Client.Base.LanguageManager;
 using Client.Common.ViewModel;
+using Client.Controls.Base;
 using Client.EntityModels.Login;
 using Client.EntityModels.Menu;
 using Client.MapModels;
@@ -70,6 +72,16 @@ namespace Client.Tests
 
             await Assert.ThrowsAsync<FaultException<UserNameLockedException>>(() => Login("locked", "locked123"));
             await Assert.ThrowsAsync<FaultException<WrongUserTypeException>>(() => Login("webuser", "web123"));
+        }
+
+        [Fact]
+        public async Task WrongOldPasswordIsItsOwnFault()
+        {
+            await Login("Demo", "demo123");
+            // as PasswordViewModel's OK changes it, and names the UI text by the fault's type
+            var fault = await Assert.ThrowsAsync<FaultException<PasswordIsWrongException>>(() => ClientManager.Proxy.ModifyPasswordAsync("wrong", "Demo12345!"));
+            LanguageManager.SetLanguage("en-US", AppType.BasedTelbezo, new LangUnit2());
+            Assert.Equal("The password is wrong.", fault.GetType().GetGenericArguments()[0].Name.ToLangString(ToLangType.Exception));
         }
 
         [Fact]
