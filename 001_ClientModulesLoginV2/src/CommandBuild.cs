@@ -668,7 +668,7 @@ namespace Client.Modules.LoginV2
                         openst.IsChecked = true; offscandst.IsChecked = opensc.IsChecked = false;
                         break;
                 }
-                MessageBase.Notify("UpdateAddtionalTranslateType");
+                MessageBase.Notify(MessageConst.AddtionalTranslateTypeMenuUpdate);
             }
         }
         #region command
