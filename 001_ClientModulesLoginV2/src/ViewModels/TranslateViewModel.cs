@@ -103,6 +103,8 @@ namespace Client.Modules.LoginV2.ViewModels
         private async Task<string> TranslateAsync(TranslateModel model, int index, bool batch)
         {
             bool.TryParse(LocalClientService.GetDicStrsTableData("IsSourceFileLocation"), out var isSourceFileLocation);
+            // the files window names its modes ExactMode...: its converter gives the server's ("None" for no mode, which goes as Normal)
+            var filesMode = NameOr(Client.Modules.Components.ViewModels.FilesTranslateViewModel.TranslateModeStringConverter2(model.TranslateMode ?? string.Empty), TranslateMode.None);
             var param = new TranslateParam
             {
                 MessageId = Guid.NewGuid(),
@@ -114,7 +116,7 @@ namespace Client.Modules.LoginV2.ViewModels
                 TgtLanguageType = model.TargetLang.ToEnum<LanguageType>(),
                 BilingualType = model.DoubleLangType.ToEnum<EBilingualType>(),
                 RunMode = RunMode.Normal,
-                TranslateMode = NameOr(model.TranslateMode, NameOr(Client.Modules.Components.ViewModels.FilesTranslateViewModel.TranslateModeStringConverter2(model.TranslateMode ?? string.Empty), TranslateMode.Normal)),
+                TranslateMode = NameOr(model.TranslateMode, filesMode == TranslateMode.None ? TranslateMode.Normal : filesMode),
                 SplitPages = model.SplitPages,
                 IsEnabledTerm = CacheService.Current.IsEnabledTerm,
                 SecretLevel = NameOr(model.SecretLevel, Core.Model.SecretLevel.None),
