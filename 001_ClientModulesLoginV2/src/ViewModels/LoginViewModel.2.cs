@@ -66,8 +66,8 @@ namespace Client.Modules.LoginV2.ViewModels
             stl.FirstOrDefault(T => T.IsChecked == true).ColorNames.ForEach(T => { T.IsChecked = false; });
             stl.FirstOrDefault(T => T.IsChecked == true).IsChecked = false;
             stl.FirstOrDefault(T => T.StyleName == themeName).IsChecked = true;
-            var color = stl.FirstOrDefault(T => T.StyleName == themeName).ColorNames.FirstOrDefault(t => t.Name == CacheService.Current.DomainType.ToString())
-                ?? stl.FirstOrDefault(T => T.StyleName == themeName).ColorNames.First();
+            var colors = stl.FirstOrDefault(T => T.StyleName == themeName).ColorNames;
+            var color = colors.FirstOrDefault(t => t.Name == CacheService.Current.DomainType.ToString()) ?? colors.First();
             color.IsChecked = true;
             LocalClientService.SetThemeColors(UserInfo.UserName.ToLower(), CacheService.Current.DomainType, stl.ToList());
             return color.Name;
