@@ -1,4 +1,5 @@
 using Client.Base.LanguageManager;
+using Client.Common;
 using Client.Common.ViewModel;
 using Client.Controls.Base;
 using Client.EntityModels.Login;
@@ -81,7 +82,7 @@ namespace Client.Tests
             // as PasswordViewModel's OK changes it, and names the UI text by the fault's type
             var fault = await Assert.ThrowsAsync<FaultException<PasswordIsWrongException>>(() => ClientManager.Proxy.ModifyPasswordAsync("wrong", "Demo12345!"));
             LanguageManager.SetLanguage("en-US", AppType.BasedTelbezo, new LangUnit2());
-            Assert.Equal("The password is wrong.", fault.GetType().GetGenericArguments()[0].Name.ToLangString(ToLangType.Exception));
+            Assert.Equal("The password is wrong.", fault.ExceptionMessage());
         }
 
         [Fact]

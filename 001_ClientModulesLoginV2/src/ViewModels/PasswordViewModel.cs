@@ -45,8 +45,7 @@ namespace Client.Modules.LoginV2.ViewModels
             await this.ExecuteRequestHandleAsync(ClientManager.Proxy.ModifyPasswordAsync(OldPass, NewPass), nameof(ClientManager.Proxy.ModifyPasswordAsync), ex =>
             {
                 failed = true;
-                var name = (ex as NetRpc.Contract.FaultException)?.GetType().GetGenericArguments().FirstOrDefault()?.Name;
-                Message = name == null ? ex.Message : name.ToLangString(ToLangType.Exception);
+                Message = ex.ExceptionMessage();
             });
             if (failed)
                 return;
