@@ -341,6 +341,7 @@ namespace Client.Wpf.Shell
                     StaticService.CacheService.Current.DomainType = DomainType.None.ToString();
                     StaticService.CacheService.Current.IsOffVersion = true;
                     StaticService.CacheService.Current.OffType = (StaticService.OffType)Enum.Parse(typeof(StaticService.OffType), GetConfig<string>("OffType"));
+                    StaticService.CacheService.Current.OffVersionLangCodes = GetConfig<string>("OffVersionLangCodes").Split(',');
                     break;
                 case "FOREIGN":
                     StaticService.CacheService.Current.DomainType = DomainType.None.ToString();

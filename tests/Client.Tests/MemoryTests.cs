@@ -15,6 +15,7 @@ using Core.ClientService.Client;
 using Core.Model;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -305,6 +306,29 @@ namespace Client.Tests
             // the files translation shows; a segment goes into the memory of a domain without children, or of a child
             Assert.Equal(2, vm.OtherItemsCount);
             Assert.Equal(new[] { 1, 21, 22, 3, 4, 5 }, vm.DomainModels.Select(d => d.ID));
+
+            // a domain chosen in the combo is kept for the user, under the edition
+            CacheService.Current.DomainType = "CB";
+            vm.SelectedValueChangedCommand.Execute(vm.DomainModels.Single(d => d.ID == 21));
+            await Until(() => CacheService.Current.DVersionID == 21);
+            Assert.Equal(21, (await new LocalClientService().GetAppointUserExtendInfos(user)).DVersionToGuids["CB"]);
+        }
+
+        [Fact]
+        public async Task TheOfflineEditionsWindowListsTheLanguagesOfItsSettingByName()
+        {
+            // as App's OFF start reads them from the program's settings
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(CacheService).Assembly.Location).AppSettings.Settings;
+            CacheService.Current.IsOffVersion = true;
+            CacheService.Current.OffVersionLangCodes = settings["OffVersionLangCodes"].Value.Split(',');
+            var vm = await OpenWindowAsync();
+            await Until(() => vm.LangLists != null);
+
+            Assert.Equal(new[] { "" }.Concat(CacheService.Current.OffVersionLangCodes), vm.LangLists.Select(l => (string)l.Tag));
+            // each named by its StringFlags_ text, which the login's list takes by that name too
+            Assert.All(vm.LangLists.Skip(1), l => Assert.Equal(typeof(LangUnit2).GetProperty("StringFlags_" + ((string)l.Tag).ToUpper())?.GetValue(LangHelper.Language), l.Name));
+            Assert.All(vm.LangLists, l => Assert.NotEmpty(l.Name));
+            Assert.Equal("zs", vm.LangLists2.Single().Tag);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using Client.Base.LanguageManager;
 using Client.Common.Base;
 using Client.Controls.Base;
+using Client.EntityModels.Login;
 using Client.MapModels;
 using Client.Modules.Components.Models;
 using Client.Modules.Components.ViewModels;
@@ -112,6 +113,22 @@ namespace Client.Tests
             Assert.True(word.IsCheckedPartical);
             Assert.Equal(filter.SelectedString, filter.FileTypes2.Last().DisplayName);
             Assert.Contains("*.docx", filter.SelectedString);
+        }
+
+        [Fact]
+        public void AUILanguageChosenInSettingsIsKeptBeforeTheTextsAreSet()
+        {
+            var service = new LocalClientService();
+            service.SetUserConfiguration("amy", new UserConfiguration { UserName = "amy", UILang = "en-US" });
+            // the user's configuration as the window's InitData reads it (the rest of it loads WPF brushes)
+            var settings = new SettingsViewModel { UserConfiguration = service.GetUserConfiguration((Y, K) => Y == "amy").MapVmodelToEntity() };
+            // as LoginViewModel receives them: it keeps the configuration, and sets the texts from the kept UILang
+            string kept = null;
+            MessageReceiver.MessageReceive(settings, "UpdateUserConfigrations", Arg => service.SetUserConfiguration("amy", (UserConfiguration)Arg));
+            MessageReceiver.MessageReceive(settings, "UpdateLangMenus", Arg => kept = service.GetUserConfiguration((Y, K) => Y == "amy").UILang);
+            settings.ChangeUILangCommand.Execute("ko-KR");
+            settings.UnLoadedAction();
+            Assert.Equal("ko-KR", kept);
         }
 
         [Fact]

@@ -404,7 +404,7 @@ namespace Client.Modules.Components.ViewModels
                     else
                     {
                         DomainCBModel = selecteddomain;
-                        var extendInfo = await LocalClientService.GetAppointUserExtendInfos(StaticService.CacheService.Current.User.UserName.ToLower());
+                        var extendInfo = await LocalClientService.GetAppointUserExtendInfos(StaticService.CacheService.Current.User.UserName.ToLower()) ?? new Client.EntityModels.Login.ExtendInfo();
                         extendInfo.DVersionToGuids[StaticService.CacheService.Current.DomainType.ToString()] = selecteddomain.ID;
                         await LocalClientService.UpdateAppointUserDomainVersions(StaticService.CacheService.Current.User.UserName.ToLower(), extendInfo);
                         StaticService.CacheService.Current.DVersionID = selecteddomain.ID;

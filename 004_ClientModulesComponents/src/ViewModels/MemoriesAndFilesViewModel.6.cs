@@ -42,7 +42,7 @@ namespace Client.Modules.Components.ViewModels
             //系统没有数据
             if (menus == null || !menus.Any())
             {
-                MemoryMenus.Clear();
+                MemoryMenus?.Clear();
                 if (MainListsMemory != null)
                 {
                     MainListsMemory.Clear();

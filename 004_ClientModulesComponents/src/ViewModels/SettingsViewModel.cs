@@ -1222,10 +1222,10 @@ namespace Client.Modules.Components.ViewModels
                 if (UserConfiguration.UILang != obj.ToString())
                 {
                     UserConfiguration.UILang = obj.ToString();
-                    MessageBase.NotifyCallBack("UpdateLangMenus", () =>
+                    MessageBase.NotifyCallBack("UpdateUserConfigrations", () =>
                     {
-                        MessageBase.NotifyObject("UpdateUserConfigrations", UserConfiguration);
-                    }, UserConfiguration.UILang);
+                        MessageBase.NotifyObject("UpdateLangMenus", UserConfiguration.UILang);
+                    }, UserConfiguration);
                 }
 
             });

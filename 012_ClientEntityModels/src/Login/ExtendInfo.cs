@@ -7,7 +7,7 @@ namespace Client.EntityModels.Login
     public class ExtendInfo
     {
         /// <summary>The Pro edition's domain chosen, by edition.</summary>
-        public Dictionary<string, int> DVersionToGuids { get; set; }
+        public Dictionary<string, int> DVersionToGuids { get; set; } = new Dictionary<string, int>();
         public Dictionary<string, List<PaletteModel>> DVersionToThemes { get; set; }
     }
 }
