@@ -93,9 +93,9 @@ namespace Client.Tests
         }
 
         /// <summary>A memory library of the domain, as the new memory dialog adds it.</summary>
-        static async Task<ulong> AddMemoryAsync(int domainId)
+        async Task<ulong> AddMemoryAsync(int domainId)
         {
-            await new NewAddMemoryViewModel().CreateMemoryLib(new MenuInfoVModel { ID = domainId });
+            await Own(new NewAddMemoryViewModel()).CreateMemoryLib(new MenuInfoVModel { ID = domainId });
             return (ulong)domainId;
         }
 
@@ -103,14 +103,14 @@ namespace Client.Tests
         {
             CacheService.Current.MemoryLibId = memory;
             var notification = new CallBackNotification();
-            var pair = new AddSentencePairViewModel
+            var pair = Own(new AddSentencePairViewModel
             {
                 Notification = notification,
                 SourceLangCBModel = new MenuInfoVModel { Tag = "en" },
                 TargetLangCBModel = new MenuInfoVModel { Tag = "zs" },
                 SourceText = source,
                 TargetText = target,
-            };
+            });
             pair.OKCommand.Execute(null);
             await Until(() => notification.Confirmed);
         }
