@@ -321,8 +321,8 @@ namespace Client.Tests
             var settings = ConfigurationManager.OpenExeConfiguration(typeof(CacheService).Assembly.Location).AppSettings.Settings;
             CacheService.Current.IsOffVersion = true;
             CacheService.Current.OffVersionLangCodes = settings["OffVersionLangCodes"].Value.Split(',');
+            // the window's lists are made before its domains, which OpenWindowAsync waits for
             var vm = await OpenWindowAsync();
-            await Until(() => vm.LangLists != null);
 
             Assert.Equal(new[] { "" }.Concat(CacheService.Current.OffVersionLangCodes), vm.LangLists.Select(l => (string)l.Tag));
             // each named by its StringFlags_ text, which the login's list takes by that name too
