@@ -90,9 +90,8 @@ namespace Client.Service.WcfService
         #region Flags
 
         /// <summary>
-        /// The user's languages, also put in the cache. At the login (isInit) every language is first
-        /// loaded into the cache's AllFlags, and the AllFlags and DefaultFlags rows are written when
-        /// the store has none.
+        /// The user's languages, also put in the cache. At the login (isInit) the languages are
+        /// first set up as InitFlags does.
         /// </summary>
         public Task<List<FlagInfo>> GetUserFlags(bool isInit)
         {
@@ -100,16 +99,25 @@ namespace Client.Service.WcfService
             {
                 if (isInit)
                 {
-                    HandleSetAllFlags(STSHelper.FindRecord<string, List<FlagInfo>>("FlagInfos", (Y, K) => "AllFlags" == Y));
-                    if (STSHelper.FindRecord<string, List<FlagInfo>>("FlagInfos", (Y, K) => "DefaultFlags" == Y) == null)
-                    {
-                        SetDefaultFlags().Wait();
-                    }
+                    InitFlags();
                 }
                 var flags = GetUserLanguages().Result;
                 CacheService.SetFlagInfo(flags);
                 return flags;
             });
+        }
+
+        /// <summary>
+        /// Loads every language into the cache's AllFlags, and writes the AllFlags and DefaultFlags
+        /// rows when the store has none.
+        /// </summary>
+        public void InitFlags()
+        {
+            HandleSetAllFlags(STSHelper.FindRecord<string, List<FlagInfo>>("FlagInfos", (Y, K) => "AllFlags" == Y));
+            if (STSHelper.FindRecord<string, List<FlagInfo>>("FlagInfos", (Y, K) => "DefaultFlags" == Y) == null)
+            {
+                SetDefaultFlags().Wait();
+            }
         }
 
         /// <summary>Names each flag in the UI language: langName gets the flag's LangCode.</summary>

@@ -332,6 +332,24 @@ namespace Client.Tests
         }
 
         [Fact]
+        public async Task TheOfflineEditionsFirstSignInKeepsLanguagesTheFilesWindowHolds()
+        {
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(CacheService).Assembly.Location).AppSettings.Settings;
+            CacheService.Current.IsOffVersion = true;
+            CacheService.Current.OffVersionLangCodes = settings["OffVersionLangCodes"].Value.Split(',');
+            CacheService.Current.AllFlags = null;
+            // as the OFF login's UpdateFlags sets the languages up on a new store, and HandleNullConfigraution
+            // keeps a first sign-in's source and target from the DefaultFlags row
+            var service = new LocalClientService();
+            service.InitFlags();
+            var defaults = await service.GetDefaultFlags();
+
+            var langs = (await Own(new FilesTranslateViewModel()).GetUserFlagsWithAll()).Select(l => l.LangCode).ToList();
+            Assert.Contains(defaults[0].LangCode, langs);
+            Assert.Contains(defaults[1].LangCode, langs);
+        }
+
+        [Fact]
         public void TheFileTypesChosenAndTheSearchTextNarrowTheFilesList()
         {
             var files = Own(new FilesTranslateViewModel());

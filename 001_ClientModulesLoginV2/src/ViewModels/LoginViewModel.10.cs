@@ -90,10 +90,11 @@ namespace Client.Modules.LoginV2.ViewModels
             //如果是off版本语言源只处理简繁中文与英文
             if(CacheService.Current.IsOffVersion)
             {
+                LocalClientService.InitFlags();
                 var currentConfig = new LocalClientService().GetUserConfiguration((Y, K) => { return Y == CacheService.Current.User.UserName.ToLower(); });
                 DbFlagInfos = GetOffUserFlags();
                 //本地版本更改原文语言的
-                if (DbFlagInfos.Any(X => X.LangCode == currentConfig.SoureLangCode))
+                if (DbFlagInfos.Any(X => X.LangCode == currentConfig?.SoureLangCode))
                 {
                     DbFlagInfos.First(X => X.LangCode == currentConfig.SoureLangCode).IsSourceLang = true;
                 }

@@ -44,7 +44,7 @@ namespace Client.Modules.LoginV2.ViewModels
             if (CacheService.Current.IsOffVersion)
             {
                 var allLangs = LocalClientService.GetAllFlags();
-                var code = LanguageType.ChineseSimplified.ToString();
+                var code = LanguageType.zs.ToString();
                 RightFlag = new FlagInfoVModel()
                 {
                     ImageUrlSmall = GetFlagImage(code, FlagType.Small),
