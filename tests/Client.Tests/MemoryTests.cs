@@ -92,6 +92,14 @@ namespace Client.Tests
             return vm;
         }
 
+        /// <summary>The offline edition, with its languages as App's OFF start reads them from the program's settings.</summary>
+        static void StartOffline()
+        {
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(CacheService).Assembly.Location).AppSettings.Settings;
+            CacheService.Current.IsOffVersion = true;
+            CacheService.Current.OffVersionLangCodes = settings["OffVersionLangCodes"].Value.Split(',');
+        }
+
         /// <summary>A memory library of the domain, as the new memory dialog adds it.</summary>
         async Task<ulong> AddMemoryAsync(int domainId)
         {
@@ -317,10 +325,7 @@ namespace Client.Tests
         [Fact]
         public async Task TheOfflineEditionsWindowListsTheLanguagesOfItsSettingByName()
         {
-            // as App's OFF start reads them from the program's settings
-            var settings = ConfigurationManager.OpenExeConfiguration(typeof(CacheService).Assembly.Location).AppSettings.Settings;
-            CacheService.Current.IsOffVersion = true;
-            CacheService.Current.OffVersionLangCodes = settings["OffVersionLangCodes"].Value.Split(',');
+            StartOffline();
             // the window's lists are made before its domains, which OpenWindowAsync waits for
             var vm = await OpenWindowAsync();
 
@@ -334,9 +339,7 @@ namespace Client.Tests
         [Fact]
         public async Task TheOfflineEditionsFirstSignInKeepsLanguagesTheFilesWindowHolds()
         {
-            var settings = ConfigurationManager.OpenExeConfiguration(typeof(CacheService).Assembly.Location).AppSettings.Settings;
-            CacheService.Current.IsOffVersion = true;
-            CacheService.Current.OffVersionLangCodes = settings["OffVersionLangCodes"].Value.Split(',');
+            StartOffline();
             CacheService.Current.AllFlags = null;
             // as the OFF login's UpdateFlags sets the languages up on a new store, and HandleNullConfigraution
             // keeps a first sign-in's source and target from the DefaultFlags row
