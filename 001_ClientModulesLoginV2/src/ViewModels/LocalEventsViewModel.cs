@@ -321,9 +321,9 @@ namespace Client.Modules.LoginV2.ViewModels {
                 }
 
             });
-            DeleteItemsCommand = new RelayCommand(() => {
+            DeleteItemsCommand = new RelayCommand(async () => {
                 List<long> ids = new List<long>();
-                MainLists.Where(t => t.IsChecked).ToList().ForEach(async x => {
+                foreach (var x in MainLists.Where(t => t.IsChecked).ToList()) {
 
                     if (x.Tag == nameof(EStatus.Successed)) {
                         var status = await LocalClientService.TryDeleteFile(x.Target);
@@ -334,7 +334,7 @@ namespace Client.Modules.LoginV2.ViewModels {
                     }
                     LocalClientService.DeleteData<long, LocalEventModel>(LocalTransTableName, x.Index);
                     MainLists.Remove(x);
-                });
+                }
                 LocalClientService.DeleteDatas<long, LocalEventModel>(LocalTransTableName, ids.ToArray());
                 QueryItemsCommand.Execute(nameof(ItemsPage.First));//删除后刷新列表 因为总记录数减1了
                 MessageBase.Notify("UpdateOpenPath", "");
@@ -404,10 +404,10 @@ namespace Client.Modules.LoginV2.ViewModels {
                         bool F4 = false;
                         bool F5 = false;
                         if (T1.FileType != null) {
-                            F4 = T1.FileType.ToString().ToLower().IndexOf(Path.GetExtension(translatedFileInfoVModel.Source).ToLower().TrimStart('.')) != -1 ? true : false;
+                            F4 = translatedFileInfoVModel.Source == "On Server" ? false : T1.FileType.ToString().ToLower().IndexOf(Path.GetExtension(translatedFileInfoVModel.Source).ToLower().TrimStart('.')) != -1 ? true : false;
                         }
                         if (T2.FileType != null) {
-                            F5 = string.IsNullOrEmpty(translatedFileInfoVModel.Target) ? false : T2.FileType.ToString().ToLower().IndexOf(translatedFileInfoVModel.Target.LastIndexOf('.') != -1 ? Path.GetExtension(translatedFileInfoVModel.Target).ToLower().TrimStart('.') : "") != -1 ? true : false;
+                            F5 = string.IsNullOrEmpty(Path.GetExtension(translatedFileInfoVModel.Target ?? "").TrimStart('.')) ? false : T2.FileType.ToString().ToLower().IndexOf(translatedFileInfoVModel.Target.LastIndexOf('.') != -1 ? Path.GetExtension(translatedFileInfoVModel.Target).ToLower().TrimStart('.') : "") != -1 ? true : false;
                         }
                         if (T1.FileType != null) {
                             if (T1.FileType == FileType.图片.ToString()) {
@@ -457,7 +457,7 @@ namespace Client.Modules.LoginV2.ViewModels {
                             F4 = translatedFileInfoVModel.Source == "On Server" ? false : T1.FileType.ToString().ToLower().IndexOf(Path.GetExtension(translatedFileInfoVModel.Source).ToLower().TrimStart('.')) != -1 ? true : false;
                         }
                         if (T2.FileType != null) {
-                            F5 = string.IsNullOrEmpty(translatedFileInfoVModel.Target) ? false : T2.FileType.ToString().ToLower().IndexOf(translatedFileInfoVModel.Target.LastIndexOf('.') != -1 ? Path.GetExtension(translatedFileInfoVModel.Target).ToLower().TrimStart('.') : "") != -1 ? true : false;
+                            F5 = string.IsNullOrEmpty(Path.GetExtension(translatedFileInfoVModel.Target ?? "").TrimStart('.')) ? false : T2.FileType.ToString().ToLower().IndexOf(translatedFileInfoVModel.Target.LastIndexOf('.') != -1 ? Path.GetExtension(translatedFileInfoVModel.Target).ToLower().TrimStart('.') : "") != -1 ? true : false;
                         }
                         if (T1.FileType != null) {
                             if (T1.FileType == FileType.图片.ToString()) {
@@ -518,10 +518,10 @@ namespace Client.Modules.LoginV2.ViewModels {
                     bool F4 = false;
                     bool F5 = false;
                     if (T1.FileType != null) {
-                        F4 = T1.FileType.ToString().ToLower().IndexOf(Path.GetExtension(translatedFileInfoVModel.Source).ToLower().TrimStart('.')) != -1 ? true : false;
+                        F4 = translatedFileInfoVModel.Source == "On Server" ? false : T1.FileType.ToString().ToLower().IndexOf(Path.GetExtension(translatedFileInfoVModel.Source).ToLower().TrimStart('.')) != -1 ? true : false;
                     }
                     if (T2.FileType != null) {
-                        F5 = string.IsNullOrEmpty(translatedFileInfoVModel.Target) ? false : T2.FileType.ToString().ToLower().IndexOf(translatedFileInfoVModel.Target.LastIndexOf('.') != -1 ? Path.GetExtension(translatedFileInfoVModel.Target).ToLower().TrimStart('.') : "") != -1 ? true : false;
+                        F5 = string.IsNullOrEmpty(Path.GetExtension(translatedFileInfoVModel.Target ?? "").TrimStart('.')) ? false : T2.FileType.ToString().ToLower().IndexOf(translatedFileInfoVModel.Target.LastIndexOf('.') != -1 ? Path.GetExtension(translatedFileInfoVModel.Target).ToLower().TrimStart('.') : "") != -1 ? true : false;
                     }
                     if (T1.FileType != null) {
                         if (T1.FileType == FileType.图片.ToString()) {
