@@ -131,6 +131,7 @@ namespace Client.Modules.LoginV2.ViewModels
             ClientAuthorityResult ret = null;
             ret = this.ClientService.GetUserMenusFromJsonData(ClientLoginResult.UserInfo.EmpNo);
             var MergeServiceMenusobj = ret?.MenuInfos;
+            if (MergeServiceMenusobj == null || MergeServiceMenusobj.Count < 2) return;
             List<Client.EntityModels.Menu.MenuInfo> MergeServiceMenusobj2 = new List<Client.EntityModels.Menu.MenuInfo>();
             MergeServiceMenusobj2.Add(MergeServiceMenusobj[MergeServiceMenusobj.Count - 2]);
             MergeServiceMenusobj2.Add(MergeServiceMenusobj[MergeServiceMenusobj.Count - 1]);
@@ -229,7 +230,7 @@ namespace Client.Modules.LoginV2.ViewModels
         {
         }
         public VLoginType LoginType { get; set; }
-        public void LoginSuccessed(UserInfo userInfo)
+        public async void LoginSuccessed(UserInfo userInfo)
         {
             LocalEventsViewModel dataContext = new LocalEventsViewModel() { Lastcachetime = DateTime.Now };
             Views.LocalEventsView MessageWindow = new Views.LocalEventsView()
@@ -245,17 +246,20 @@ namespace Client.Modules.LoginV2.ViewModels
                 MessageWindow.Closed -= MessageWindowClosed;
             }
             MessageWindow.Closed += MessageWindowClosed;
-            Task.Factory.StartNew(() =>
+            Application.Current.Dispatcher.BeginInvoke(new Action(() =>
             {
                 Timer timer = new Timer();
                 timer.Tick += (object sender, EventArgs e) =>
                 {
-                    MessageWindow.ShowDialog();
                     timer.Dispose();
+                    if (MessageWindow.DataContext != null)
+                    {
+                        MessageWindow.ShowDialog();
+                    }
                 };
                 timer.Interval = 10;
                 timer.Start();
-            });
+            }));
 
             ClientLoginResult = ClientService.ClientLoginResult;
             ClientLoginResult.UserInfo = userInfo;
@@ -363,7 +367,7 @@ namespace Client.Modules.LoginV2.ViewModels
                         LoginFailed();
                         return;
                     }
-                    bool rt = Task.Factory.StartNew(new Func<bool>(() =>
+                    bool rt = await Task.Factory.StartNew(new Func<bool>(() =>
                     {
                         var ret = new bool();
                         IOCHelper.Current.Container.Resolve<Client.Domain.IHSTSyncRealtimeDataService>().Load();
@@ -501,14 +505,14 @@ namespace Client.Modules.LoginV2.ViewModels
                         });
 
                         return ret;
-                    })).GetAwaiter().GetResult();
+                    }));
                     if (!rt)
                     {
                         LoginFailed();
                         return;
                     }
                 }
-                catch (Exception ex) { Lib.Log.Log.Info(ex.Message);  }
+                catch (Exception ex) { Lib.Log.Log.Info(ex.Message); LoginFailed(); }
                 LocalDBHelper.Dispatcher.BeginInvoke(new Action(() =>
                 {
                     foreach (Window item in App.Current.Windows)
@@ -666,17 +670,20 @@ namespace Client.Modules.LoginV2.ViewModels
                 MessageWindow.Closed -= MessageWindowClosed;
             }
             MessageWindow.Closed += MessageWindowClosed;
-            Task.Factory.StartNew(() =>
+            Application.Current.Dispatcher.BeginInvoke(new Action(() =>
             {
                 Timer timer = new Timer();
                 timer.Tick += (object sender, EventArgs e) =>
                 {
-                    MessageWindow.ShowDialog();
                     timer.Dispose();
+                    if (MessageWindow.DataContext != null)
+                    {
+                        MessageWindow.ShowDialog();
+                    }
                 };
                 timer.Interval = 10;
                 timer.Start();
-            });
+            }));
             bool rt = Task.Factory.StartNew(new Func<bool>(() =>
             {
                 var ret = new bool();
@@ -701,7 +708,8 @@ namespace Client.Modules.LoginV2.ViewModels
                             }
                         });
                     }
-                    hst.Update<UserDefinableFilePathInfo>(ClientAuthorityResult.FilePathInfos.ToList());
+                    if (ClientAuthorityResult.FilePathInfos != null)
+                        hst.Update<UserDefinableFilePathInfo>(ClientAuthorityResult.FilePathInfos.ToList());
                     hst.Update<ServerDoMainSetting>(ClientAuthorityResult.ServerDoMainSetting);
 
                     hst.Update<StaticCommonTip>(ClientAuthorityResult.StaticCommonTips);
