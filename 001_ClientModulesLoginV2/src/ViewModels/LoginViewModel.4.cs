@@ -20,6 +20,8 @@ namespace Client.Modules.LoginV2.ViewModels
             if (CacheService.Current.ViewProcess == CurrentViewProcess.Loginned)
             {
                 await InitContextMenu(PaletteManager.IsDisConnected);
+            }
+            {
                 if (CacheService.Current.ViewProcess == CurrentViewProcess.Loginned)
                 {
                     await SetNotifyMenus(true, PaletteManager.IsDisConnected);
