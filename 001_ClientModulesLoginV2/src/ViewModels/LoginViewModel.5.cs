@@ -534,7 +534,10 @@ namespace Client.Modules.LoginV2.ViewModels
                 }
                 else
                 {
-                    targetLang.IsTargetLang = false;
+                    if (targetLang != null)
+                    {
+                        targetLang.IsTargetLang = false;
+                    }
                     flag.IsTargetLang = true;
                 }
                 await this.SaveFlags();
