@@ -36,9 +36,10 @@ namespace Client.Modules.LoginV2.ViewModels
     {
         private async void HandleLRFlag()
         {
-            LeftFlag = FlagLists.Any(T => T.IsSourceLang) ? FlagLists.FirstOrDefault(T => T.IsSourceLang) : FlagLists.First();
+            var leftFlag = FlagLists.Any(T => T.IsSourceLang) ? FlagLists.FirstOrDefault(T => T.IsSourceLang) : FlagLists.First();
             //保持左边始终是选中状态
-            LeftFlag.IsSourceLang = true;
+            leftFlag.IsSourceLang = true;
+            LeftFlag = leftFlag;
 
 
             if (CacheService.Current.IsOffVersion)
@@ -59,7 +60,7 @@ namespace Client.Modules.LoginV2.ViewModels
             {
                 if (RightFlag != null)
                 {
-                    RightFlag = FlagLists.FirstOrDefault(T => T.IsTargetLang);
+                    RightFlag = FlagLists.FirstOrDefault(T => T.IsTargetLang) ?? RightFlag;
                 }
                 else
                 {
@@ -141,8 +142,8 @@ namespace Client.Modules.LoginV2.ViewModels
                 if (CacheService.Current.CustomFiles.Any(X => X.Contains("LoginBack")))
                 {
                     BackImagePath = CacheService.Current.CustomFiles.First(X => X.Contains("LoginBack"));
-                    LoginLogo = CacheService.Current.CustomFiles.First(X => X.Contains("LoginLogo"));
-                    MainLogo = CacheService.Current.CustomFiles.First(X => X.Contains("MainLogo"));
+                    LoginLogo = CacheService.Current.CustomFiles.FirstOrDefault(X => X.Contains("LoginLogo"));
+                    MainLogo = CacheService.Current.CustomFiles.FirstOrDefault(X => X.Contains("MainLogo"));
                 }
                 else
                 {
