@@ -245,6 +245,7 @@ namespace Client.Modules.LoginV2.ViewModels
                         }
                         catch (Exception ex)
                         {
+                            STSHelper.DataBase = currentPath;
                             Lib.Log.Log.Error(ex.Message, ex);
                         }
                     }
