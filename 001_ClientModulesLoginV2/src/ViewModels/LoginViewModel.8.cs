@@ -59,6 +59,7 @@ namespace Client.Modules.LoginV2.ViewModels
                 {
                     //获取默认颜色，设置默认为选中
                     var def = colors.Single(X => X.StyleName == "Normal");
+                    colors.ForEach(T => T.IsChecked = false);
                     def.IsChecked = true;
                     def.ColorNames.First().IsChecked = true;
                     LocalClientService.SetThemeColors(userName, CacheService.Current.DomainType, new List<StyleToColor> { def });
