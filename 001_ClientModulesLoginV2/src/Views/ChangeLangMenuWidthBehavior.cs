@@ -12,12 +12,16 @@ namespace Client.Modules.LoginV2.Views
         public static readonly DependencyProperty CollectionsProperty =
             DependencyProperty.Register("Collections", typeof(ObservableCollection<FlagInfoVModel>), typeof(ChangeLangMenuWidthBehavior), new PropertyMetadata(null, (sender, e) =>
             {
+                var behavior = sender as ChangeLangMenuWidthBehavior;
+                var oldCollection = e.OldValue as ObservableCollection<FlagInfoVModel>;
+                if (oldCollection != null && behavior.collectionChangedHandler != null)
+                    oldCollection.CollectionChanged -= behavior.collectionChangedHandler;
                 if (e.NewValue != null)
                 {
                     var collection = sender as ChangeLangMenuWidthBehavior;
                     if (collection.Collections != null)
                     {
-                        collection.Collections.CollectionChanged += new NotifyCollectionChangedEventHandler((S, E) =>
+                        collection.collectionChangedHandler = new NotifyCollectionChangedEventHandler((S, E) =>
                         {
                             var lwidth = 360;
                             if (collection.Collections.Count >= 6)
@@ -34,6 +38,7 @@ namespace Client.Modules.LoginV2.Views
                             }
                             collection.LangWidth = lwidth;
                         });
+                        collection.Collections.CollectionChanged += collection.collectionChangedHandler;
                         var width = 360;
                         if (collection.Collections.Count >= 6)
                         {
@@ -73,13 +78,22 @@ namespace Client.Modules.LoginV2.Views
            DependencyProperty.Register("TargetElement", typeof(FrameworkElement), typeof(ChangeLangMenuWidthBehavior), new PropertyMetadata(null));
 
 
+        private NotifyCollectionChangedEventHandler collectionChangedHandler;
+
         protected override void OnAttached()
         {
             base.OnAttached();
+            if (Collections != null && collectionChangedHandler != null)
+            {
+                Collections.CollectionChanged -= collectionChangedHandler;
+                Collections.CollectionChanged += collectionChangedHandler;
+            }
         }
 
         protected override void OnDetaching()
         {
+            if (Collections != null && collectionChangedHandler != null)
+                Collections.CollectionChanged -= collectionChangedHandler;
             base.OnDetaching();
         }
 
