@@ -11,6 +11,10 @@ namespace Client.Modules.LoginV2.Views
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
+            if (value == null)
+            {
+                return null;
+            }
             if (CacheService.Current.IsOffVersion && CacheService.Current.OffType == OffType.粤)
             {
                 if (value.ToString() == LanguageType.BO.ToString())
