@@ -736,7 +736,7 @@ namespace Client.Modules.LoginV2.Views
 
         public void ToBottomRight(double time = 0.2)
         {
-            ViewModel.Direction = RotateDirection.TopRight;
+            ViewModel.Direction = RotateDirection.BottomRight;
 
             var kf1 = AnimationHelper.CaculatePathAni(startlogogrid_Outer, bigBR, AnimationHelper.LocationType.BottomRight, TimeSpanManager.TimeManger.IsZero ? 0.05 : time);
             if (kf1 != null)
@@ -1175,7 +1175,7 @@ namespace Client.Modules.LoginV2.Views
 
                 var tTL = startlogogrid_Outer.TranslatePoint(new Point(0, 0), bigTL);
 
-                if (tTL.X > 0 && tTL.X <= 70)
+                if (tTL.X < 0 && tTL.X >= -70)
                 {
                     ToTopLeft();
                     return true;
@@ -1969,8 +1969,10 @@ namespace Client.Modules.LoginV2.Views
         private void ShowGuideDemoRepeat()
         {
             Storyboard ShowDemoGuide = Resources["ShowDemoGuide"] as Storyboard;
-            ShowDemoGuide.Completed += (SS, EE) =>
+            EventHandler onCompleted = null;
+            onCompleted = (SS, EE) =>
             {
+                ShowDemoGuide.Completed -= onCompleted;
                 if (CacheService.Current.SepicalLang.ToLower().StartsWith("ko"))
                 {
                     callout.Width = 325d;
@@ -1980,6 +1982,7 @@ namespace Client.Modules.LoginV2.Views
                 sbCallOut.Begin();
                 RepeatMove();
             };
+            ShowDemoGuide.Completed += onCompleted;
             ShowDemoGuide.Begin();
 
         }
@@ -2023,9 +2026,15 @@ namespace Client.Modules.LoginV2.Views
             isStartDrop = true;
             Application.Current.Dispatcher.BeginInvoke(new Action(() =>
             {
-                HandleDropFiles(e);
+                try
+                {
+                    HandleDropFiles(e);
+                }
+                finally
+                {
+                    isStartDrop = false;
+                }
             }));
-            isStartDrop = false;
             Log.Info("File_Drop End！", null);
         }
 
@@ -2194,7 +2203,7 @@ namespace Client.Modules.LoginV2.Views
                         Core.ClientService.DataContract.FileValidate.ValidateFileForTranslate(
                             @file.FullName)).Select(t => t.FullName)
                             .Concat(
-                                fileArray.Where(@file => @file.Attributes == FileAttributes.Directory).ToList()
+                                fileArray.Where(@file => (@file.Attributes & FileAttributes.Directory) == FileAttributes.Directory).ToList()
                                     .SelectMany(@file =>
                                     {
                                         try
@@ -2207,7 +2216,8 @@ namespace Client.Modules.LoginV2.Views
                                         }
                                         catch (Exception ex)
                                         {
-                                            throw ex;
+                                            Log.Info("GetFiles->" + ex.Message, null);
+                                            return Enumerable.Empty<string>();
                                         }
                                     }))
                             .Where(X => X != null).Distinct().Take(batchcount).ToList();

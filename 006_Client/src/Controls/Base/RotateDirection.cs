@@ -9,6 +9,6 @@ namespace Client.Controls.Base
         Bottom,
         Center,
         BottomLeft,
-        TopRight,
+        BottomRight,
     }
 }
