@@ -29,7 +29,10 @@ namespace Client.Modules.LoginV2.Views
                 else
                 {
                     var index = typeof(SecretLevel).GetEnumNames().ToList().IndexOf(convertVal);
-                    return LVColors[index];
+                    if (index >= 0)
+                    {
+                        return LVColors[index];
+                    }
                 }
             }
             return null;
