@@ -14,8 +14,8 @@ namespace Client.Modules.LoginV2.Views
         {
             if (value as string != null)
             {
-                var data = (SecretLevel)Enum.Parse(typeof(SecretLevel), value as string);
-                if (data == SecretLevel.Secret || data == SecretLevel.MoreSecret)
+                SecretLevel data;
+                if (Enum.TryParse(value as string, out data) && (data == SecretLevel.Secret || data == SecretLevel.MoreSecret))
                 {
                     return new Thickness(34, 0, 5, 0);
                 }
