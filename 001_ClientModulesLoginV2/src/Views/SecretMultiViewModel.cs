@@ -116,6 +116,7 @@ namespace Client.Modules.LoginV2.Views
         {
             TranslateModels = new ObservableCollection<TranslateModel>(models);
             TmpTranslateModels = new List<TranslateModel>(TranslateModels.ToList());
+            UpdateIndexs();
 
           
 
@@ -334,6 +335,7 @@ namespace Client.Modules.LoginV2.Views
 
                     }
                     );
+                    IsSecretSort = null;
                 }
 
             }, (object obj) => Secrets != null && Secrets.Any(X => X.IsChecked) && TranslateModels != null && TranslateModels.Any(X => X.IsChecked)));
