@@ -55,17 +55,23 @@ namespace Client.Modules.LoginV2.Views
 
             OKCommand = new RelayCommand(obj =>
             {
+                int splitPages = 0;
+                if (this.IsCheckedSplit && (CacheService.Current.ShiftType == ShiftType.ShiftPDF || CacheService.Current.ShiftType == ShiftType.ShiftImage)
+                    && !int.TryParse(Convert.ToString(obj), out splitPages))
+                {
+                    return;
+                }
                 
 
                 switch (CacheService.Current.ShiftType)
                 {
                     case ShiftType.ShiftPDF:
-                        this.SplitPages = this.IsCheckedSplit ? int.Parse(obj.ToString()) : (int?)null;
+                        this.SplitPages = this.IsCheckedSplit ? splitPages : (int?)null;
                         break;
                     case ShiftType.ShiftImage:
                         {
                             this.OutputType = FileTypes.FirstOrDefault(T => T.Value.IsChecked).Value.FileType;
-                            this.SplitPages = this.IsCheckedSplit ? int.Parse(obj.ToString()) : (int?)null;
+                            this.SplitPages = this.IsCheckedSplit ? splitPages : (int?)null;
                         }
                         break;
                     case ShiftType.OcrOutput:
