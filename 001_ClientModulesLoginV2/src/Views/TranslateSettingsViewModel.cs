@@ -60,11 +60,11 @@ namespace Client.Modules.LoginV2.Views
             var jsonstr = new
             {
                 TranslateMode = TranslateModes.Single(X => X.IsChecked).Name,
-                Domain = this.Domain.Name,
+                Domain = this.Domain?.Name,
                 TranslatePath = this.TranslatePath,
                 IsOpenDoubleLang = this.IsOpenDoubleLang,
-                DoubleLang = DoubleLangs.Single(X => X.IsChecked).Name,
-                TmpClientBilingual = this.TmpDoubleLangEnum.Value.ToString()
+                DoubleLang = DoubleLangs.SingleOrDefault(X => X.IsChecked)?.Name,
+                TmpClientBilingual = this.TmpDoubleLangEnum?.ToString()
             };
             return jsonstr.ToString();
         }
@@ -216,7 +216,7 @@ namespace Client.Modules.LoginV2.Views
         private void GetTranslatePath()
         {
             var tmppath = LocalClientService.GetDicStrsTableData("TranslatePath");
-            if (!System.IO.Directory.Exists(tmppath))
+            if (!string.IsNullOrEmpty(tmppath) && !System.IO.Directory.Exists(tmppath))
             {
                 System.IO.Directory.CreateDirectory(tmppath);
             }
