@@ -575,7 +575,7 @@ namespace Update.Entry
                     break;
                 case UpdateType.EsonConverter:
                     #region EsonConverter
-                    cmdWithParamString = string.Join(" ", ArgList.Where(t => ArgList.IndexOf(t) == 0 || ArgList.IndexOf(t) == 6 || ArgList.IndexOf(t) == 7).Select(T => "\"" + T + "\""));
+                    cmdWithParamString = string.Join(" ", ArgList.Where((t, i) => i == 0 || i == 6 || i == 7).Select(T => "\"" + T + "\""));
                     UpdateFilePath = Path.Combine(Path.GetTempPath(), curArg.DomainPathUnique + "\\TmpUpdate\\Update For " + curArg.UpdateName + ".exe");
                     #endregion EsonConverter
                     break;
