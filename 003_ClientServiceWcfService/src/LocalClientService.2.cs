@@ -168,11 +168,11 @@ namespace Client.Service.WcfService
                 else if (records.Keys.Any(T => T == colorName))
                 {
                     // The dictionary is rewritten under the same composed key after the removal.
-                    // DeleteThemeColor is then called with false, so it only re-checks the first
-                    // colour instead of removing an entry.
+                    // DeleteThemeColor is then called with true, so the entry is also removed
+                    // from the theme's colour list.
                     records.Remove(colorName);
                     STSHelper.AddRow<string, Dictionary<string, List<BrushModel>>>("CustomThemeColor", new KeyValuePair<string, Dictionary<string, List<BrushModel>>>(userName + "_" + themeName, records));
-                    var isSuccess = DeleteThemeColor(userName, colorName, false);
+                    var isSuccess = DeleteThemeColor(userName, colorName, true);
                 }
                 else
                 {
@@ -218,12 +218,13 @@ namespace Client.Service.WcfService
                 {
                     if (colors.Any(T => T.Name == colorName))
                     {
-                        // After removing the named colour, at least one colour must remain,
-                        // because First() throws InvalidOperationException on an empty list.
+                        // After removing the named colour, the first remaining colour, if any,
+                        // is marked as checked.
                         colors.Remove(colors.First(T => T.Name == colorName));
                         // Marking the first remaining colour as checked keeps a selection when the
                         // removed colour was the checked one.
-                        colors.First().IsChecked = true;
+                        if (colors.Count > 0)
+                            colors.First().IsChecked = true;
                         var resultTheme = new Dictionary<string, List<Client.MapModels.StyleToColor>>();
                         resultTheme.Add(CacheService.Current.DomainType, themeColorls);
                         return resultTheme;
@@ -331,11 +332,17 @@ namespace Client.Service.WcfService
                         {
                             try
                             {
-                                // Every public property is set from the string form of the
-                                // matching JSON value. Properties whose type is not string, or
-                                // keys missing from the JSON, throw; they are logged and left at
-                                // their defaults while the loop continues.
-                                typeof(UserConfiguration).GetProperty(pName) .SetValue(UserConfiguration,T[pName].ToString());
+                                // Every public property is set from the matching JSON value
+                                // converted to the property's type. Keys missing from the JSON
+                                // throw; they are logged and left at their defaults while the
+                                // loop continues.
+                                var prop = typeof(UserConfiguration).GetProperty(pName);
+                                if (prop.PropertyType == typeof(List<string>))
+                                    prop.SetValue(UserConfiguration, (T[pName] as List<Dictionary<string, object>>).SelectMany(T0 => T0.Values).Select(T1 => T1.ToString()).ToList());
+                                else if (prop.PropertyType == typeof(Dictionary<string, List<string>>))
+                                    prop.SetValue(UserConfiguration, (T[pName] as Dictionary<string, object>).ToDictionary(YK => YK.Key, YK => (YK.Value as List<Dictionary<string, object>>).SelectMany(yym => yym.Values).Select(yyr => yyr.ToString()).ToList()));
+                                else
+                                    prop.SetValue(UserConfiguration, prop.PropertyType.IsEnum ? Enum.Parse(prop.PropertyType, T[pName].ToString()) : Convert.ChangeType(T[pName].ToString(), prop.PropertyType));
                             }
                             catch (Exception a)
                             {
