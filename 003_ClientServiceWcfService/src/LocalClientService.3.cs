@@ -154,7 +154,10 @@ namespace Client.Service.WcfService
                     rets = Common.Base.STSHelper.FindRecord<string, List<FlagInfo>>("FlagInfos", (Y, K) => "AllFlags" == Y);
                 }
             }
-            CacheService.Current.AllFlags = rets.Select(T => FlagInfoMapper.MapEntityToVModel(T)).ToList();
+            if (rets != null)
+            {
+                CacheService.Current.AllFlags = rets.Select(T => FlagInfoMapper.MapEntityToVModel(T)).ToList();
+            }
             return rets;
         }
 
