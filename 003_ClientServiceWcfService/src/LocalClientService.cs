@@ -173,7 +173,8 @@ namespace Client.Service.WcfService
                 string domainType = StaticService.CacheService.Current.DomainType.ToString();
                 domianPrefix = string.Format("{0}{1}", domainType, DefaultTranslateDomainString);
             }
-            SetDicStrsTableData("translateDefaultDomainKeyString", "");
+            DefaultTranslateDomainKeyString = domianPrefix;
+            SetDicStrsTableData("translateDefaultDomainKeyString", DefaultTranslateDomainKeyString);
         }
 
         /// <summary>
