@@ -131,6 +131,7 @@ namespace Client.Modules.Components.Behaviors
             Storyboard = new Storyboard();
             Storyboard.Children.Add(InitShowAnimation(AssociatedObject));
 
+            Storyboard.Completed += Show_Completed;
             Storyboard.Completed += Storyboard_Completed;
             Storyboard.Begin();
         }
