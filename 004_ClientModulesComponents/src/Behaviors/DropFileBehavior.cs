@@ -91,13 +91,13 @@ namespace Client.Modules.Components.Behaviors
                     var filter = ".doc,.docx,.xls,.xlsx,.ppt,.pptx,.bmp,.jpeg,.jpg,.gif,.jfif,.jp2,.png,.tif,.tiff,.txt,.odt,.pdf";
                     var Filters = filter.Split(',');
                     List<FileInfo> fileinfos = ((Array)e.Data.GetData(DataFormats.FileDrop)).Cast<string>().Select(str => new FileInfo(str)).ToList();
-                    List<string> directories = (from file in fileinfos where file.Attributes == FileAttributes.Directory select file).ToList().SelectMany(file =>
+                    List<string> directories = (from file in fileinfos where (file.Attributes & FileAttributes.Directory) == FileAttributes.Directory select file).ToList().SelectMany(file =>
                     {
                         if (dataContext.IsGetFilesBusy)
                         {
                             return Filters.SelectMany(filte => Directory.GetFiles(file.FullName, $"*{filte}", SearchOption.AllDirectories));
                         }
-                        return null;
+                        return Enumerable.Empty<string>();
                     }).Where(X => X != null).ToList();
 
                     var tem = fileinfos
