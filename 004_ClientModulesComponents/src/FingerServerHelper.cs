@@ -75,6 +75,7 @@ namespace Client.Modules.Components
                    }
                    catch
                    {
+                       throw;
 
                    }
 
@@ -109,21 +110,23 @@ namespace Client.Modules.Components
 
                    #region 客户端获取1：1报文
                    Log.Log.Info("3，GetDataFromVerify Start ->将从webservice获取到得用户信息传入指纹控件中,获取1:1比对报文 :" + AgentInfo);
-                   string verifyData = GetDataFromVerify(AgentInfo, Failed, Exception);
+                   bool verifyFailReported = false;
+                   string verifyData = GetDataFromVerify(AgentInfo, status => { verifyFailReported = true; Failed?.Invoke(status); }, ex => { verifyFailReported = true; Exception?.Invoke(ex); });
                    if (string.IsNullOrEmpty(verifyData))
                    {
                        Log.Log.Info("3，GetDataFromVerify End -> Failed ->" + verifyData);
-                       Failed?.Invoke(FingerStatus.GetDataFromVerifyFailed);
+                       if (!verifyFailReported)
+                           Failed?.Invoke(FingerStatus.GetDataFromVerifyFailed);
                        return;
                    }
                    else
                    {
-                       Log.Log.Info("3，GetDataFromVerify End -> OK ->" + verifyData);
+                       Log.Log.Info("3，GetDataFromVerify End -> OK -> length " + verifyData.Length);
                    }
                    #endregion
                    #region 客户端调用webservice进行数据验证
                    var checkModel = new { test_soap = m_wsThread.m_soap, strAppId = getAgentInfoModel.AppId, strAuthenID = getAgentInfoModel.AuthenId, strAuthenPwd = getAgentInfoModel.AuthenPwd, strFingerData = verifyData, strExtInfo = string.Empty, piRetLen };
-                   Log.Log.Info("4，wsFPVerify Start-> 发送1:1报文: " + new { checkModel.strAppId, checkModel.strAuthenID, checkModel.strFingerData, checkModel.strExtInfo, checkModel.piRetLen }.ToString());
+                   Log.Log.Info("4，wsFPVerify Start-> 发送1:1报文: " + new { checkModel.strAppId, checkModel.strAuthenID, strFingerDataLength = checkModel.strFingerData.Length, checkModel.strExtInfo, checkModel.piRetLen }.ToString());
                    retPtr = DLD_XDesign.wsFPVerify(checkModel.test_soap, checkModel.strAppId, checkModel.strAuthenID, checkModel.strAuthenPwd, checkModel.strFingerData, checkModel.strExtInfo, ref piRetLen);
                    AgentInfo = Marshal.PtrToStringAnsi(retPtr);
                    var fpVerfiyResult = new { piRetLen, AgentInfo };
@@ -189,18 +192,20 @@ namespace Client.Modules.Components
 
                 #region 客户端获取1：1报文
                 Log.Log.Info("3，GetDataFromVerify Start ->将从webservice获取到得用户信息传入指纹控件中,获取1:1比对报文 :" + AgentInfo);
-                string verifyData = GetDataFromVerify(AgentInfo, Failed, Exception);
+                bool verifyFailReported = false;
+                string verifyData = GetDataFromVerify(AgentInfo, status => { verifyFailReported = true; Failed?.Invoke(status); }, ex => { verifyFailReported = true; Exception?.Invoke(ex); });
                 if (string.IsNullOrEmpty(verifyData))
                 {
                     Log.Log.Info("3，GetDataFromVerify End -> Failed ->" + verifyData);
-                    Failed?.Invoke(FingerStatus.GetDataFromVerifyFailed);
+                    if (!verifyFailReported)
+                        Failed?.Invoke(FingerStatus.GetDataFromVerifyFailed);
                     return;
                 }
-                Log.Log.Info("3，GetDataFromVerify End -> OK ->" + verifyData);
+                Log.Log.Info("3，GetDataFromVerify End -> OK -> length " + verifyData.Length);
                 #endregion
                 #region 客户端调用webservice进行数据验证
                 var checkModel = new { test_soap = m_wsThread.m_soap, strAppId = getAgentInfoModel.AppId, strAuthenID = getAgentInfoModel.AuthenId, strAuthenPwd = getAgentInfoModel.AuthenPwd, strFingerData = verifyData, strExtInfo = string.Empty, piRetLen };
-                Log.Log.Info("4，wsFPVerify Start-> 发送1:1报文: " + new { checkModel.strAppId, checkModel.strAuthenID, checkModel.strFingerData, checkModel.strExtInfo, checkModel.piRetLen }.ToString());
+                Log.Log.Info("4，wsFPVerify Start-> 发送1:1报文: " + new { checkModel.strAppId, checkModel.strAuthenID, strFingerDataLength = checkModel.strFingerData.Length, checkModel.strExtInfo, checkModel.piRetLen }.ToString());
                 retPtr = DLD_XDesign.wsFPVerify(checkModel.test_soap, checkModel.strAppId, checkModel.strAuthenID, checkModel.strAuthenPwd, checkModel.strFingerData, checkModel.strExtInfo, ref piRetLen);
                 AgentInfo = Marshal.PtrToStringAnsi(retPtr);
                 var fpVerfiyResult = new { piRetLen, AgentInfo };
@@ -292,7 +297,7 @@ namespace Client.Modules.Components
                     else
                     {
                         strVerData = System.Text.Encoding.Default.GetString(bs).TrimEnd('\0');
-                        Log.Log.Info("3.5 GetVerDataEx End-> OK ->" + strVerData);
+                        Log.Log.Info("3.5 GetVerDataEx End-> OK -> length " + strVerData.Length);
                         FingerHelper.Figure.ChangeStatus(FingerStatus.GetRetDataSuccessed);
                     }
                 }
@@ -305,7 +310,7 @@ namespace Client.Modules.Components
             {
                 Exception.Invoke(ex);
             }
-            Log.Log.Info("GetDataFromVerify -> ret ：" + strVerData);
+            Log.Log.Info("GetDataFromVerify -> ret length ：" + strVerData.Length);
             return strVerData;//获取的是verify 报文
         }
         public static FingerServerHelper FingerServer { get; set; } = new FingerServerHelper();
