@@ -20,8 +20,8 @@ namespace Client.Modules.Components.LocalHelper
         /// <returns></returns>
         public static int GetPdfPagesCount(string fileName, string password=null)
         {
-            var pdfDocument = OpenPdfWithPassword(fileName, password);
-            return pdfDocument?.Pages.Count ?? 0;
+            using (var pdfDocument = OpenPdfWithPassword(fileName, password))
+                return pdfDocument?.Pages.Count ?? 0;
         }
 
         /// <summary>
@@ -64,8 +64,7 @@ namespace Client.Modules.Components.LocalHelper
 
         public static BitmapImage GetPdfFirstPageThumbnailImage(string pdfPath, string password = "")
         {
-            var pdfDocument = OpenPdfWithPassword(pdfPath, password);
-
+            using (var pdfDocument = OpenPdfWithPassword(pdfPath, password))
             if (pdfDocument != null)
             {
                 var memoryStreams = GetNumbersOfPdfPagesToMemoryStream(pdfDocument, new List<int>() { 1 });
@@ -96,7 +95,7 @@ namespace Client.Modules.Components.LocalHelper
         /// <param name="password"></param>
         public static List<BitmapImage> GetPdfAllPageThumbnailToBitmapImage(string pdfPath, string password = "",Action<int,int> ToBitmapComplete = null)
         {
-            var pdfDocument = OpenPdfWithPassword(pdfPath, password);
+            using (var pdfDocument = OpenPdfWithPassword(pdfPath, password))
             if (pdfDocument != null && pdfDocument.Pages != null && pdfDocument.Pages.Count>0)
             {
                 return GetAllOfPdfPagesToBitmapImage(pdfDocument, ToBitmapComplete);
@@ -116,7 +115,7 @@ namespace Client.Modules.Components.LocalHelper
         public static List<byte[]> GetPdfPageThumbnails(string pdfPath, List<int> pageNumList, string password)
         {
             var pdfmemoryStreams = GetNumbersOfPdfPagesToMemoryStream(pdfPath, pageNumList, password);
-            return GetImageThumbnails(pdfmemoryStreams);
+            return pdfmemoryStreams == null ? new List<byte[]>() : GetImageThumbnails(pdfmemoryStreams);
         }
 
         /// <summary>
@@ -129,7 +128,14 @@ namespace Client.Modules.Components.LocalHelper
         public static List<string> GetPdfPageThumbnailsPathList(string pdfPath, List<int> pageNumList, string password)
         {
             var pdfmemoryStreams = Pdf2JpgFile(pdfPath, pageNumList, password);
-            return GetImageThumbnailsFile(pdfmemoryStreams);
+            try
+            {
+                return GetImageThumbnailsFile(pdfmemoryStreams);
+            }
+            finally
+            {
+                pdfmemoryStreams?.ForEach(p => { if (File.Exists(p)) File.Delete(p); });
+            }
         }
 
         /// <summary>
@@ -155,8 +161,8 @@ namespace Client.Modules.Components.LocalHelper
         {
             try
             {
-                Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document(pdfPath, password);
-                return GetNumbersOfPdfPagesToMemoryStream(pdfDocument, pageNumList);
+                using (Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document(pdfPath, password))
+                    return GetNumbersOfPdfPagesToMemoryStream(pdfDocument, pageNumList);
             }
             catch (Exception ex)
             {
@@ -275,7 +281,7 @@ namespace Client.Modules.Components.LocalHelper
             try
             {
                 var pathlist = new List<string>();
-                Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document(pdfPath, password);
+                using (Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document(pdfPath, password))
 
                 for (int i = 0; i < pageNumList.Count; i++)
                 {
