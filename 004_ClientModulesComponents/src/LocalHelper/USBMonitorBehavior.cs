@@ -21,14 +21,40 @@ namespace Client.Modules.Components.LocalHelper
                 if (Client.Service.StaticService.CacheService.Current.OffType == Service.StaticService.OffType.Officical)
                 {
                     this.AssociatedObject.Loaded += AssociatedObject_Loaded;
+                    this.AssociatedObject.Closed += AssociatedObject_Closed;
                 }
             }
             // 将本类附加到父窗体即可
         }
 
+        protected override void OnDetaching()
+        {
+            this.AssociatedObject.Loaded -= AssociatedObject_Loaded;
+            this.AssociatedObject.Closed -= AssociatedObject_Closed;
+            this.ReleaseUSBMonitor();
+            base.OnDetaching();
+        }
+
+        private void AssociatedObject_Closed(object sender, EventArgs e)
+        {
+            this.AssociatedObject.Loaded -= AssociatedObject_Loaded;
+            this.AssociatedObject.Closed -= AssociatedObject_Closed;
+            this.ReleaseUSBMonitor();
+        }
+
+        private void ReleaseUSBMonitor()
+        {
+            MonitorUSB?.Dispose();
+            MonitorUSB = null;
+            (UsbManager as IDisposable)?.Dispose();
+            UsbManager = null;
+        }
+
         #region Prop
 
         private IDisposable MonitorUSB { get; set; }
+
+        private object UsbManager { get; set; }
 
         #endregion Prop
 
@@ -48,7 +74,9 @@ namespace Client.Modules.Components.LocalHelper
         {
             // 尝试自动检测USB指纹仪连接
 
+            this.ReleaseUSBMonitor();
             UsbMonitor.UsbMonitorManager usb = new UsbMonitor.UsbMonitorManager(this.AssociatedObject, true);
+            UsbManager = usb;
             MonitorUSB = Observable
                 .FromEventPattern<UsbEventDeviceInterfaceArgs>(usb, "UsbDeviceInterface")
                 .Where(a => (a.EventArgs.Action == UsbEventProgress.Inserted || a.EventArgs.Action == UsbEventProgress.Removed))
@@ -66,11 +94,19 @@ namespace Client.Modules.Components.LocalHelper
                      matchStr = "(?<=\\#VID_)(.*)(?=\\&)";
                      var match_VID = System.Text.RegularExpressions.Regex.Match(devicename, matchStr);
                      var _VID = match_VID.Value.Split('&').First().Split('#').First();
+                     if (string.IsNullOrEmpty(_VID))
+                     {
+                         return;
+                     }
                      _VID = Convert.ToInt32(_VID, 16).ToString();
 
                      matchStr = "(?<=\\&PID_)(.*)(?=\\#)";
                      var match_PID = System.Text.RegularExpressions.Regex.Match(devicename, matchStr);
                      var _PID = match_PID.Value.Split('#').First().Split('&').First();
+                     if (string.IsNullOrEmpty(_PID))
+                     {
+                         return;
+                     }
                      _PID = Convert.ToInt32(_PID, 16).ToString();
 
                      if (FingerHelper.Figure.VID == null || FingerHelper.Figure.PID == null)
