@@ -207,7 +207,7 @@ namespace Client.Modules.Components.ViewModels
             }
             else
             {
-                SourceLangCBModel = LangLists.FirstOrDefault(X => X.Tag.ToString() == source.LangCode);
+                SourceLangCBModel = LangLists.FirstOrDefault(X => X.Tag.ToString() == source.LangCode) ?? LangLists.FirstOrDefault();
             }
 
             if (IsOffVersion)
@@ -216,17 +216,17 @@ namespace Client.Modules.Components.ViewModels
             }
             else
             {
-                TargetLangCBModel = target == null ? LangLists2.FirstOrDefault() : LangLists2.FirstOrDefault(X => X.Tag.ToString() == target.LangCode);
+                TargetLangCBModel = target == null ? LangLists2.FirstOrDefault() : LangLists2.FirstOrDefault(X => X.Tag.ToString() == target.LangCode) ?? LangLists2.FirstOrDefault();
             }
 
             if (CacheService.Current.AddPairSourceCode != null)
             {
-                SourceLangCBModel = LangLists.FirstOrDefault(X => X.Tag.ToString() == CacheService.Current.AddPairSourceCode);
+                SourceLangCBModel = LangLists.FirstOrDefault(X => X.Tag.ToString() == CacheService.Current.AddPairSourceCode) ?? SourceLangCBModel;
 
             }
             if (CacheService.Current.AddPairTargetCode != null)
             {
-                TargetLangCBModel = LangLists2.FirstOrDefault(X => X.Tag.ToString() == CacheService.Current.AddPairTargetCode);
+                TargetLangCBModel = LangLists2.FirstOrDefault(X => X.Tag.ToString() == CacheService.Current.AddPairTargetCode) ?? TargetLangCBModel;
             }
         }
 
