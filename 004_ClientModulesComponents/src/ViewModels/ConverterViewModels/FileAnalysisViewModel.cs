@@ -536,10 +536,10 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
                         try
                         {
                             var FileInfo = new FileInfo(Y.FilePath);
-                            // Formatting and reparsing keeps the date only, with the time of day
+                            // Taking .Date keeps the date only, with the time of day
                             // set to midnight.
-                            CreationTime = DateTime.Parse(FileInfo.CreationTime.ToString("MM/dd/yyyy"));
-                            LastWriteTime = DateTime.Parse(FileInfo.LastWriteTime.ToString("MM/dd/yyyy"));
+                            CreationTime = FileInfo.CreationTime.Date;
+                            LastWriteTime = FileInfo.LastWriteTime.Date;
                         }
                         catch (Exception ex)
                         {
