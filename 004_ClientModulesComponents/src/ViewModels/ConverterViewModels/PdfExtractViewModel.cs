@@ -68,9 +68,9 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
         }
 
         /// <summary>
-        /// Reading this property has a side effect. Whenever a page is unselected, the getter
-        /// recomputes SelectedPageRange, so a binding that re-reads the checkbox also refreshes the
-        /// range text. An empty FileInfos reads as true.
+        /// Reading this property has a side effect. Whenever a page is selected or unselected, the
+        /// getter recomputes SelectedPageRange, so a binding that re-reads the checkbox also
+        /// refreshes the range text. An empty FileInfos reads as true.
         /// </summary>
         public bool IsAllPageChecked
         {
@@ -83,6 +83,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
                 }
                 else if (FileInfos.All(t => t.IsSelected == true))
                 {
+                    SelectedPageRange = GetSelectedPagesRange();
                     return true;
                 }
                 else
@@ -188,7 +189,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
         {
             if (e.Action == NotifyCollectionChangedAction.Remove)
             {
-                if (e.OldItems is IEnumerable<ConvertModel> tList)
+                if (e.OldItems?.OfType<ConvertModel>() is IEnumerable<ConvertModel> tList)
                 {
                     tList.ToList().ForEach(t => { t.PropertyChanged -= T_PropertyChanged; });
                 }
@@ -196,7 +197,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
 
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
-                if (e.NewItems is IEnumerable<ConvertModel> tList)
+                if (e.NewItems?.OfType<ConvertModel>() is IEnumerable<ConvertModel> tList)
                 {
                     tList.ToList().ForEach(t => { t.PropertyChanged += T_PropertyChanged; });
                 }
@@ -204,7 +205,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
 
             if (e.Action == NotifyCollectionChangedAction.Reset)
             {
-                if (e.OldItems is IEnumerable<ConvertModel> tList)
+                if (e.OldItems?.OfType<ConvertModel>() is IEnumerable<ConvertModel> tList)
                 {
                     tList.ToList().ForEach(t => { t.PropertyChanged -= T_PropertyChanged; });
                 }
