@@ -44,8 +44,8 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
         }
 
         /// <summary>
-        /// Held as text for the input box; it is parsed with int.Parse when page boundaries are
-        /// built and when parts are renamed, and an empty value disables HandleCommand.
+        /// Held as text for the input box; it is parsed once when Convert starts, and a value that
+        /// is not a positive whole number disables HandleCommand.
         /// </summary>
         private String _splitCount = "2";
         public String SplitCount
@@ -71,7 +71,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
                 },
                 canExecute: () =>
                 {
-                    return FileInfos != null && FileInfos.Count != 0 && !IsConverting && !string.IsNullOrEmpty(SplitCount);
+                    return FileInfos != null && FileInfos.Count != 0 && !IsConverting && int.TryParse(SplitCount, out var count) && count > 0;
                 }
             );
             set
@@ -156,6 +156,10 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
         /// </summary>
         public override async void Convert(List<PdfModel> fileInfoList)
         {
+            if (!int.TryParse(SplitCount, out var splitCount) || splitCount <= 0)
+            {
+                return;
+            }
             BeginConvert();
             for (var i = 0; i < fileInfoList.Count; i++)
             {
@@ -201,7 +205,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
                 // and 4, then 5 is appended and the 0 filtered out, giving [2, 4, 5]; with 4 pages
                 // it gives [2, 4], and a file with 0 pages gives an empty list.
                 var pageNumList = new List<int>();
-                for (var c = 0; c < file.Pages; c += int.Parse(SplitCount))
+                for (var c = 0; c < file.Pages; c += splitCount)
                 {
                     pageNumList.Add(c);
                 }
@@ -222,7 +226,7 @@ namespace Client.Modules.Components.ViewModels.ConverterViewModels
                     request.pageNumList, request.cb, request.token), "SplitPdfAsync",
                     () =>
                     {
-                        HandleTgtFiles(request.srcFullPath, request.tgtDir, int.Parse(SplitCount),
+                        HandleTgtFiles(request.srcFullPath, request.tgtDir, splitCount,
                         file.Pages, ref file);
                         Successed(file);
                     }, ex => isBreak = HandleException(ex, isBreak, file));
