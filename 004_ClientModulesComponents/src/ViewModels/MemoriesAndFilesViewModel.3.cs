@@ -158,7 +158,7 @@ namespace Client.Modules.Components.ViewModels
                         currentexportModel.CancelAction();
                     }
                     //当前处理任务之后的任务都取消
-                    var exceptcurrentselects = FileMenuLists.Where(x => x.IsSelected && x != currentexportModel);
+                    var exceptcurrentselects = FileMenuLists.Where(x => x.IsSelected);
                     if (exceptcurrentselects != null && exceptcurrentselects.Any())
                     {
                         var targetexports = exceptcurrentselects.ToList().Where(X => exceptcurrentselects.ToList().IndexOf(X) > exceptcurrentselects.ToList().IndexOf(currentexportModel));
