@@ -796,9 +796,9 @@ namespace Client.Modules.Components.ViewModels
                         MessageBase.Notify("InitNotifyName");
                         IsChangedProVersionFromAddMemory = false;
                         DomainCBModel2 = obj as MenuInfoVModel;
-                        // Single requires exactly one checked item in DomainModels2 at this point,
-                        // otherwise it throws.
-                        DomainModels2.Single(X => X.IsChecked).IsChecked = false;
+                        // Every checked item in DomainModels2 is unchecked here, and there may be
+                        // none.
+                        DomainModels2.Where(X => X.IsChecked).ToList().ForEach(X => X.IsChecked = false);
                         DomainCBModel2.IsChecked = true;
                         await UpdateDomainTypeLocal(DomainCBModel2.Tag.ToString(), DomainCBModel2.ID);
                         await InitDomainModel();
