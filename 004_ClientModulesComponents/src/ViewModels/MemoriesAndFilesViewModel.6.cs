@@ -37,7 +37,7 @@ namespace Client.Modules.Components.ViewModels
 
             var menus = await this.ExecuteRequestAsync(ClientManager.Proxy.GetMemoryLibsAsync(), usingPointLoad: true);
 
-            this.LogResult("获取记忆库目录列表 GetMemoryLibsAsync", string.Join(",", menus.Select(T => (T.Id + "+" + T.Name))));
+            this.LogResult("获取记忆库目录列表 GetMemoryLibsAsync", menus == null ? "" : string.Join(",", menus.Select(T => (T.Id + "+" + T.Name))));
 
             //系统没有数据
             if (menus == null || !menus.Any())
