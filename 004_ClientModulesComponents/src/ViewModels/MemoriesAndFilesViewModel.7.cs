@@ -140,8 +140,9 @@ namespace Client.Modules.Components.ViewModels
                                               this.MemoryItemsPage.TotalCount / this.MemoryItemsPage.Size : this.MemoryItemsPage.TotalCount / this.MemoryItemsPage.Size + 1;
             this.MemoryItemsPage.Index = result.TotalCount == 0 ? 0 : request.pageIndex + 1;
 
-            if (!result.Result.Any() && result.TotalCount != 0)
+            if (!result.Result.Any() && result.TotalCount != 0 && request.pageIndex + 1 > this.MemoryItemsPage.TotalPages)
             {
+                this.MemoryItemsPage.Index = this.MemoryItemsPage.TotalPages;
                 await this.GetMemoryItems(memoryId);
                 return;
             }
