@@ -165,9 +165,11 @@ namespace Client.Modules.Components.ViewModels
                 catch { }
             });
 
-            allLangs.FirstOrDefault(T => T.LangCode == sourceLang.LangCode).IsSourceLang = true;
+            var sourceItem = sourceLang == null ? null : allLangs.FirstOrDefault(T => T.LangCode == sourceLang.LangCode);
+            if (sourceItem != null) sourceItem.IsSourceLang = true;
 
-            allLangs.FirstOrDefault(T => T.LangCode == targetLang.LangCode).IsTargetLang = true;
+            var targetItem = targetLang == null ? null : allLangs.FirstOrDefault(T => T.LangCode == targetLang.LangCode);
+            if (targetItem != null) targetItem.IsTargetLang = true;
 
             FlagLists = new ObservableCollection<FlagInfoVModel>(LocalClientService.FlagInfo4Lang(allLangs, (str) => str.ToLangString(ToLangType.Flag)).Select(t => FlagInfoMapper.MapEntityToVModel(t)));
 
