@@ -317,7 +317,8 @@ namespace Client.Modules.Components.ViewModels
                 {
                     if (NotifyAction != null)
                         NotifyAction(this);
-                    this.CustomPath = value;
+                    if (OutputDirType != null && OutputDirType.OutputDirType == Client.Modules.Components.Enums.OutputDirType.UserSelect)
+                        this.CustomPath = value;
                 }
                 RaisePropertyChanged("OutputPath");
             }
@@ -504,8 +505,12 @@ namespace Client.Modules.Components.ViewModels
 
             IsDetectSource = TranslateModel.IsDetectSource;
             GetDoubleLangs();
-            DoubleLangItem = DoubleLangItems.Single(x => x.DoubleLangEnum.ToString() == DoubleLangStringConverter(TranslateModel.DoubleLangType));
-            DoubleLangItem.IsChecked = true;
+            var doubleLangItem = DoubleLangItems.FirstOrDefault(x => x.DoubleLangEnum.ToString() == DoubleLangStringConverter(TranslateModel.DoubleLangType));
+            if (doubleLangItem != null)
+            {
+                DoubleLangItem = doubleLangItem;
+                DoubleLangItem.IsChecked = true;
+            }
 
             GetOutputs();
             OutputDirType = OutputDirTypes.First(x => x.OutputDirType == TranslateModel.OutputDirType);
@@ -682,7 +687,7 @@ namespace Client.Modules.Components.ViewModels
             }
             else
             {
-                TargetLang = Langs1.SkipWhile(X => X.LangCode != sourcecode).First();
+                TargetLang = Langs1.FirstOrDefault(X => X.LangCode != SourceLang.LangCode) ?? Langs1.First();
             }
         }
         private async Task GetLangs()
