@@ -639,7 +639,8 @@ namespace Client.Modules.Components.ViewModels
                 fileTranslateMode = Client.Modules.Components.LocalHelper.LocalHelper.FileTranslateMode.Basic.ToString();
             }
 
-            this.FileTranslateMode = fileTranslateMode.ToEnum<FileTranslateMode>();
+            _FileTranslateMode = fileTranslateMode.ToEnum<FileTranslateMode>();
+            RaisePropertyChanged("FileTranslateMode");
 
             IsProVersion = CacheService.Current.DomainType == "Pro";
 
@@ -658,7 +659,7 @@ namespace Client.Modules.Components.ViewModels
             if (s!=null)
             {
                 IsAutoRunWithSystem = bool.Parse(s);
-                var path = System.IO.Path.Combine(Environment.CurrentDirectory  ,CacheService.Current.ProjectName + ".exe");
+                var path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CacheService.Current.ProjectName + ".exe");
                 if (!LocalClientService.HasAutoRunInk(path) && IsAutoRunWithSystem)
                 {
                     IsAutoRunWithSystem = false;
@@ -706,13 +707,14 @@ namespace Client.Modules.Components.ViewModels
             await Task.Run(async () =>
             {
                 var LocalClientService = new WcfService.LocalClientService();
-                Themes = new ObservableCollection<StyleToColorVModel>(LocalClientService.GetCurrentThemeColors(CacheService.Current.User.UserName.ToLower(), CacheService.Current.DomainType));
+                var themes = new ObservableCollection<StyleToColorVModel>(LocalClientService.GetCurrentThemeColors(CacheService.Current.User.UserName.ToLower(), CacheService.Current.DomainType));
 
                 //移除样板间主题
-                if (Themes.Any(X => X.StyleName == "Sketch"))
+                if (themes.Any(X => X.StyleName == "Sketch"))
                 {
-                    Themes.Remove(Themes.Single(X => X.StyleName == "Sketch"));
+                    themes.Remove(themes.Single(X => X.StyleName == "Sketch"));
                 }
+                Themes = themes;
 
                 Themes.FirstOrDefault().IsChecked = true;
 
@@ -791,7 +793,7 @@ namespace Client.Modules.Components.ViewModels
                 if (oraa != IsAutoRunWithSystem)
                 {
                     var kay = CacheService.Current.ProjectName + "AutoRun";
-                    var value = System.IO.Path.Combine(Environment.CurrentDirectory ,CacheService.Current.ProjectName + ".exe");
+                    var value = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CacheService.Current.ProjectName + ".exe");
                     var t = LocalClientService.SetAutoRun(kay, value, IsAutoRunWithSystem);
                     if (t)
                     {
@@ -1142,7 +1144,10 @@ namespace Client.Modules.Components.ViewModels
 
             CancelCommand = new RelayCommand(() =>
             {
-                ResetColorCommand.Execute(null);
+                if (TmpBrushModels != null)
+                {
+                    ResetAllColorCommand.Execute(null);
+                }
 
                 this._notification.CallBackItems = null;
                 this._notification.Confirmed = false;
@@ -1204,14 +1209,14 @@ namespace Client.Modules.Components.ViewModels
                 var model = obj as StyleToColorVModel;
                 var colorName = model.StyleName;
                 CustomColorName = colorName ?? "";
-                if (UserConfiguration.ColorName != colorName)
+                if (UserConfiguration.ThemeName != colorName)
                 {
                     MessageBase.NotifyCallBack("SetTheme",  async () =>
                     {
                         GetThemeStyles();
                         InitBrushes();
 
-                        UserConfiguration.ColorName = colorName;
+                        UserConfiguration.ThemeName = colorName;
                         MessageBase.NotifyObject("UpdateUserConfigrations", UserConfiguration);
                     }, colorName);
                 }
