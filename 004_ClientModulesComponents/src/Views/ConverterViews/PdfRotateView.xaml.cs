@@ -20,6 +20,18 @@ namespace Client.Modules.Components.Views.ConverterViews
             InitializeComponent();
             this.DataContext = new PdfRotateViewModel();
             this.Loaded += View_Loaded;
+            this.Unloaded += View_Unloaded;
+        }
+
+        private Window _hostWindow;
+
+        private void View_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (_hostWindow != null)
+            {
+                _hostWindow.Closing -= View_Closing;
+                _hostWindow = null;
+            }
         }
 
         /// <summary>
@@ -29,6 +41,10 @@ namespace Client.Modules.Components.Views.ConverterViews
         void View_Loaded(object sender, RoutedEventArgs e)
         {
             var window = System.Windows.Window.GetWindow(this);
+            if (_hostWindow != null)
+                _hostWindow.Closing -= View_Closing;
+            _hostWindow = window;
+            window.Closing -= View_Closing;
             window.Closing += View_Closing;
         }
 
