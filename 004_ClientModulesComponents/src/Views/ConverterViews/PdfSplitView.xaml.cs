@@ -19,7 +19,10 @@ namespace Client.Modules.Components.Views.ConverterViews
             InitializeComponent();
             this.DataContext = new PdfSplitViewModel();
             this.Loaded += View_Loaded;
+            this.Unloaded += View_Unloaded;
         }
+
+        private Window hostWindow;
 
         /// <summary>
         /// Window.GetWindow finds the host only after the control has joined a window's visual
@@ -29,6 +32,16 @@ namespace Client.Modules.Components.Views.ConverterViews
         {
             var window = System.Windows.Window.GetWindow(this);
             window.Closing += View_Closing;
+            hostWindow = window;
+        }
+
+        void View_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (hostWindow != null)
+            {
+                hostWindow.Closing -= View_Closing;
+                hostWindow = null;
+            }
         }
 
         void View_Closing(object sender, CancelEventArgs e)
