@@ -14,17 +14,28 @@ namespace Client.Modules.Components.Views.ConverterViews
     /// </summary>
     public partial class WordCombinedView : UserControl
     {
+        private Window hostWindow;
+
         public WordCombinedView()
         {
             InitializeComponent();
             this.DataContext = new WordCombinedViewModel();
             this.Loaded += View_Loaded;
+            this.Unloaded += View_Unloaded;
         }
 
         void View_Loaded(object sender, RoutedEventArgs e)
         {
             var window = System.Windows.Window.GetWindow(this);
             window.Closing += View_Closing;
+            hostWindow = window;
+        }
+
+        void View_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (hostWindow != null)
+                hostWindow.Closing -= View_Closing;
+            hostWindow = null;
         }
 
         void View_Closing(object sender, CancelEventArgs e)
