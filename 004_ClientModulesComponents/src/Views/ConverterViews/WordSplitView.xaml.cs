@@ -21,12 +21,25 @@ namespace Client.Modules.Components.Views.ConverterViews
             // XAML bindings resolve against it.
             this.DataContext = new WordSplitViewModel();
             this.Loaded += View_Loaded;
+            this.Unloaded += View_Unloaded;
         }
+
+        Window _hostWindow;
 
         void View_Loaded(object sender, RoutedEventArgs e)
         {
             var window = System.Windows.Window.GetWindow(this);
+            if (_hostWindow != null)
+                _hostWindow.Closing -= View_Closing;
+            _hostWindow = window;
             window.Closing += View_Closing;
+        }
+
+        void View_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (_hostWindow != null)
+                _hostWindow.Closing -= View_Closing;
+            _hostWindow = null;
         }
 
         void View_Closing(object sender, CancelEventArgs e)
