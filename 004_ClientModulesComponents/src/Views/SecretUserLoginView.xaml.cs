@@ -62,6 +62,8 @@ namespace Client.Modules.Components.Views
 
         private void SecretUserLoginView_Unloaded(object sender, RoutedEventArgs e)
         {
+            MonitorUSB?.Dispose();
+            MonitorUSB = null;
         }
 
         /// <summary>
@@ -73,6 +75,10 @@ namespace Client.Modules.Components.Views
         {
             if (CacheService.Current.IsOffVersion)
             {
+                if (CacheService.Current.OffType == OffType.MC_OnPrimise && MonitorUSB == null)
+                {
+                    InitUSBMonitor();
+                }
                 if (CacheService.Current.OffType == OffType.MC_OnPrimise && !CacheService.Current.IsFingerLoginFailed)
                 {
                     IsFigureLogin = true;
@@ -93,15 +99,15 @@ namespace Client.Modules.Components.Views
 
         /// <summary>
         /// Restarts the loading animation: if it is already running, it is switched off and given
-        /// time to wind down first. The cast applies before the multiply, so only whole seconds of
-        /// During count; for example, 1.5 waits 1000 ms and any value under 1 waits 0.
+        /// time to wind down first. During is converted to milliseconds before the cast, so
+        /// fractional seconds count; for example, 1.5 waits 1500 ms.
         /// </summary>
         private async void Button_Click(object sender, RoutedEventArgs e)
         {
             if (drawpath.IsLoading)
             {
                 drawpath.IsLoading = false;
-                await Task.Delay((int)drawpath.During * 1000);
+                await Task.Delay((int)(drawpath.During * 1000));
             }
             drawpath.IsLoading = true;
         }
@@ -156,10 +162,10 @@ namespace Client.Modules.Components.Views
                     {
                         match_vid = @"(?<=\#VID_)(.*)(?=\&)";
                         var VID = Regex.Match(DeviceName, match_vid).Value.Split('&').First().Split('#').First();
-                        VID = Convert.ToInt32(VID, 16).ToString();
+                        VID = string.IsNullOrEmpty(VID) ? VID : Convert.ToInt32(VID, 16).ToString();
                         match_vid = @"(?<=\&PID_)(.*)(?=\#)";
                         var PID = Regex.Match(DeviceName, match_vid).Value.Split('#').First().Split('&').First();
-                        PID = Convert.ToInt32(PID, 16).ToString();
+                        PID = string.IsNullOrEmpty(PID) ? PID : Convert.ToInt32(PID, 16).ToString();
 
                         // Any USB arrival restarts collection, not just one matching the helper's
                         // VID and PID. The check after it relies on enum order: statuses ordered
