@@ -188,8 +188,8 @@ namespace Client.Base.STSHelper
         {
             // Works in two passes. It first collects the keys of matching rows from a copy of the
             // table, then deletes those keys, so the table is never changed while it is being
-            // enumerated. The predicate is called directly for every row, and one Commit covers
-            // all the deletions.
+            // enumerated. A given predicate is called for every row, a null one matches every
+            // row, and one Commit covers all the deletions.
             lock (objlock)
             {
                 using (IStorageEngine engine = STSdb.FromFile(DataBase, false))
@@ -200,7 +200,7 @@ namespace Client.Base.STSHelper
 
                     foreach (var item in xtable.ToList())
                     {
-                        if (predicate(item.Key, item.Value))
+                        if (predicate == null || predicate(item.Key, item.Value))
                         {
                             xlist.Add(item.Key);
                         }
@@ -308,6 +308,7 @@ namespace Client.Base.STSHelper
                 using (IStorageEngine engine = STSdb.FromFile(DataBase, false))
                 {
                     engine.OpenXTable<TKey, TRecord>(TableName).Clear();
+                    engine.Commit();
                     return true;
                 }
             }
@@ -722,11 +723,9 @@ namespace Client.Base.STSHelper
                 {
                     var list = new List<TRecord>();
                     var table = engine.OpenXTable<TKey, TRecord>(tableName);
-                    // The predicate only finds the keys of the first and last matching rows in two
-                    // separate copies of the table. Forward then walks from the first key using
-                    // the bounds and flags given, and rows inside that walk are not tested against
-                    // the predicate again. Those rows are sorted by OrderBy before paging.
-                    foreach (var item in table.Forward(table.ToList().FirstOrDefault(T => predicate(T.Key, T.Value)).Key, true, table.ToList().LastOrDefault(T => predicate(T.Key, T.Value)).Key, false).OrderBy(T => OrderBy(T.Value)).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList())
+                    // Only rows matching the predicate are kept, and those rows are sorted by
+                    // OrderBy before paging.
+                    foreach (var item in table.Where(T => predicate(T.Key, T.Value)).OrderBy(T => OrderBy(T.Value)).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList())
                     {
                         list.Add(item.Value);
                     }
@@ -803,19 +802,22 @@ namespace Client.Base.STSHelper
             }
         }
         /// <summary>
-        /// Deletes one key from DataBase and commits, without taking objlock.
+        /// Deletes one key from DataBase and commits, under objlock.
         /// </summary>
         public static bool DeleteRow<TKey, TRecord>(string tableName, TKey item)
 
         {
-            using (IStorageEngine engine = STSdb.FromFile(DataBase, false))
+            lock (objlock)
             {
-                var table = engine.OpenXTable<TKey, TRecord>(tableName);
+                using (IStorageEngine engine = STSdb.FromFile(DataBase, false))
+                {
+                    var table = engine.OpenXTable<TKey, TRecord>(tableName);
 
-                table.Delete(item);
-                engine.Commit();
-                return true;
+                    table.Delete(item);
+                    engine.Commit();
+                    return true;
 
+                }
             }
         }
 
