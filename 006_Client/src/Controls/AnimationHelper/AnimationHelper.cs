@@ -102,7 +102,7 @@ namespace Client.Controls.AnimationHelper
         public TranslateTransform BuildTranslateTransform(UIElement element)
         {
 
-            if (element.RenderTransform == null)
+            if (element.RenderTransform == null || element.RenderTransform == Transform.Identity)
             {
                 element.RenderTransform = new TranslateTransform();
                 return element.RenderTransform as TranslateTransform;
@@ -120,7 +120,7 @@ namespace Client.Controls.AnimationHelper
                 return value;
             }
 
-            return null;
+            return element.RenderTransform as TranslateTransform;
         }
 
 
@@ -442,20 +442,20 @@ namespace Client.Controls.AnimationHelper
                 path.Data = geometry;
                 return geometry;
             }
-            var result0 = GetPerpendicularPoints(k0, b0, sourceElement.Width / 2, point0);
-            var result1 = GetPerpendicularPoints(k1, b1, targetElement.Width / 2, point1);
+            var result0 = GetPerpendicularPoints(k0, b0, sourceElement.ActualWidth / 2, point0);
+            var result1 = GetPerpendicularPoints(k1, b1, targetElement.ActualWidth / 2, point1);
 
             point0 = new Point((result0.Item1.X + result0.Item2.X) / 2, (result0.Item1.Y + result0.Item2.Y) / 2);
             point1 = new Point((result1.Item1.X + result1.Item2.X) / 2, (result1.Item1.Y + result1.Item2.Y) / 2);
             Point points0 = new Point()
             {
-                X = point0.X - sourceElement.Width / 2,
-                Y = point0.Y - sourceElement.Height / 2
+                X = point0.X - sourceElement.ActualWidth / 2,
+                Y = point0.Y - sourceElement.ActualHeight / 2
             };
             Point points1 = new Point()
             {
-                X = point1.X - sourceElement.Width / 2,
-                Y = point1.Y - sourceElement.Height / 2
+                X = point1.X - sourceElement.ActualWidth / 2,
+                Y = point1.Y - sourceElement.ActualHeight / 2
             };
             var startPt = points0;
             var endPt = points1;
