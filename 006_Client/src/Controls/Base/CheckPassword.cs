@@ -13,7 +13,7 @@ namespace Client.Controls.Base
                 !string.IsNullOrEmpty(instance.OldPass))
                 return new ValidationResult(LangHelper.Language.StringCode_OldAndNewPasswordIsSame, new[] { ValidateName });
 
-            if (!Regex.IsMatch(instance.OldPass, "^(?=.*\\d)(?=.*[a-zA-Z])[~!@#$%^&*()_+=?<>a-zA-Z0-9]{6,16}$"))
+            if (!Regex.IsMatch((string)instance.OldPass ?? string.Empty, "^(?=.*\\d)(?=.*[a-zA-Z])[~!@#$%^&*()_+=?<>a-zA-Z0-9]{6,16}$"))
             {
                 var mss = string.Format(LangHelper.Language.StringCode_CheckPasswordRule, "~!@#$%^&*()_+=?<>");
                 return new ValidationResult(mss, new[] { ValidateName });
