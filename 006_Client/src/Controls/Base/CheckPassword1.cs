@@ -28,7 +28,7 @@ namespace Client.Controls.Base
         {
             // 先校验两次输入的新密码是否一致
             dynamic info = validationContext.ObjectInstance;
-            if (info.EnsureNewPass != value.ToString())
+            if (info.EnsureNewPass != value?.ToString())
             {
                 return new ValidationResult(Language.StringCode_OldAndNewPasswordNotSame, new List<string> { ValidateName });
             }
