@@ -122,7 +122,7 @@ namespace Client.Controls.Base
                 }
                 CombinedLastedDisposed = CombinedLasted.ObserveOn(SynchronizationContext.Current).Subscribe(token =>
                 {
-                    if (observableWithTimeout == null)
+                    if (observableWithTimeout == null && LockHelper.LockInfo.LockTimeinMinutes > 0.00d)
                     {
                         observableWithTimeout = CombinedLasted.Timeout(TimeSpan.FromMinutes(LockHelper.LockInfo.LockTimeinMinutes))
                            .ObserveOn(SynchronizationContext.Current)
