@@ -45,7 +45,7 @@ namespace Client.Controls.Behaviors
                     // behavior type. Otherwise nothing is resized.
                     if (e.NewValue != null)
                     {
-                        if (sender is AdjustMenuWHBehavior Behavior)
+                        if (sender is AdjustMenuWHBehavior Behavior && Behavior.AssociatedObject != null)
                         {
                             // A callback runs only when the value actually changes, so setting the
                             // same flag twice resizes once.
