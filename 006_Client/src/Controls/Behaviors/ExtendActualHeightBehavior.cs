@@ -2,8 +2,8 @@
  * Animates the attached element's Height between 0 and a remembered natural height over 0.3
  * seconds when IsShow changes. TmpValue holds the largest desired height seen: it is set on Loaded
  * and only raised by later SizeChanged events. When an animation completes, the local Height is
- * reset to NaN. Loaded applies IsDefaultShow with a forced flip so one animation always runs. It
- * then subscribes to SizeChanged.
+ * reset to NaN after an expand, or 0 after a collapse. Loaded applies IsDefaultShow with a forced
+ * flip so one animation always runs. It then subscribes to SizeChanged.
  */
 using System;
 using System.Windows;
@@ -121,10 +121,11 @@ namespace Client.Controls.Behaviors
                             completed = new EventHandler((sender, e1) =>
                             {
                                 sb.Completed -= completed;
-                                // NaN means Auto for the local Height. Because the storyboard
-                                // keeps its default HoldEnd fill, its animated end value still
-                                // takes precedence over this local value.
-                                Behavior.AssociatedObject.Height = Double.NaN;
+                                // NaN means Auto for the local Height. The held animation is
+                                // removed first so this local value takes effect; a collapse
+                                // keeps the local Height at 0.
+                                Behavior.AssociatedObject.BeginAnimation(FrameworkElement.HeightProperty, null);
+                                Behavior.AssociatedObject.Height = Val ? Double.NaN : 0.0;
                             });
                             sb.Completed += completed;
                             sb.Begin(Behavior.AssociatedObject);
