@@ -42,12 +42,17 @@ namespace Client.Controls.Behaviors
                 // With the defaults, typing "0" becomes "1" and "100001" becomes "100000".
                 // Assigning Text raises TextChanged again, and that second pass finds the value in
                 // range and stops.
-                if (int.Parse(this.AssociatedObject.Text) <this.MinValue)
+                if (!int.TryParse(this.AssociatedObject.Text, out int value))
+                {
+                    return;
+                }
+
+                if (value <this.MinValue)
                 {
                     this.AssociatedObject.Text = this.MinValue.ToString();
                 }
 
-                if (int.Parse(this.AssociatedObject.Text) > this.MaxValue)
+                if (value > this.MaxValue)
                 {
                     this.AssociatedObject.Text = this.MaxValue.ToString();
                 }
