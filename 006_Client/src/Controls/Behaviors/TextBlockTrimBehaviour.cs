@@ -79,6 +79,7 @@ namespace Client.Controls.Behaviors
             base.OnDetaching();
 
             this.AssociatedObject.Loaded -= AssociatedObject_Loaded;
+            this.AssociatedObject.SizeChanged -= AssociatedObject_SizeChanged;
         }
     }
 }
