@@ -68,8 +68,8 @@ namespace Client.Controls.Controls
                 }
             }));
         /// <summary>
-        /// This is the height kept outside ExpandSite on host resizes. Only Element_SizeChanged
-        /// reads it, while IsExpandedChanged subtracts 108 directly.
+        /// This is the height kept outside ExpandSite on host resizes. Both Element_SizeChanged
+        /// and IsExpandedChanged subtract it from the host height.
         /// </summary>
         private double ExtendHeight = 108;
         private void Element_SizeChanged(object sender, SizeChangedEventArgs e)
@@ -161,8 +161,8 @@ namespace Client.Controls.Controls
                 // the event waits for the storyboard's Completed.
                 if (CacheService.Current.IsZero)
                 {
-                    // For example, a host ActualHeight of 400 gives ExpandSite a height of 292.
-                    expander.ExpandSite.Height = expander.Element.ActualHeight - 108;
+                    // For example, a host ActualHeight of 400 with ExtendHeight 108 gives ExpandSite a height of 292.
+                    expander.ExpandSite.Height = expander.Element.ActualHeight - expander.ExtendHeight;
                     // IsExpanded already holds the new value inside the callback, so this raises
                     // ExpandedEvent, and the matching line in the collapse branch raises
                     // CollapsedEvent.
@@ -171,7 +171,7 @@ namespace Client.Controls.Controls
                 }
                 else
                 {
-                    expander.ExpandSite.Height = expander.Element.ActualHeight - 108;
+                    expander.ExpandSite.Height = expander.Element.ActualHeight - expander.ExtendHeight;
                     sb = ExpandScaleStoryboard(expander.ExpandSite, 1);
                 }
                 
