@@ -23,6 +23,7 @@ namespace Client.Wpf.Shell
 
         public CheckUpdate(bool _IsShowSkip)
         {
+            InitializeComponent();
             this.IsShowSkip = _IsShowSkip;
         }
 
