@@ -81,7 +81,7 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void LocalEventsWindowOpensOnItsFirstPage()
+        public async Task LocalEventsWindowOpensOnItsFirstPage()
         {
             LanguageManager.SetLanguage("en-US", AppType.BasedTelbezo, new LangUnit2());
             var service = new LocalClientService();
@@ -94,6 +94,13 @@ namespace Client.Tests
             Assert.Equal(events.PageSize.Key, events.MainLists.Count);
             Assert.Equal(1, events.ItemsPage.Index);
             Assert.Equal(2, events.ItemsPage.TotalPages);
+
+            // ticked translated records go, and the page shown after is counted without them
+            var ticked = events.MainLists.Take(2).ToList();
+            ticked.ForEach(T => T.IsChecked = true);
+            events.DeleteItemsCommand.Execute(null);
+            await MemoryTests.Until(() => events.ItemsPage.TotalCount == 10);
+            Assert.DoesNotContain(events.MainLists, T => ticked.Any(D => D.Index == T.Index));
         }
 
         [Fact]

@@ -73,7 +73,7 @@ namespace Client.Tests
         }
 
         /// <summary>Waits for the work a command started in the background.</summary>
-        static async Task Until(Func<bool> done)
+        internal static async Task Until(Func<bool> done)
         {
             for (var i = 0; i < 200 && !done(); i++)
                 await Task.Delay(50);
@@ -158,6 +158,17 @@ namespace Client.Tests
             vm.MemoryItemsSearchText = null;
             vm.QueryMemoryItemsCommand.Execute("First");
             await Until(() => vm.MemoryItemsPage.TotalCount == 2);
+
+            // deleting the only row of the last page shows the page before it
+            vm.MemoryItemsPage.Size = 1;
+            vm.QueryMemoryItemsCommand.Execute("First");
+            await Until(() => vm.MemoryItemsPage.TotalPages == 2);
+            vm.QueryMemoryItemsCommand.Execute("Last");
+            await Until(() => vm.MemoryItemsPage.Index == 2 && vm.MainListsMemory.Single().Source == "source 2");
+            vm.DeleteMemoryItemsCommand.Execute(vm.MainListsMemory.Single());
+            await Until(() => vm.MemoryItemsPage.TotalCount == 1 && vm.MainListsMemory.Count == 1);
+            Assert.Equal(1, vm.MemoryItemsPage.Index);
+            Assert.Equal("source 3", vm.MainListsMemory.Single().Source);
         }
 
         [Fact]
