@@ -158,10 +158,10 @@ namespace Client.Modules.Components.ViewModels
                         currentexportModel.CancelAction();
                     }
                     //当前处理任务之后的任务都取消
-                    var exceptcurrentselects = FileMenuLists.Where(x => x.IsSelected);
-                    if (exceptcurrentselects != null && exceptcurrentselects.Any())
+                    var selectedFiles = FileMenuLists.Where(x => x.IsSelected);
+                    if (selectedFiles != null && selectedFiles.Any())
                     {
-                        var targetexports = exceptcurrentselects.ToList().Where(X => exceptcurrentselects.ToList().IndexOf(X) > exceptcurrentselects.ToList().IndexOf(currentexportModel));
+                        var targetexports = selectedFiles.ToList().Where(X => selectedFiles.ToList().IndexOf(X) > selectedFiles.ToList().IndexOf(currentexportModel));
                         if (targetexports != null && targetexports.Any())
                         {
                             targetexports.ToList().ForEach(X => X.IsCanceledExport = true);

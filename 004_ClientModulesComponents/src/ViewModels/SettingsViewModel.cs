@@ -1207,18 +1207,18 @@ namespace Client.Modules.Components.ViewModels
             ChangeThemeCommand = new RelayCommand((obj) =>
             {
                 var model = obj as StyleToColorVModel;
-                var colorName = model.StyleName;
-                CustomColorName = colorName ?? "";
-                if (UserConfiguration.ThemeName != colorName)
+                var themeName = model.StyleName;
+                CustomColorName = themeName ?? "";
+                if (UserConfiguration.ThemeName != themeName)
                 {
                     MessageBase.NotifyCallBack("SetTheme",  async () =>
                     {
                         GetThemeStyles();
                         InitBrushes();
 
-                        UserConfiguration.ThemeName = colorName;
+                        UserConfiguration.ThemeName = themeName;
                         MessageBase.NotifyObject("UpdateUserConfigrations", UserConfiguration);
-                    }, colorName);
+                    }, themeName);
                 }
             });
 
