@@ -21,18 +21,16 @@ namespace Client.Modules.LoginV2.ViewModels
             {
                 await InitContextMenu(PaletteManager.IsDisConnected);
             }
+            if (CacheService.Current.ViewProcess == CurrentViewProcess.Loginned)
             {
-                if (CacheService.Current.ViewProcess == CurrentViewProcess.Loginned)
+                await SetNotifyMenus(true, PaletteManager.IsDisConnected);
+            }
+            else
+            {
+                await SetNotifyMenus(false, PaletteManager.IsDisConnected);
+                if (PaletteManager.IsDisConnected)
                 {
-                    await SetNotifyMenus(true, PaletteManager.IsDisConnected);
-                }
-                else
-                {
-                    await SetNotifyMenus(false, PaletteManager.IsDisConnected);
-                    if (PaletteManager.IsDisConnected)
-                    {
-                        this.IsClientConnecting = true;
-                    }
+                    this.IsClientConnecting = true;
                 }
             }
         }
