@@ -170,11 +170,7 @@ namespace Client.Modules.LoginV2.Views
                         storyKO1.Begin();
                         break;
                     }
-                // EN plays nothing, so the logo stays as its markup or an earlier call left it.
-                // Only values other than ZH, KO and EN reach the default branch, which plays the
-                // ToEN pair.
                 case UILogoType.EN:
-                    break;
                 default:
                     {
                         Storyboard storyEN = logo.Resources["ToEN"] as Storyboard;
