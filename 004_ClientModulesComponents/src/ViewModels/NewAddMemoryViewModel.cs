@@ -144,7 +144,7 @@ namespace Client.Modules.Components.ViewModels
             var domains = await this.ExecuteRequestAsync(ClientManager.Proxy.GetDomainsAsync(), "GetDomainsAsync", null, true, true);
             // Projects each domain and its children into anonymous objects, whose ToString lists
             // their fields, only to build the log line below.
-            var domainInfos = domains.Select(X => new
+            var domainInfos = domains?.Select(X => new
             {
                 Domain = new
                 {
@@ -154,7 +154,7 @@ namespace Client.Modules.Components.ViewModels
                     Domains = X.Domains == null ? "" : string.Join(",", X.Domains.Select(Y => new { Y.Id, Y.Depth, Y.Content }))
                 }
             }).ToList();
-            LogResult("GetDomainsAsync" + string.Join("\r\n", domainInfos.Select(X => X.ToString())));
+            LogResult("GetDomainsAsync" + string.Join("\r\n", domainInfos?.Select(X => X.ToString()) ?? Enumerable.Empty<string>()));
             if (domains == null || !domains.Any())
             {
                 LogResult("GetDomainsAsync", "Failed!");
