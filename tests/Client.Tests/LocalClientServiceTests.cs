@@ -101,6 +101,12 @@ namespace Client.Tests
             events.DeleteItemsCommand.Execute(null);
             await MemoryTests.Until(() => events.ItemsPage.TotalCount == 10);
             Assert.DoesNotContain(events.MainLists, T => ticked.Any(D => D.Index == T.Index));
+
+            // the Word filter keeps the .docx records
+            events.FileTypeModels.First().IsChecked = false;
+            events.FileTypeModels.Single(T => T.FileType == Core.Model.FileType.Word.ToString()).IsChecked = true;
+            events.QueryItemsCommand.Execute(nameof(events.ItemsPage.First));
+            Assert.Equal(10, events.ItemsPage.TotalCount);
         }
 
         [Fact]

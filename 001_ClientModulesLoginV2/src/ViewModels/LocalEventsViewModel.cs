@@ -404,10 +404,10 @@ namespace Client.Modules.LoginV2.ViewModels {
                         bool F4 = false;
                         bool F5 = false;
                         if (T1.FileType != null) {
-                            F4 = translatedFileInfoVModel.Source == "On Server" ? false : T1.FileType.ToString().ToLower().IndexOf(Path.GetExtension(translatedFileInfoVModel.Source).ToLower().TrimStart('.')) != -1 ? true : false;
+                            F4 = translatedFileInfoVModel.Source == "On Server" ? false : string.Equals(FilesTranslateViewModel.GetFileType(Path.GetExtension(translatedFileInfoVModel.Source)).ToString(), T1.FileType, StringComparison.OrdinalIgnoreCase);
                         }
                         if (T2.FileType != null) {
-                            F5 = string.IsNullOrEmpty(Path.GetExtension(translatedFileInfoVModel.Target ?? "").TrimStart('.')) ? false : T2.FileType.ToString().ToLower().IndexOf(translatedFileInfoVModel.Target.LastIndexOf('.') != -1 ? Path.GetExtension(translatedFileInfoVModel.Target).ToLower().TrimStart('.') : "") != -1 ? true : false;
+                            F5 = string.IsNullOrEmpty(Path.GetExtension(translatedFileInfoVModel.Target ?? "").TrimStart('.')) ? false : string.Equals(FilesTranslateViewModel.GetFileType(Path.GetExtension(translatedFileInfoVModel.Target)).ToString(), T2.FileType, StringComparison.OrdinalIgnoreCase);
                         }
                         if (T1.FileType != null) {
                             if (T1.FileType == FileType.图片.ToString()) {
@@ -454,10 +454,10 @@ namespace Client.Modules.LoginV2.ViewModels {
                         bool F4 = false;
                         bool F5 = false;
                         if (T1.FileType != null) {
-                            F4 = translatedFileInfoVModel.Source == "On Server" ? false : T1.FileType.ToString().ToLower().IndexOf(Path.GetExtension(translatedFileInfoVModel.Source).ToLower().TrimStart('.')) != -1 ? true : false;
+                            F4 = translatedFileInfoVModel.Source == "On Server" ? false : string.Equals(FilesTranslateViewModel.GetFileType(Path.GetExtension(translatedFileInfoVModel.Source)).ToString(), T1.FileType, StringComparison.OrdinalIgnoreCase);
                         }
                         if (T2.FileType != null) {
-                            F5 = string.IsNullOrEmpty(Path.GetExtension(translatedFileInfoVModel.Target ?? "").TrimStart('.')) ? false : T2.FileType.ToString().ToLower().IndexOf(translatedFileInfoVModel.Target.LastIndexOf('.') != -1 ? Path.GetExtension(translatedFileInfoVModel.Target).ToLower().TrimStart('.') : "") != -1 ? true : false;
+                            F5 = string.IsNullOrEmpty(Path.GetExtension(translatedFileInfoVModel.Target ?? "").TrimStart('.')) ? false : string.Equals(FilesTranslateViewModel.GetFileType(Path.GetExtension(translatedFileInfoVModel.Target)).ToString(), T2.FileType, StringComparison.OrdinalIgnoreCase);
                         }
                         if (T1.FileType != null) {
                             if (T1.FileType == FileType.图片.ToString()) {
@@ -518,10 +518,10 @@ namespace Client.Modules.LoginV2.ViewModels {
                     bool F4 = false;
                     bool F5 = false;
                     if (T1.FileType != null) {
-                        F4 = translatedFileInfoVModel.Source == "On Server" ? false : T1.FileType.ToString().ToLower().IndexOf(Path.GetExtension(translatedFileInfoVModel.Source).ToLower().TrimStart('.')) != -1 ? true : false;
+                        F4 = translatedFileInfoVModel.Source == "On Server" ? false : string.Equals(FilesTranslateViewModel.GetFileType(Path.GetExtension(translatedFileInfoVModel.Source)).ToString(), T1.FileType, StringComparison.OrdinalIgnoreCase);
                     }
                     if (T2.FileType != null) {
-                        F5 = string.IsNullOrEmpty(Path.GetExtension(translatedFileInfoVModel.Target ?? "").TrimStart('.')) ? false : T2.FileType.ToString().ToLower().IndexOf(translatedFileInfoVModel.Target.LastIndexOf('.') != -1 ? Path.GetExtension(translatedFileInfoVModel.Target).ToLower().TrimStart('.') : "") != -1 ? true : false;
+                        F5 = string.IsNullOrEmpty(Path.GetExtension(translatedFileInfoVModel.Target ?? "").TrimStart('.')) ? false : string.Equals(FilesTranslateViewModel.GetFileType(Path.GetExtension(translatedFileInfoVModel.Target)).ToString(), T2.FileType, StringComparison.OrdinalIgnoreCase);
                     }
                     if (T1.FileType != null) {
                         if (T1.FileType == FileType.图片.ToString()) {
