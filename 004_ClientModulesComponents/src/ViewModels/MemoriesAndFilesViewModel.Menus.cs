@@ -261,7 +261,7 @@ namespace Client.Modules.Components.ViewModels
             {
                 var model = new FileInfoVModel(file);
 
-                model.IsChecked = this.MainLists.Any(x => x.UseFileId == 0 && x.MFId != 0 && x.MastFileId != 0 && x.IsChecked);
+                model.IsChecked = this.MainLists.Any(x => x.UseFileId == 0 && x.MFId != 0 && x.MastFileId == file.Id && x.IsChecked);
 
                 return model;
             }));
