@@ -766,6 +766,7 @@ namespace Client.Modules.LoginV2
                     window.Closed -= closedHandler;
                 };
                 window.Closed += closedHandler;
+                window.Show();
             });
         }
 
@@ -815,7 +816,7 @@ namespace Client.Modules.LoginV2
                   return null;
               }
               ret = fileArray.Where(x => Filters.ToList().Any(f => f.ToLower() == x.Extension.ToLower())).Select(t => t.FullName)
-                  .Concat(fileArray.Where(@file => @file.Attributes == FileAttributes.Directory).ToList().SelectMany<FileInfo, string>(@file =>
+                  .Concat(fileArray.Where(@file => Directory.Exists(@file.FullName)).ToList().SelectMany<FileInfo, string>(@file =>
                   {
                       try
                       {
