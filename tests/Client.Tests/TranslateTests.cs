@@ -304,6 +304,34 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void TheFilesWindowTakesOutOnlyTheTickedFilesOfASearchedList()
+        {
+            LanguageManager.SetLanguage("en-US", AppType.BasedTelbezo, new LangUnit2());
+            CacheService.Current.AllFlags = new List<FlagInfoVModel> { new FlagInfoVModel { LangCode = "zs" }, new FlagInfoVModel { LangCode = "en" } };
+            CacheService.Current.Flags = new List<FlagInfoVModel> { new FlagInfoVModel { LangCode = "zs", IsSourceLang = true }, new FlagInfoVModel { LangCode = "en", IsTargetLang = true } };
+            new LocalClientService().SetUserConfiguration("demo", new UserConfiguration { UserName = "demo" });
+            var files = new FilesTranslateViewModel();
+            // no message is sent here; its receivers tell WPF's CommandManager, which Mono lacks
+            files.UnLoadedAction();
+            files.DropEndCommand.Execute(new[] { "apple.txt", "pear.txt", "pearl.txt" }.Select(name => Path.Combine(dir, name)).ToList());
+            Action<string> search = text => { files.SearchText = text; files.FilterFilesCommand.Execute(null); };
+            Func<IEnumerable<string>> shown = () => files.TranslateModels.Select(m => Path.GetFileName(m.SourcePath));
+
+            // the searched list is numbered again; the hidden apple.txt keeps its number, as pear.txt now has
+            search("pear");
+            files.TranslateModels[0].IsChecked = true;
+            files.RemoveSelectedCommand.Execute(null);
+            search("");
+            Assert.Equal(new[] { "apple.txt", "pearl.txt" }, shown());
+
+            // deleted, a file stays out of the list searched after
+            files.TranslateModels[1].IsChecked = true;
+            files.DeleteSelectItemsCommand.Execute(null);
+            search("");
+            Assert.Equal(new[] { "apple.txt" }, shown());
+        }
+
+        [Fact]
         public async Task ARowsCancelStopsThatFileAndCancellingAllEndsTheFilesNotReached()
         {
             var models = new[] { "a.txt", "b.txt", "c.txt", "d.txt" }.Select(name => Path.Combine(dir, name)).Select(file => { File.WriteAllText(file, file); return Dropped(file); }).ToArray();

@@ -834,7 +834,7 @@ namespace Client.Modules.Components.ViewModels
                 }
                 else
                 {
-                    AllModels.Where(X => selected.Any(Y => Y == X.Index)).ToList().ForEach(X =>
+                    AllModels.Where(X => X.IsChecked && TranslateModels.Contains(X)).ToList().ForEach(X =>
                     {
                         AllModels.Remove(X);
                     });
@@ -1017,6 +1017,7 @@ namespace Client.Modules.Components.ViewModels
             {
                 TranslateModels.Where(X => X.IsChecked).ToList().ForEach(X =>
                 {
+                    AllModels.Remove(X);
                     TranslateModels.Remove(X);
                 });
                 UpdateIndexs();
@@ -1201,7 +1202,7 @@ namespace Client.Modules.Components.ViewModels
                 var source = lst.Select(str => new FileInfo(str)).ToList();
 
                 ret = source.Where(file => Filters.ToList().Any(f => f.ToLower() == file.Extension.ToLower())).Select(t => t.FullName)
-            .Concat(source.Where(file => file.Attributes == FileAttributes.Directory).ToList().SelectMany(file => Filters.SelectMany(filte => Directory.GetFiles(file.FullName, "*" + filte, SearchOption.AllDirectories))))
+            .Concat(source.Where(file => Directory.Exists(file.FullName)).ToList().SelectMany(file => Filters.SelectMany(filte => Directory.GetFiles(file.FullName, "*" + filte, SearchOption.AllDirectories))))
 
                 .ToList().Distinct().ToList();
                 return ret;
