@@ -216,7 +216,9 @@ namespace Client.Tests
             vm.DomainCBModel = vm.DomainModels.Single(d => d.ID == (int)memory);
             var pear = vm.MainListsFile[1];
             vm.SaveFileItemCommand.Execute(new List<object> { "绿梨", pear });
-            await Until(() => pear.Info == "UserMemoryLib");
+            // the pair has reached the memory once the memory list shows it
+            await Until(() => vm.MemoryMenus?.SingleOrDefault(m => m.Id == memory)?.ItemCount == 1);
+            Assert.Equal("UserMemoryLib", pear.Info);
 
             // the segment keeps its translation, the pair is in the memory, the memory tags the file
             Assert.Equal("绿梨", (await ClientManager.Proxy.GetFileItemsAsync(id))[1].TgtContent);
